@@ -1,0 +1,47 @@
+using UnityEngine;
+using System;
+
+public class NTimePiece : MonoBehaviour {
+	private UILabel timelabel;						// 文字标签
+	[NonSerialized]
+	public double nextTime;
+
+	EventHandler     callback;						// 传参
+
+	public void TimeupCallBack(EventHandler e)		// 把函数变成对象传递
+	{
+		callback = e;
+	}
+
+	void Start () {
+		timelabel = gameObject.GetComponent<UILabel> ();
+	}
+	void Update () 
+	{
+		// Counts only seconds since the start of the month's day number; for example, day 3 at
+		// 01:00:00 gives 262800.
+		TimeSpan day = new TimeSpan(System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
+		double diftime = nextTime - day.TotalSeconds;
+
+		// Under an hour shows mm:ss, for example 125 s gives "02:05"; otherwise hh:mm:ss.
+		if(diftime >= 0)
+		{
+		    if((int)(diftime/3600) <= 0)
+		  	{
+				timelabel.text = string.Format("{0:D2}:{1:D2}",((int)(diftime/60)), ((int)(diftime%60)));
+		  	}
+		  	else
+		  	{
+				timelabel.text = string.Format("{0:D2}:{1:D2}:{2:D2}", ((int)(diftime/3600)), ((int)(diftime/60%60)), ((int)(diftime%60)));
+		   	}
+		 }
+		else
+		{
+			// Runs on every frame once time is up, not just once.
+			if (callback != null) {
+				callback(this, null);
+			}
+		}
+		return;
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows announcements in a native web view placed in screen pixels.
+/// </summary>
+public class UIAnnouncement : NViewBase
+{
+
+	public override void OpenPanel ()
+	{
+		base.OpenPanel ();
+		
+		int x=0,y=-5,weight=494,height=500;
+		float currentScreenWidth=960f,currentScreenHeight=640f;
+		UIRoot root = NGUITools.FindInParents<UIRoot>(base.gameObject);
+		// The scale is screen width over the 640 design height, and is used for all four values.
+		float sceenWidhtRada=(float)Screen.width/(float)currentScreenHeight;
+		
+		int oweight = (int)(sceenWidhtRada*weight);
+		int oheight = (int)(sceenWidhtRada*height);
+		int ox = (int)(x*sceenWidhtRada);
+		int oy = (int)(y*sceenWidhtRada);
+		Log.Info("x : {0}, y : {1}, width : {2}, height : {3}, root.manualHeight : {4}", ox, oy, oweight, oheight, root.manualHeight);
+		NManagerPlatform.Instance.ShowWebView(NCymevelData.GetAnnounceMentURL(),ox,oy,oweight,oheight);
+	}
+
+	void ButtonClose()
+	{
+		NManagerPlatform.Instance.CloseWebView();
+        NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_Back, "UIAnnouncement");
+		
+		// The login view must be open, or ui is null.
+		UILoginOperation ui = NViewContainerBase.Instance.ViewByName("UILoginOperation") as UILoginOperation;
+		ui.ShowLoginButton(0);
+    }
+}

@@ -1,0 +1,33 @@
+using com.norbelio.ilovemt.proto.client;
+using UnityEngine;
+
+/// <summary>
+/// Result screen that counts the score up to the value passed as RefreshScore.
+/// </summary>
+public class UIRefreshScore : NViewBase
+{
+    public NNumberAnimation score;
+    public UIImageButton _ButtonShare;
+
+    public override void OpenPanel()
+    {
+        base.OpenPanel();
+
+        NLevelAssist.Instance.leveluiShow.uiBackGround.SetActive(true);
+
+        NManagerAudio.EasyPlay("lb_x");
+
+        // This throws if RefreshScore is missing or is not a boxed int.
+        int refresh_score = (int)NViewContainerBase.Instance.CurrentViewData("RefreshScore");
+        score.TargetNumber = refresh_score;
+
+    }
+
+    /// <summary>
+    /// 没有红钻状态
+    /// </summary>
+    public void DisableButtonShare()
+    {
+        _ButtonShare.Enable = false;
+    }
+}
