@@ -62,12 +62,24 @@ public class NLevelMapInfo : NDataElement
 {
     //个人配置信息项目
     public List<int> itemIDList = new List<int>();
+    // Per level, at the same index as itemIDList: map position, card type, name text key,
+    // rainbow count and background.
+    public List<Vector3> itemPosList = new List<Vector3>();
+    public List<int> itemTypeList = new List<int>();
+    public List<int> itemNameLevel = new List<int>();
+    public List<int> itemRainbowNumList = new List<int>();
+    public List<string> itemBgNameList = new List<string>();
 
     public override void Load(XmlNode node)
     {
         base.Load(node);
         // Each node adds one level id. A non-integer InnerText makes int.Parse throw.
         itemIDList.Add (int.Parse (node.InnerText));
+        itemPosList.Add (ilovemt.Utility.VectorUtility.Parse (node.Attributes["pos"].Value));
+        itemTypeList.Add (int.Parse (node.Attributes["type"].Value));
+        itemNameLevel.Add (int.Parse (node.Attributes["name"].Value));
+        itemRainbowNumList.Add (int.Parse (node.Attributes["rainbow"].Value));
+        itemBgNameList.Add (node.Attributes["bg"].Value);
     }
 
 }
