@@ -86,7 +86,7 @@ namespace ProtoGen
 			sb.Append("#pragma warning disable 1591, 0612, 3021, 8981\n#region Designer generated code\n\n");
 			sb.Append("using pb = global::Google.ProtocolBuffers;\nusing pbc = global::Google.ProtocolBuffers.Collections;\n");
 			sb.Append("using pbd = global::Google.ProtocolBuffers.Descriptors;\nusing scg = global::System.Collections.Generic;\n");
-			if (ns == "") sb.Append(body);
+			if (ns == "") sb.Append("\n").Append(body);
 			else sb.Append("namespace " + ns + " {\n\n").Append(Indent(body, 2)).Append("\n}\n");
 			sb.Append("\n#endregion Designer generated code\n");
 			return sb.ToString();
