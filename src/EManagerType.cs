@@ -7,4 +7,10 @@ public enum EManagerType
 	EMT_Resource,
 	EMT_Platform,
 	EMT_Language,
+	EMT_Social,
+	EMT_Scene,
+	EMT_Audio,
+	EMT_Role,
+	EMT_Game,
+	EMT_Store,
 }

@@ -1,3 +1,4 @@
+using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 using System;
 using com.norbelio.ilovemt.proto.common;
 using com.norbelio.ilovemt.proto.client;

@@ -25,6 +25,22 @@ public class NPhysicalStrengthGroups : MonoBehaviour {
 		Messenger.AddListener ("EventTypeFriendPoint",EventFriendPoint );
 	}
 
+	// Hearts, their share of the maximum and the time to the next one (mm:ss, empty when full).
+	void InitStrength ()
+	{
+		MtHeartInfo.Builder heart = NManagerRole.Instance.Heart;
+		_strengthLabel.text = heart.Heart.ToString ();
+		_slider.sliderValue = heart.MaxHeart > 0 ? Mathf.Clamp01 ((float)heart.Heart / heart.MaxHeart) : 0f;
+		if (heart.Heart < heart.MaxHeart)
+		{
+			_timeLabel.text = string.Format ("{0:00}:{1:00}", heart.NextHeartTime / 60, heart.NextHeartTime % 60);
+		}
+		else
+		{
+			_timeLabel.text = string.Empty;
+		}
+	}
+
 	void EventFriendPoint ()
 	{
 		InitFriendPoint ();

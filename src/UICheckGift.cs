@@ -1,3 +1,4 @@
+using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 using Google.ProtocolBuffers;
 using UnityEngine;
 using System;

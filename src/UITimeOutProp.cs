@@ -1,3 +1,4 @@
+using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 using System.Collections.Generic;
 using com.norbelio.ilovemt.proto.client;
 using UnityEngine;

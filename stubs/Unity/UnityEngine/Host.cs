@@ -20,6 +20,7 @@ namespace UnityEngine
 		internal static readonly List<ScheduledInvoke> invokes = new List<ScheduledInvoke>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<Object> doomed = new List<Object>();
+		internal static readonly List<Action> nextFrame = new List<Action>(); // plug-in messages (UnitySendMessage), run as the next frame begins
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<(Type, string, Type, bool), MethodInfo> methods = new Dictionary<(Type, string, Type, bool), MethodInfo>();
 		internal static string pendingScene;
@@ -69,6 +70,9 @@ namespace UnityEngine
 			time += deltaTime;
 			Time.deltaTime = deltaTime;
 			Time.fixedDeltaTime = deltaTime;
+			List<Action> due = nextFrame.ToList();
+			nextFrame.Clear();
+			due.ForEach(a => a());
 			MonoBehaviour[] all = behaviours.ToArray();
 			foreach (MonoBehaviour mb in all)
 			{
@@ -158,6 +162,7 @@ namespace UnityEngine
 			behaviours.Clear();
 			invokes.Clear();
 			coroutines.Clear();
+			nextFrame.Clear();
 			scenes.Clear();
 			pendingScene = null;
 			pendingLoad = null;
@@ -414,6 +419,8 @@ namespace UnityEngine
 				return ((Coroutine)c.wait).done;
 			if (c.wait is AsyncOperation)
 				return ((AsyncOperation)c.wait).isDone;
+			if (c.wait is WWW)
+				return ((WWW)c.wait).isDone;
 			return !(c.wait is WaitForEndOfFrame);
 		}
 

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+// What the Unity project holds besides the scripts: the scenes and the prefabs, as blank placeholders.
+static class Scenes
+{
+	// Scene -> the class of its root object. Game classes are found by name: later parts bring several in.
+	public static readonly string[,] List =
+	{
+		{ "SceneIp", "PPanelIp" },
+		{ "SceneLogin", "NContainerLogin" },
+		{ "SceneLoading", "NViewContainerLoading" },
+		{ "SceneLobby", "NContainerLobby" },
+		{ "SceneGame", "NContainerGame" },
+	};
+
+	// View names whose class has another name.
+	static readonly Dictionary<string, string> ViewClasses = new Dictionary<string, string>
+	{
+		{ "UIGetGiftOK", "UiGetGiftOk" },
+		{ "UISinaAuthorization", "UISinaAuthoriztion" },
+		{ "UIFriendManage", "NFriendManage" },
+		{ "UIRewardsManage", "UIRewards" },
+	};
+
+	// Template fields the code instantiates, and the component it then takes from the copy.
+	static readonly string[,] Templates =
+	{
+		{ "UIActorList", "monsterListItemObj", "NMonsterListItem" },
+		{ "NRushLevelItem", "cardItem", "NRushLevelCardItem" },
+		{ "UISkillDescribe", "itemObj", "NSkillItem" },
+		{ "UISpoils", "itemObj", "NSpoilsItem" },
+		{ "UIWeekRanking", "item", "NWeekRankingItem" },
+	};
+
+	// The row an NListTreeView (viewItemObj) lists, by the view holding it.
+	static readonly Dictionary<string, string> ListItems = new Dictionary<string, string>
+	{
+		{ "UILoginOperation", "NServerListItem" },
+		{ "UIMail", "NMailItem" },
+		{ "UIRanking", "NBillboardObject" },
+		{ "UIShopDiamond", "NDiamondShopItem" },
+	};
+
+	// The view a scene shows first, by its container.
+	static readonly Dictionary<string, string> FirstViews = new Dictionary<string, string>
+	{
+		{ "NContainerLogin", "UIAuthLogin" },
+	};
+
+	static readonly Dictionary<string, UnityEngine.Object> prefabs = new Dictionary<string, UnityEngine.Object>();
+
+	public static Type Game(string name) { return typeof(NViewBase).Assembly.GetType(name); }
+
+	static Type Behaviour(string name)
+	{
+		Type t = Game(name);
+		return t != null && typeof(MonoBehaviour).IsAssignableFrom(t) ? t : null;
+	}
+
+	public static void Setup(string dataDir)
+	{
+		string root = Root(AppContext.BaseDirectory) ?? Root(Directory.GetCurrentDirectory());
+		if (root == null)
+			throw new DirectoryNotFoundException("src/Resources not found above " + AppContext.BaseDirectory);
+		Host.ResourceRoot = Path.Combine(root, "src", "Resources");
+		Host.PersistentDataPath = Path.GetFullPath(dataDir ?? Path.Combine(Path.GetTempPath(), "game-example-data"));
+		Directory.CreateDirectory(Host.PersistentDataPath);
+		Debug.Log("Resources: " + Host.ResourceRoot + ", data: " + Host.PersistentDataPath);
+		Host.PrefabResolver = Load;
+		for (int i = 0; i < List.GetLength(0); i++)
+		{
+			string scene = List[i, 0], cls = List[i, 1];
+			Host.RegisterScene(scene, () => Build(scene, cls));
+		}
+	}
+
+	static string Root(string dir)
+	{
+		for (DirectoryInfo d = new DirectoryInfo(dir); d != null; d = d.Parent)
+			if (Directory.Exists(Path.Combine(d.FullName, "src", "Resources")))
+				return d.FullName;
+		return null;
+	}
+
+	static void Build(string scene, string cls)
+	{
+		Type t = Behaviour(cls);
+		if (t == null)
+		{
+			Console.WriteLine(scene + ": " + cls + " not in this build yet; the scene stays empty");
+			return;
+		}
+		GameObject go = Host.CreatePlaceholder(cls, t);
+		if (cls == "PPanelIp")
+		{
+			// The server choice, and the two id fields reporting to the panel.
+			GameObject list = new GameObject("ServerList");
+			list.transform.parent = go.transform;
+			UIPopupList popup = list.AddComponent<UIPopupList>();
+			popup.items.AddRange(new[] { "127.0.0.1:9000", "localhost:9000" });
+			popup.eventReceiver = go;
+			Input(go, "_platformInput", "OnSubmitPlatform");
+			Input(go, "_socialInput", "OnSubmitSocial");
+		}
+		SetTemplates(go, cls);
+		string first;
+		if (FirstViews.TryGetValue(cls, out first))
+			go.GetComponent<NViewContainerBase>().RunView(EViewRunMode.EPRM_Replace, first);
+	}
+
+	static void Input(GameObject panel, string field, string function)
+	{
+		Component c = panel.GetComponent(Game("PPanelIp"));
+		UIInput input = (UIInput)c.GetType().GetField(field).GetValue(c);
+		input.eventReceiver = panel;
+		input.functionName = function;
+	}
+
+	// Resources.Load of a path no data file answers: art gets a blank texture, anything else a placeholder prefab.
+	static UnityEngine.Object Load(string path)
+	{
+		UnityEngine.Object found;
+		if (prefabs.TryGetValue(path, out found))
+			return found;
+		string name = path.Substring(path.LastIndexOf('/') + 1);
+		if (path.StartsWith("Texture"))
+			found = new Texture2D(1, 1) { name = name };
+		else
+		{
+			string cls;
+			found = Prefab(name, Behaviour(ViewClasses.TryGetValue(name, out cls) ? cls : name) ?? typeof(NViewBase));
+		}
+		prefabs[path] = found;
+		return found;
+	}
+
+	static GameObject Prefab(string name, Type type)
+	{
+		GameObject go = Host.CreatePrefab(name, type);
+		SetTemplates(go, name);
+		UIIntroduce introduce = go.GetComponent<UIIntroduce>();
+		if (introduce != null)
+			introduce.bgGroup.AddComponent<BoxCollider>();
+		return go;
+	}
+
+	static GameObject Template(string cls)
+	{
+		UnityEngine.Object found;
+		if (!prefabs.TryGetValue("#" + cls, out found))
+		{
+			Type t = Behaviour(cls);
+			found = t == null ? null : Prefab(cls, t);
+			prefabs["#" + cls] = found;
+		}
+		return (GameObject)found;
+	}
+
+	// Points the template fields in the tree at item prefabs carrying the component the code expects.
+	static void SetTemplates(GameObject go, string view)
+	{
+		string row;
+		foreach (NListTreeView list in go.GetComponentsInChildren<NListTreeView>(true))
+		{
+			if (list.GetComponent<UIGrid>() == null)
+				list.gameObject.AddComponent<UIGrid>();
+			if (ListItems.TryGetValue(view, out row) && Template(row) != null)
+				list.viewItemObj = Template(row);
+		}
+		foreach (MonoBehaviour mb in go.GetComponentsInChildren<MonoBehaviour>(true))
+		{
+			for (int i = 0; i < Templates.GetLength(0); i++)
+			{
+				FieldInfo f = mb.GetType().Name == Templates[i, 0] ? mb.GetType().GetField(Templates[i, 1]) : null;
+				if (f != null && f.FieldType == typeof(GameObject) && Template(Templates[i, 2]) != null)
+					f.SetValue(mb, Template(Templates[i, 2]));
+			}
+		}
+	}
+}

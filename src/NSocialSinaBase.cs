@@ -1,0 +1,7 @@
+/// <summary>
+/// The device side of the Sina account, as NSocialSina calls it.
+/// </summary>
+public interface NSocialSinaBase : NSocial
+{
+	void Init();
+}
