@@ -35,6 +35,22 @@ static class Scenes
 		{ "UISkillDescribe", "itemObj", "NSkillItem" },
 		{ "UISpoils", "itemObj", "NSpoilsItem" },
 		{ "UIWeekRanking", "item", "NWeekRankingItem" },
+		{ "NContainerItems", "itemObj", "NPropItem" },
+		{ "UIRushLevel", "levelItem", "NRushLevelItem" },
+		{ "UILanguage", "itemObj", "NLanguageItem" },
+	};
+
+	// Components the code takes from a prefab's objects besides their own class: the class, its
+	// GameObject field ("" for the object itself), the component.
+	static readonly string[,] Parts =
+	{
+		{ "NRushLevelCardItem", "", "BoxCollider" },
+		{ "UIActorEvolution", "fastFusion_btn", "UIImageButton" },
+		{ "UIActorEvolution", "levelFrom_label", "UILabel" },
+		{ "UIActorEvolution", "power_label", "UILabel" },
+		{ "UIActorEvolution", "powerFrom_label", "UILabel" },
+		{ "UIActorEvolution", "timeFrom_label", "UILabel" },
+		{ "UIActorEvolution", "exp_slider", "NBar" },
 	};
 
 	// The row an NListTreeView (viewItemObj) lists, by the view holding it.
@@ -50,6 +66,20 @@ static class Scenes
 	static readonly Dictionary<string, string> FirstViews = new Dictionary<string, string>
 	{
 		{ "NContainerLogin", "UIAuthLogin" },
+		{ "NContainerLobby", "UIRushLevel" },
+	};
+
+	// The scene's other objects, by scene.
+	static readonly string[,] SceneObjects =
+	{
+		{ "SceneGame", "NLevel" },
+		{ "SceneGame", "NLevelAssist" },
+	};
+
+	// A bar the scene shows over its views, outside the view stack, by its container.
+	static readonly Dictionary<string, string> Bars = new Dictionary<string, string>
+	{
+		{ "NContainerLobby", "UIPlayerInfo" },
 	};
 
 	static readonly Dictionary<string, UnityEngine.Object> prefabs = new Dictionary<string, UnityEngine.Object>();
@@ -96,6 +126,10 @@ static class Scenes
 			return;
 		}
 		GameObject go = Host.CreatePlaceholder(cls, t);
+		for (int i = 0; i < SceneObjects.GetLength(0); i++)
+			if (SceneObjects[i, 0] == scene)
+				Host.CreatePlaceholder(SceneObjects[i, 1], Behaviour(SceneObjects[i, 1]));
+		go.AddComponent<UIRoot>();
 		if (cls == "PPanelIp")
 		{
 			// The server choice, and the two id fields reporting to the panel.
@@ -111,6 +145,8 @@ static class Scenes
 		string first;
 		if (FirstViews.TryGetValue(cls, out first))
 			go.GetComponent<NViewContainerBase>().RunView(EViewRunMode.EPRM_Replace, first);
+		if (Bars.TryGetValue(cls, out first))
+			go.GetComponent<NViewContainerBase>().GameObjectByName(first);
 	}
 
 	static void Input(GameObject panel, string field, string function)
@@ -143,6 +179,7 @@ static class Scenes
 	{
 		GameObject go = Host.CreatePrefab(name, type);
 		SetTemplates(go, name);
+		AddParts(go);
 		UIIntroduce introduce = go.GetComponent<UIIntroduce>();
 		if (introduce != null)
 			introduce.bgGroup.AddComponent<BoxCollider>();
@@ -179,6 +216,22 @@ static class Scenes
 				FieldInfo f = mb.GetType().Name == Templates[i, 0] ? mb.GetType().GetField(Templates[i, 1]) : null;
 				if (f != null && f.FieldType == typeof(GameObject) && Template(Templates[i, 2]) != null)
 					f.SetValue(mb, Template(Templates[i, 2]));
+			}
+		}
+	}
+
+	static void AddParts(GameObject go)
+	{
+		foreach (MonoBehaviour mb in go.GetComponentsInChildren<MonoBehaviour>(true))
+		{
+			for (int i = 0; i < Parts.GetLength(0); i++)
+			{
+				if (mb.GetType().Name != Parts[i, 0])
+					continue;
+				GameObject target = Parts[i, 1] == "" ? mb.gameObject : (GameObject)mb.GetType().GetField(Parts[i, 1]).GetValue(mb);
+				Type part = Game(Parts[i, 2]) ?? typeof(Host).Assembly.GetType(Parts[i, 2]) ?? typeof(Host).Assembly.GetType("UnityEngine." + Parts[i, 2]);
+				if (target.GetComponent(part) == null)
+					Host.Fill(target.AddComponent(part));
 			}
 		}
 	}

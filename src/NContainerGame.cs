@@ -26,4 +26,10 @@ public class NContainerGame : NViewContainerBase
 	{
 		get { return _instance as NContainerGame; }
 	}
+
+	// The item offered before the round is bought or turned down: its view goes and the round goes on.
+	public void ButtonCancelUseProp()
+	{
+		RunView(EViewRunMode.EPRM_Back, "UIPushProp", null);
+	}
 }

@@ -30,4 +30,27 @@ public class NContainerLobby : NViewContainerBase
 	{
 		get { return _instance as NContainerLobby; }
 	}
+
+	/// <summary>
+	/// Too few hearts to play: the diamond shop, the one shop the game has for buying.
+	/// </summary>
+	public void ShowHeartShop()
+	{
+		NRequest.NetDiamondShop();
+	}
+
+	/// <summary>
+	/// Switches to the language of that row and shows every keyed text again in it.
+	/// </summary>
+	public void ReLoadingLanguageByIndex(int index)
+	{
+		NLanguageManager.Instance.SwitchLanguage(NLanguageManager.LanguageByIndex(index));
+		foreach (UILabel label in GetComponentsInChildren<UILabel>(true))
+		{
+			if (!string.IsNullOrEmpty(label.textKey))
+			{
+				label.text = NLanguageManager.Instance.TextByKeyAndValue(label.textKey);
+			}
+		}
+	}
 }

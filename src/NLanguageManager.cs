@@ -8,7 +8,9 @@ using UnityEngine;
 public class NLanguageManager : NManagerBase
 {
 	// Language codes that have a table; sprite names use them as prefixes.
-	private static string[] _languages = { "en" };
+	private static string[] _languages = { "en", "zh" };
+	// The text key of each language's own name, in the same order.
+	private static int[] _languageNames = { 5001, 5002 };
 
 	private string _language = "en";
 	private Dictionary<string, string> _textMap = new Dictionary<string, string>();
@@ -37,6 +39,37 @@ public class NLanguageManager : NManagerBase
 	public static bool LanguageInMap(string language)
 	{
 		return System.Array.IndexOf(_languages, language) >= 0;
+	}
+
+	public static int LanguageCount
+	{
+		get { return _languages.Length; }
+	}
+
+	// Empty for an index with no language.
+	public static string LanguageByIndex(int index)
+	{
+		return index >= 0 && index < _languages.Length ? _languages[index] : string.Empty;
+	}
+
+	public static int LanguageNameKey(int index)
+	{
+		return _languageNames[index];
+	}
+
+	/// <summary>
+	/// Reads the table of that language in place of the current one.
+	/// </summary>
+	public void SwitchLanguage(string language)
+	{
+		if (!LanguageInMap(language))
+		{
+			Log.Error("Language {0} has no table!", language);
+			return;
+		}
+		_language = language;
+		_textMap.Clear();
+		Init();
 	}
 
 	public static string TextByKeyAndValue(int key, params object[] values)

@@ -58,7 +58,7 @@ public class NManagerNet
 	private string _hostAndPort;
 	private MtMessageHeaderInfo _header;
 	private NRpcRequest _sending;
-	private IHandleNetError _errorHandler;
+	private IHandleNetError _errorHandler = new NNetErrorImpl();
 	private NetHelper _helper;
 	private ConcurrentQueue<Reply> _replies = new ConcurrentQueue<Reply>();
 
@@ -220,10 +220,7 @@ public class NManagerNet
 			NRpcRequest request = reply.request;
 			Log.Info("rpc {0} <- code {1}", request.name, reply.code);
 			_sending = request;
-			if (_errorHandler != null)
-			{
-				_errorHandler.HandleNetError(reply.code, request.name, reply.results);
-			}
+			_errorHandler.HandleNetError(reply.code, request.name, reply.results);
 			if (request.onResult != null)
 			{
 				request.onResult(reply.code, reply.results);

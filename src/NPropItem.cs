@@ -1,7 +1,7 @@
 using UnityEngine;
 using com.norbelio.ilovemt.proto.client;
 
-public class NPropItem : MonoBehaviour
+public class NPropItem : NItem
 {
 	public GameObject _target;
 
@@ -29,13 +29,13 @@ public class NPropItem : MonoBehaviour
 
 	public int _itemId = 0;
 
-	public int ItemId {
+	public override int ItemId {
 		get {
 			return  _itemId;
 		}
 	}
 
-	public bool isChecked {
+	public override bool isChecked {
 		set {
 			// Assigns only on change, so setting the current state does nothing.
 			UICheckbox checkbox = GetComponentInChildren<UICheckbox>();

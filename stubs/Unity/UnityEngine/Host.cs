@@ -30,7 +30,7 @@ namespace UnityEngine
 		static int suspend; // while above 0, Awake waits: a placeholder or a copy is built whole first
 
 		const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-		const int FillDepth = 3, Blanks = 8;
+		const int FillDepth = 4, Blanks = 8;
 
 		public static string CurrentScene { get; private set; }
 		public static IEnumerable<GameObject> Roots { get { return roots.Where(r => !r.destroyed).ToList(); } }

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using com.norbelio.ilovemt.proto.client;
+
+// The lobby's own views, run in a lobby container whose prefabs carry the class of their name.
+[Collection("Engine")]
+public class LobbyViewTests : IDisposable
+{
+	NContainerLobby _lobby;
+	readonly string _dir = Path.Combine(Path.GetTempPath(), "lobby" + Guid.NewGuid().ToString("N"));
+
+	public LobbyViewTests()
+	{
+		Host.Reset();
+		Host.ResourceRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
+		Host.PersistentDataPath = Directory.CreateDirectory(Path.Combine(_dir, "data")).FullName;
+		Host.PrefabResolver = Prefab;
+		NManager.Instance.Close();
+		_lobby = Host.CreatePlaceholder("Lobby", typeof(NContainerLobby)).GetComponent<NContainerLobby>();
+	}
+
+	public void Dispose()
+	{
+		Host.Reset();
+		NManager.Instance.Close();
+		Directory.Delete(_dir, true);
+	}
+
+	static GameObject Make(string name)
+	{
+		Type t = typeof(NViewBase).Assembly.GetType(name);
+		return Host.CreatePrefab(name, t != null && typeof(MonoBehaviour).IsAssignableFrom(t) ? t : typeof(NViewBase));
+	}
+
+	// As the example's prefab table does: item templates, and the parts the code takes from an object.
+	static UnityEngine.Object Prefab(string path)
+	{
+		string name = path.Substring(path.LastIndexOf('/') + 1);
+		if (path.StartsWith("Texture"))
+			return new Texture2D(1, 1);
+		GameObject go = Make(name);
+		if (name == "UILanguage")
+			go.GetComponent<UILanguage>().itemObj = Make("NLanguageItem");
+		if (name == "UIRushLevel")
+		{
+			GameObject section = Make("NRushLevelItem"), card = Make("NRushLevelCardItem");
+			card.AddComponent<BoxCollider>();
+			section.GetComponent<NRushLevelItem>().cardItem = card;
+			go.GetComponent<UIRushLevel>().levelItem = section;
+		}
+		UIActorEvolution evolution = go.GetComponent<UIActorEvolution>();
+		if (evolution != null)
+		{
+			Part<UIImageButton>(evolution.fastFusion_btn);
+			Part<UILabel>(evolution.levelFrom_label, evolution.power_label, evolution.powerFrom_label, evolution.timeFrom_label);
+			Part<NBar>(evolution.exp_slider);
+		}
+		return go;
+	}
+
+	string Top() { return _lobby.CurrentViewData("panelName") as string; }
+
+	[Fact]
+	public void TheLanguageRowSwitchesTheLanguageAndKeyedTextsFollow()
+	{
+		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UILanguage");
+		UILanguage view = (UILanguage)_lobby.ViewByName("UILanguage");
+		Assert.Equal(2, view.item_list.Count);
+		NLanguageItem zh = view.item_list[1].GetComponent<NLanguageItem>();
+		Assert.Equal("中文", zh.text.text);
+		Assert.Equal("flag_zh", zh.flag.spriteName);
+		UILabel english = view.item_list[0].GetComponent<NLanguageItem>().text;
+
+		// The row's button sends its own object.
+		zh.SendMessage("ButtonLanguage", zh.flag.gameObject);
+		Assert.Equal("zh", NLanguageManager.Instance.Language);
+		Assert.Equal("体力不足。", NLanguageManager.TextByKeyAndValue(104));
+		english.text = "";
+		view.item_list[0].GetComponent<NLanguageItem>().SendMessage("ButtonLanguage", english.gameObject);
+		Assert.Equal("en", NLanguageManager.Instance.Language);
+		Assert.Equal("Not enough hearts.", NLanguageManager.TextByKeyAndValue(104));
+		// A label that knows its key is shown again in the new language.
+		Assert.Equal("English", english.text);
+	}
+	static void Part<T>(params GameObject[] objects) where T : Component
+	{
+		foreach (GameObject go in objects)
+			Host.Fill(go.AddComponent<T>());
+	}
+
+	static PlayerCard Card(int id, int level, int maxLevel, int equip = 0, int backExp = 10, int expOffset = 5)
+	{
+		return PlayerCard.CreateBuilder().SetId(id).SetLevel(level).SetMaxLevel(maxLevel).SetIsEquip(equip).SetQuality(1)
+			.SetExp(150).SetPower(50).SetAddtime(3).SetBossEffect(BossEffectType.BET_Fire).SetResouceName("card" + id)
+			.SetBackExp(backExp).SetExpOffset(expOffset).SetGoldCoefficient(0.5f).SetRmbCoefficient(0.01f).Build();
+	}
+
+	UIActorEvolution OpenEvolution()
+	{
+		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolution");
+		return (UIActorEvolution)_lobby.ViewByName("UIActorEvolution");
+	}
+
+	[Fact]
+	public void EvolutionSelectListsCardsBelowMaxLevelAndThePickFillsTheFusionScreen()
+	{
+		MtCardRankDetail.Builder rank = MtCardRankDetail.CreateBuilder().SetQuality(1);
+		foreach (int exp in new[] { 100, 300, 600, 1000 })
+			rank.AddItem(MtCardRankItem.CreateBuilder().SetExp(exp).Build());
+		NManagerResource.Instance.PushAnimalRank(rank.Build());
+		UIActorEvolution evolution = OpenEvolution();
+		Assert.False(evolution.actorcard.gameObject.activeSelf);
+		var cards = MtPlayerCardResponse.CreateBuilder().AddPlayerAnimal(Card(1, 2, 5)).AddPlayerAnimal(Card(2, 5, 5)).AddPlayerAnimal(Card(3, 1, 3, 1)).Build();
+		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolutionSelect", new Dictionary<string, object> { { "MtPlayerCard", cards } });
+		NSelectMonsterView list = ((UIActorEvolutionSelect)_lobby.ViewByName("UIActorEvolutionSelect")).selectMonsterView;
+		Assert.Equal(new[] { 1, 3 }, list.listCardDatas.Select(d => d.card.Id));
+		Assert.True(list.listCardDatas[1].isSelect);
+
+		list.items[0].SendMessage("OnClick");
+		Assert.Equal("UIActorEvolution", Top());
+		Assert.Equal(1, evolution.GetMainCardID());
+		Assert.True(evolution.actorcard.gameObject.activeSelf);
+		Assert.False(evolution.actoradd.activeSelf);
+		Assert.Equal("2/5", evolution.levelFrom_label.GetComponent<UILabel>().text);
+		Assert.Equal("Fire", evolution.power_label.GetComponent<UILabel>().text);
+		Assert.Equal("3%", evolution.timeFrom_label.GetComponent<UILabel>().text);
+		// Up to max level: the rank's total for level 5 less the card's experience.
+		Assert.Equal("850", evolution.needexpLabel.text);
+		Assert.True(evolution.monsteradds[0].activeSelf);
+		Assert.True(evolution.fastFusion_btn.GetComponent<UIImageButton>().Enable);
+	}
+
+	[Fact]
+	public void EvolutionAddPicksUpToSixSumsTheExperienceDimsTheRestAndOkPassesTheSumsBack()
+	{
+		// The server stand-in answers the fusion.
+		Directory.CreateDirectory(Path.Combine(_dir, "rpc"));
+		File.WriteAllText(Path.Combine(_dir, "rpc", "MtCardFusion.txt"), "MtCardFusionResponse\nmainCard { id: 1 level: 4 resouceName: \"card1\" }\nuserInfo { gold: 2700 }\n");
+		using GameServer server = new GameServer(0, _dir, null) { Log = line => { } };
+		server.Start();
+		NManagerNet.Instance.HostAndPort = "127.0.0.1:" + server.Port;
+		UIActorEvolution evolution = OpenEvolution();
+		evolution.SetMainCardID(1);
+		evolution.SetMainCardGoldCoefficient(0.5f);
+		evolution.SetMainCardRMBCoefficient(0.01f);
+		var cards = MtPlayerCardResponse.CreateBuilder().AddPlayerAnimal(Card(1, 2, 5)).AddPlayerAnimal(Card(2, 1, 5, 1));
+		for (int id = 10; id < 18; id++)
+			cards.AddPlayerAnimal(Card(id, 3, 5, 0, 100 - id, 5));
+		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolutionAdd", new Dictionary<string, object> { { "MtPlayerCardOrder", cards.Build() } });
+		UIActorEvolutionAdd add = (UIActorEvolutionAdd)_lobby.ViewByName("UIActorEvolutionAdd");
+		NSelectMonsterView list = add.selectMonsterView;
+		// Neither the main card nor an equipped one; the most experience first.
+		Assert.Equal(Enumerable.Range(10, 8), list.listCardDatas.Select(d => d.card.Id));
+
+		for (int i = 0; i < 7; i++)
+			list.items[i].SendMessage("OnClick");
+		// Each gives 100 - id plus 5 for each of its two levels above the first.
+		int sum = Enumerable.Range(10, 6).Sum(id => 100 - id + 10);
+		Assert.Equal(6, add.animalID_list.Count);
+		Assert.Equal(sum.ToString(), add.exp_lable.text);
+		Assert.False(list.listCardDatas[6].isSelect);
+		Assert.Equal(0.2f, list.listCardDatas[7].iconAphla);
+		list.items[0].SendMessage("OnClick");
+		sum -= 100;
+		Assert.Equal(sum.ToString(), add.exp_lable.text);
+		Assert.Equal(1f, list.listCardDatas[7].iconAphla);
+		list.items[0].SendMessage("OnClick");
+		sum += 100;
+
+		add.SendMessage("ButtonOk");
+		Assert.Equal(sum, evolution.cardAllExp);
+		Assert.Equal((int)Math.Ceiling(sum * 0.5), evolution.cost);
+		Assert.Equal((int)Math.Ceiling(sum * 0.01), evolution.cost_rmb);
+		Assert.Equal(sum.ToString(), evolution.exp_label.text);
+		Assert.True(evolution.materialcards[5].gameObject.activeSelf);
+		Assert.False(evolution.materialcards[6].gameObject.activeSelf);
+		// The picking screen has gone and the fusion request is out with the main card and the materials.
+		Assert.Equal("UIWait", Top());
+		MtCardFusionRequest request = MtCardFusionRequest.ParseFrom(NManagerNet.Instance.SendingRequest().args[0]);
+		Assert.Equal(1, request.MainCardId);
+		Assert.Equal(evolution.animalID.ToArray(), request.MaterialCardIdList.ToArray());
+		for (int i = 0; i < 1000 && Top() == "UIWait"; i++)
+		{
+			Host.Step();
+			Thread.Sleep(5);
+		}
+		Assert.Equal("Your card reached level 4!", ((UIInfo)_lobby.ViewByName("UIInfo"))._text.text);
+		Assert.Equal(2700, NManagerRole.Instance.UserInfo.Gold);
+		Assert.Equal(0, evolution.GetMainCardID());
+		Assert.False(evolution.materialcards[0].gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void TheLevelMapPlacesCardsByTypeAndProgressAndACardOpensTheLevelInfo()
+	{
+		var infos = new Dictionary<int, PveInfo>();
+		foreach (int id in new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 1001 })
+			infos[id] = PveInfo.CreateBuilder().SetId(id).SetSectionId(1).SetSectionSeq(id).SetPreGameLevelId(10).Build();
+		NManagerResource.Instance.PveInfoMap = infos;
+		var role = MtPlayerInfo.CreateBuilder().SetPveFinishId(3);
+		foreach (int id in new[] { 1, 2, 3 })
+			role.AddPveItem(PveItem.CreateBuilder().SetId(id).SetStarCount(3 - id).Build());
+		NManagerRole.Instance.UserInfo = role.Build();
+
+		_lobby.RunView(EViewRunMode.EPRM_Replace, "UIRushLevel");
+		UIRushLevel map = (UIRushLevel)_lobby.ViewByName("UIRushLevel");
+		// Only the first section: the second one's first level is not open.
+		Assert.Single(map.mapRoot.GetComponentsInChildren<NRushLevelItem>());
+		NRushLevelCardItem[] cards = map.mapRoot.GetComponentsInChildren<NRushLevelCardItem>();
+		Assert.Equal(11, cards.Length);
+		NRushLevelCardItem done = map.levelcarditemDict[1], current = map.levelcarditemDict[3];
+		Assert.Equal(new Vector3(-200, -380, 0), done.transform.localPosition);
+		Assert.Equal("pve_guan01", done.levelbg.spriteName);
+		Assert.Equal("1", done.levelIndexL.text);
+		Assert.True(done.starObj.activeSelf);
+		Assert.Equal("pve_guan02", current.levelbg.spriteName);
+		Assert.Same(current.transform, map.finishPar.transform.parent);
+		Assert.False(cards[3].GetComponent<BoxCollider>().enabled);
+		Assert.Equal("pve_shuo_icon", cards[3].levelIcon.spriteName);
+		Assert.Equal("pve_guan03", map.levelcarditemDict[1001].levelbg.spriteName);
+
+		done.SendMessage("StartGameLevel");
+		Assert.Equal("UILevelInfo", Top());
+		Assert.Equal(1, ((PveItem)_lobby.CurrentViewData("LevelInfoData")).Id);
+		Assert.Equal("level_bg01", NGlobal.levelbg);
+	}
+}
