@@ -11,7 +11,7 @@ using UnityEngine;
 
 // The host: loads the first scene, then reads one command a line from standard input and steps a frame after each.
 // The screen (show, call results, callbacks, errors) goes to standard output; the game's log to standard error.
-static class Program
+public static class Program
 {
 	const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -73,6 +73,13 @@ static class Program
 			if (!(inner is ArgumentException))
 				Debug.LogException(inner);
 		}
+	}
+
+	// One typed line, then a frame, as the loop below runs it (tests drive the start through this).
+	public static void Command(string line)
+	{
+		Run(Split(line));
+		Host.Step();
 	}
 
 	static void Run(List<string> w)
@@ -350,7 +357,7 @@ static class Program
 			UISprite sprite = go.GetComponent<UISprite>();
 			if (label != null && label.enabled)
 				Console.WriteLine(path + ": \"" + label.text.Replace("\n", "\\n") + "\"");
-			if (sprite != null && sprite.enabled)
+			if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
 				Console.WriteLine(path + ": [" + sprite.spriteName + "]");
 		}
 		for (int i = 0; i < go.transform.childCount; i++)

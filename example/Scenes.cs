@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 
 // What the Unity project holds besides the scripts: the scenes and the prefabs, as blank placeholders.
-static class Scenes
+public static class Scenes
 {
 	// Scene -> the class of its root object. Game classes are found by name: later parts bring several in.
 	public static readonly string[,] List =
@@ -102,6 +102,7 @@ static class Scenes
 		Directory.CreateDirectory(Host.PersistentDataPath);
 		Debug.Log("Resources: " + Host.ResourceRoot + ", data: " + Host.PersistentDataPath);
 		Host.PrefabResolver = Load;
+		prefabs.Clear();
 		for (int i = 0; i < List.GetLength(0); i++)
 		{
 			string scene = List[i, 0], cls = List[i, 1];

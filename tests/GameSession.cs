@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The program as the start runs it (the example's scenes, prefabs and typed commands) against an in-process
+// server stand-in on a free loopback port, answering from stubs/Server/data or one of its fixture sets.
+public sealed class GameSession : IDisposable
+{
+	readonly List<string> _log = new List<string>();
+	readonly string _dir = Path.Combine(Path.GetTempPath(), "session" + Guid.NewGuid().ToString("N"));
+	public readonly GameServer Server;
+
+	public GameSession(string fixtureSet = null)
+	{
+		Host.Reset();
+		NManager.Instance.Close();
+		NManagerNet.Instance.ClearCommonData();
+		Server = new GameServer(0, Path.Combine(AppContext.BaseDirectory, "ServerData"), fixtureSet);
+		Server.Log = line => { lock (_log) _log.Add(line); };
+		Server.Start();
+		Scenes.Setup(Path.Combine(_dir, "data"));
+		// The game's data with the settings' addresses moved to this server's port.
+		string resources = Path.Combine(_dir, "Resources");
+		foreach (string file in Directory.GetFiles(Host.ResourceRoot, "*", SearchOption.AllDirectories))
+		{
+			string target = Path.Combine(resources, Path.GetRelativePath(Host.ResourceRoot, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(target));
+			File.WriteAllBytes(target, File.ReadAllBytes(file));
+		}
+		string settings = Path.Combine(resources, "Settings.txt");
+		File.WriteAllText(settings, File.ReadAllText(settings).Replace("127.0.0.1:9000", "127.0.0.1:" + Server.Port));
+		Host.ResourceRoot = resources;
+		NManagerNet.Instance.HostAndPort = "127.0.0.1:" + Server.Port;
+		Host.LoadScene("SceneIp");
+		Host.Step();
+	}
+
+	// Typed lines, as at the start's prompt.
+	public void Do(params string[] lines)
+	{
+		foreach (string line in lines)
+			Program.Command(line);
+	}
+
+	// Runs frames (with real time for the network) until done holds.
+	public void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 600 && !done(); i++)
+		{
+			Thread.Sleep(5);
+			Host.Step();
+		}
+		Assert.True(done());
+	}
+
+	public string Top { get { return NViewContainerBase.Instance.CurrentViewData("panelName") as string; } }
+
+	// Server log lines of one RPC ("RPC NAME ...").
+	public List<string> Rpcs(string name)
+	{
+		lock (_log)
+			return _log.Where(l => l.StartsWith("RPC " + name + " ")).ToList();
+	}
+
+	// Sends one RPC-starting command and runs frames until the server has answered it and the reply is handled.
+	public void Rpc(string name, params string[] lines)
+	{
+		int before = Rpcs(name).Count;
+		Do(lines);
+		Until(() => Rpcs(name).Count > before);
+		for (int i = 0; i < 10; i++) { Thread.Sleep(5); Host.Step(); }
+	}
+
+	// Guest login through the screens, to the lobby.
+	public GameSession Login()
+	{
+		Do("type ServerList 127.0.0.1:" + Server.Port, "send PPanelIp ButtonGo");
+		Until(() => Top == "UIAuthLogin");
+		Do("send UIAuthLogin ButtonGuestLogin");
+		Until(() => Top == "UIAnnouncement");
+		Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
+		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && Top == "UIRushLevel");
+		return this;
+	}
+
+	public void Dispose()
+	{
+		Server.Dispose();
+		Host.Reset();
+		NManager.Instance.Close();
+		try { Directory.Delete(_dir, true); } catch (IOException) { }
+	}
+}
+
+[Collection("Engine")]
+public class StartTests
+{
+	[Fact]
+	public void GuestReachesTheLobbyFromTheStart()
+	{
+		using (GameSession s = new GameSession().Login())
+		{
+			Assert.Single(s.Rpcs("MtRankings"));
+			Assert.Equal("Guest", NManagerRole.Instance.UserInfo.NickName);
+		}
+	}
+}
