@@ -138,15 +138,21 @@ public static class Program
 		}
 	}
 
-	// Words split at blanks; a double-quoted word may hold blanks ("" is an empty word).
+	// Words split at blanks; a double-quoted word may hold blanks ("" is an empty word); \ takes the next character as it is (\" in JSON).
 	static List<string> Split(string line)
 	{
 		List<string> words = new List<string>();
 		StringBuilder word = null;
-		bool quoted = false;
+		bool quoted = false, escaped = false;
 		foreach (char c in line)
 		{
-			if (c == '"')
+			if (escaped || c == '\\')
+			{
+				escaped = !escaped;
+				if (!escaped)
+					(word = word ?? new StringBuilder()).Append(c);
+			}
+			else if (c == '"')
 			{
 				quoted = !quoted;
 				word = word ?? new StringBuilder();
@@ -166,8 +172,12 @@ public static class Program
 	}
 
 	// A name found anywhere in the scene, or a path of names from a root ("A/B/C").
+	// NAME, NAME#N (the Nth object of that name) or a path A/B/C from a root.
 	static GameObject Find(string name)
 	{
+		int hash = name.LastIndexOf('#'), n;
+		if (hash > 0 && int.TryParse(name.Substring(hash + 1), out n))
+			return Host.Roots.SelectMany(r => r.GetComponentsInChildren<Transform>(true)).Where(t => t.name == name.Substring(0, hash)).Select(t => t.gameObject).ElementAtOrDefault(n - 1);
 		string[] parts = name.Split('/');
 		if (parts.Length == 1)
 			return Host.Find(name);
@@ -291,6 +301,18 @@ public static class Program
 			return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
 		if (t == typeof(GameObject))
 			return Object(s);
+		if (t == typeof(Dictionary<string, object>))
+		{
+			// A view's data: key=value pairs split at ';', whole numbers as ints.
+			Dictionary<string, object> data = new Dictionary<string, object>();
+			foreach (string pair in s.Split(';', StringSplitOptions.RemoveEmptyEntries))
+			{
+				int eq = pair.IndexOf('='), n;
+				string value = pair.Substring(eq + 1);
+				data[pair.Substring(0, eq)] = int.TryParse(value, out n) ? (object)n : value;
+			}
+			return data;
+		}
 		Type e = t.IsArray ? t.GetElementType() : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
 		if (e == null)
 			throw new FormatException();

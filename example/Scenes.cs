@@ -45,12 +45,54 @@ public static class Scenes
 	static readonly string[,] Parts =
 	{
 		{ "NRushLevelCardItem", "", "BoxCollider" },
+		{ "NTimePiece", "", "UILabel" },
 		{ "UIActorEvolution", "fastFusion_btn", "UIImageButton" },
 		{ "UIActorEvolution", "levelFrom_label", "UILabel" },
 		{ "UIActorEvolution", "power_label", "UILabel" },
 		{ "UIActorEvolution", "powerFrom_label", "UILabel" },
 		{ "UIActorEvolution", "timeFrom_label", "UILabel" },
 		{ "UIActorEvolution", "exp_slider", "NBar" },
+		{ "NDiamondShopItem", "numberObj", "UILabel" },
+		{ "NDiamondShopItem", "discountObj", "UILabel" },
+		{ "NDiamondShopItem", "priceObj", "UILabel" },
+		{ "UIWeekRanking", "root", "UIGrid" },
+		{ "UIPushProp", "actor_icon", "UISprite" },
+		{ "UIPushProp", "price_label", "UILabel" },
+		{ "UIPushProp", "jewel_description", "UILabel" },
+		{ "UITimeOutProp", "price_label", "UILabel" },
+		{ "UITimeOutProp", "jewel_description", "UILabel" },
+		{ "UILevelUp", "_numberLevel", "UILabel" },
+		{ "UILevelUp", "_numberGold", "UILabel" },
+		{ "UILevelUp", "_numberHeart", "UILabel" },
+		{ "UILevelUp", "_numberRMB", "UILabel" },
+		{ "UIRankUp", "showoff_btn", "UIImageButton" },
+		{ "UIRankUp", "selfInfo.name", "UILabel" },
+		{ "UIRankUp", "selfInfo.rank", "UILabel" },
+		{ "UIRankUp", "selfInfo.score", "UILabel" },
+		{ "UIRankUp", "selfInfo.icon", "NAutoGetPlayerIcon" },
+		{ "UIRankUp", "otherInfo.name", "UILabel" },
+		{ "UIRankUp", "otherInfo.rank", "UILabel" },
+		{ "UIRankUp", "otherInfo.score", "UILabel" },
+		{ "UIRankUp", "otherInfo.icon", "NAutoGetPlayerIcon" },
+		{ "UITimeUp", "", "UIPanel" },
+		{ "UITimeUp", "bg", "BackGroundColorControl" },
+		{ "UITimeUp", "bonus", "UISprite" },
+		{ "UITimeUp", "timeup", "UISprite" },
+	};
+
+	// Lists a class starts empty that the prefab fills (8 blank elements): the class, the list, and the
+	// component the GameObjects of each element get ("" for none).
+	static readonly string[,] Lists =
+	{
+		{ "UIShopGold", "goldShopItemAssemblyList", "UILabel" },
+		{ "UIShopGold", "itemObjList", "" },
+	};
+
+	// UIInput fields that submit to the object holding them: the class, the field.
+	static readonly string[,] Inputs =
+	{
+		{ "NBillboardObject", "playerSignature" },
+		{ "UIChangeCode", "playerSignature" },
 	};
 
 	// The row an NListTreeView (viewItemObj) lists, by the view holding it.
@@ -229,11 +271,32 @@ public static class Scenes
 			{
 				if (mb.GetType().Name != Parts[i, 0])
 					continue;
-				GameObject target = Parts[i, 1] == "" ? mb.gameObject : (GameObject)mb.GetType().GetField(Parts[i, 1]).GetValue(mb);
-				Type part = Game(Parts[i, 2]) ?? typeof(Host).Assembly.GetType(Parts[i, 2]) ?? typeof(Host).Assembly.GetType("UnityEngine." + Parts[i, 2]);
-				if (target.GetComponent(part) == null)
-					Host.Fill(target.AddComponent(part));
+				object target = Parts[i, 1] == "" ? mb.gameObject : (object)mb;
+				foreach (string field in Parts[i, 1].Split('.', StringSplitOptions.RemoveEmptyEntries))
+					target = target.GetType().GetField(field).GetValue(target);
+				Type part = Part(Parts[i, 2]);
+				if (((GameObject)target).GetComponent(part) == null)
+					Host.Fill(((GameObject)target).AddComponent(part));
 			}
+			for (int i = 0; i < Lists.GetLength(0); i++)
+			{
+				if (mb.GetType().Name != Lists[i, 0])
+					continue;
+				FieldInfo f = mb.GetType().GetField(Lists[i, 1]);
+				f.SetValue(mb, null);
+				Host.Fill(mb);
+				foreach (object e in Lists[i, 2] == "" ? new object[0] : (IEnumerable<object>)f.GetValue(mb))
+					foreach (FieldInfo g in e.GetType().GetFields().Where(g => g.FieldType == typeof(GameObject)))
+						Host.Fill(((GameObject)g.GetValue(e)).AddComponent(Part(Lists[i, 2])));
+			}
+			for (int i = 0; i < Inputs.GetLength(0); i++)
+				if (mb.GetType().Name == Inputs[i, 0])
+					((UIInput)mb.GetType().GetField(Inputs[i, 1]).GetValue(mb)).eventReceiver = mb.gameObject;
 		}
+	}
+
+	static Type Part(string name)
+	{
+		return Game(name) ?? typeof(Host).Assembly.GetType(name) ?? typeof(Host).Assembly.GetType("UnityEngine." + name);
 	}
 }

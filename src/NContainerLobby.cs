@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -23,6 +24,19 @@ public class NContainerLobby : NViewContainerBase
 		foreach (var viewName in _viewNames)
 		{
 			RegisterViewBaseByPerfabPath(viewName, "Prefabs/UI/Lobby/" + viewName, Vector3.zero);
+		}
+	}
+
+	// Last week's ranking, when the rankings brought one, shows once over the first view; closing it
+	// clears the list.
+	void Start()
+	{
+		base.Start();
+		if (NManagerRole.Instance.WeekRankList.Count != 0)
+		{
+			Dictionary<string, object> data = new Dictionary<string, object>();
+			data.Add("weekRankList", NManagerRole.Instance.WeekRankList);
+			RunView(EViewRunMode.EPRM_OverLayer, "UIWeekRanking", data);
 		}
 	}
 

@@ -43,7 +43,8 @@ public class NManagerStore : NManagerBase
 	public void LJPayData(string payData)
 	{
 		Log.Info("LJPayData : {0}", payData);
-		if (OrderId(payData) == null)
+		string orderId = OrderId(payData);
+		if (orderId == null)
 		{
 			Log.Error("LJPayData has no order id!");
 			return;
@@ -53,6 +54,14 @@ public class NManagerStore : NManagerBase
 			_storeData.Add(payData);
 			Save();
 		}
+		// The server credits the order; it is dropped once the server has no incomplete order left.
+		NRequest.LJPayQuery(orderId, done =>
+		{
+			if (done)
+			{
+				ClearStoreData(orderId);
+			}
+		});
 	}
 
 	// AppOrderId of a platform payment, orderId of a store purchase; null for other data.

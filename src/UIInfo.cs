@@ -26,9 +26,9 @@ public class UIInfo : NViewBase
 
 	public enum EButtonMode
 	{
-		// OK goes back, then runs its delegate; the close button is shown.
+		// OK and the close button.
 		EBM_Ok,
-		// No close button; OK only runs its delegate, which goes back itself if it wants to.
+		// OK only: no close button.
 		EBM_OkNoClose,
 	}
 
@@ -76,11 +76,8 @@ public class UIInfo : NViewBase
 	private void ButtonOk()
 	{
 		var onOk = _panelData["InfoDelegate"] as InfoDelegate;
-		// Without a delegate nothing else could close the box.
-		if ((EButtonMode)_panelData["InfoButtonMode"] == EButtonMode.EBM_Ok || onOk == null)
-		{
-			NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_Back, string.Empty, null);
-		}
+		// OK goes back, then runs its delegate, in both button modes.
+		NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_Back, string.Empty, null);
 		if (onOk != null)
 		{
 			onOk();
@@ -118,7 +115,7 @@ public class UIInfo : NViewBase
 	}
 
 	/// <summary>
-	/// A server error: it can only be left by OK, and its delegate (often back to login) runs over it.
+	/// A server error: it can only be left by OK, and its delegate (often back to login) runs once it is closed.
 	/// </summary>
 	public static void CreateNetErrorInfo(int textKey, InfoDelegate onOk = null)
 	{

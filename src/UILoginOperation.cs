@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using UnityEngine;
+using com.norbelio.ilovemt.proto.client;
 
 /// <summary>
 /// Login screen after the way of logging in is chosen: the server list, the announcement, then the
@@ -67,8 +69,31 @@ public class UILoginOperation : NViewBase
 		}
 		else
 		{
-			NRequest.NetUserLogin((result, response) => LoginResult(result));
+			NRequest.NetUserLogin((result, response) =>
+			{
+				if (result && response.IsSelectUserData)
+				{
+					ChooseAccount(response.BindingData);
+					return;
+				}
+				LoginResult(result);
+			});
 		}
+	}
+
+	// The platform account and this device's guest both hold data: the player keeps one (1 or 2),
+	// and the server binds the guest to it.
+	void ChooseAccount(MtBindingData accounts)
+	{
+		NViewContainerBase.Instance.CloseViewWait();
+		Dictionary<string, object> data = new Dictionary<string, object>();
+		data.Add("SinaAuthoriztion", accounts);
+		data.Add("SinaAuthoriztionDelegate", (Callback<int>)(index =>
+		{
+			NViewContainerBase.Instance.RunViewWait();
+			NRequest.GuestBindId(index, () => LoginResult(true));
+		}));
+		NContainerLogin.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UISinaAuthorization", data);
 	}
 
 	// A failed login was already reported by the net error handler; the start button stays.

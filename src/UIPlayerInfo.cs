@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -29,4 +30,12 @@ public class UIPlayerInfo : NViewBase
 	void ButtonEvolution() { NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolution"); }
 	void ButtonRanking() { NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIRanking"); }
 	void ButtonLanguage() { NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UILanguage"); }
+
+	// The daily check-in, over the days the rankings reply brought.
+	void ButtonCheckGift()
+	{
+		Dictionary<string, object> data = new Dictionary<string, object>();
+		data.Add("checkList", NManagerRole.Instance.CheckList);
+		NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UICheckGift", data);
+	}
 }

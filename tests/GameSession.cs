@@ -75,15 +75,15 @@ public sealed class GameSession : IDisposable
 		for (int i = 0; i < 10; i++) { Thread.Sleep(5); Host.Step(); }
 	}
 
-	// Guest login through the screens, to the lobby.
-	public GameSession Login()
+	// Guest login through the screens, to the lobby (with top on top).
+	public GameSession Login(string top = "UIRushLevel")
 	{
 		Do("type ServerList 127.0.0.1:" + Server.Port, "send PPanelIp ButtonGo");
 		Until(() => Top == "UIAuthLogin");
 		Do("send UIAuthLogin ButtonGuestLogin");
 		Until(() => Top == "UIAnnouncement");
 		Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
-		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && Top == "UIRushLevel");
+		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && Top == top);
 		return this;
 	}
 

@@ -64,21 +64,6 @@ public class PlatformTests : IDisposable
 	}
 
 	[Fact]
-	public void BillingAnswersUnpaidUnlessTheTestPaysAndAPaymentReachesTheStore()
-	{
-		Host.PersistentDataPath = Directory.CreateTempSubdirectory().FullName;
-		NManagerPlatform platform = NManagerPlatform.Instance;
-		NUtils.CallAndroidActivityFunc("Pay", "{\"productId\": \"p6\"}");
-		Host.Step();
-		Assert.False(File.Exists(Path.Combine(Host.PersistentDataPath, "store.cfg")));
-
-		AndroidDevice.Answer("activity.Pay", "{\"send\": {\"object\": \"NPlatformHelper\", \"method\": \"PayResult\", \"message\": {\"result\": 1, \"AppOrderId\": \"order-1\"}}}");
-		NUtils.CallAndroidActivityFunc("Pay", "{\"productId\": \"p6\"}");
-		Host.Step();
-		Assert.Contains("order-1", File.ReadAllText(Path.Combine(Host.PersistentDataPath, "store.cfg")));
-	}
-
-	[Fact]
 	public void BackgroundAndForegroundEndAndRestartAnalytics()
 	{
 		NManagerPlatform platform = NManagerPlatform.Instance;

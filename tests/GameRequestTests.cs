@@ -1,0 +1,231 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using com.norbelio.ilovemt.proto.client;
+
+// The active code, the daily check-in, game ready, the in-game buys and the screens around a level,
+// run from the start against the server stand-in.
+[Collection("Engine")]
+public class GameRequestTests
+{
+	static string Info(GameSession s)
+	{
+		Assert.Equal("UIInfo", s.Top);
+		return ((UIInfo)NViewContainerBase.Instance.ViewByName("UIInfo"))._text.text;
+	}
+
+	static T View<T>(string name) where T : NViewBase
+	{
+		return (T)NViewContainerBase.Instance.ViewByName(name);
+	}
+
+	static string Label(GameObject go) { return go.GetComponent<UILabel>().text; }
+
+	// From the item picker in the lobby, through the loading scene, to the game scene.
+	static void StartGame(GameSession s)
+	{
+		s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+		s.Rpc("MtGameReady", "send UIShopItem ButtonStart");
+		s.Until(() => Host.CurrentScene == "SceneGame" && NContainerGame.Instance != null);
+	}
+
+	[Fact]
+	public void TheActiveCodeIsCheckedHereThenEachStatusShowsItsText()
+	{
+		string[,] outcomes =
+		{
+			{ null, "This code does not exist." },
+			{ "code-ok", "Code accepted! Check your mail." },
+			{ "code-used", "This code was already used." },
+			{ "code-expired", "This code has expired." },
+			{ "code-kind-used", "You already used a code of this kind." },
+			{ "code-unknown-status", "The code could not be used." },
+			{ "code-inactive", "This code is not active yet." },
+		};
+		for (int i = 0; i < outcomes.GetLength(0); i++)
+		{
+			using (GameSession s = new GameSession(outcomes[i, 0]).Login())
+			{
+				s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIChangeCode");
+				if (i == 0)
+				{
+					// Empty, the wrong length and Chinese characters are turned down before anything is sent.
+					s.Do("send UIChangeCode OnEnterCode");
+					Assert.Equal("Please enter a code.", Info(s));
+					s.Do("send UIInfo ButtonOk", "type playerSignature ABC123", "send UIChangeCode OnEnterCode");
+					Assert.Equal("Codes have 8 characters.", Info(s));
+					s.Do("send UIInfo ButtonOk", "type playerSignature 兑换码AB12C", "send UIChangeCode OnEnterCode");
+					Assert.Equal("Codes use letters and digits only.", Info(s));
+					Assert.Empty(s.Rpcs("MtActiveCode"));
+					s.Do("send UIInfo ButtonOk");
+				}
+				s.Do("type playerSignature ABCD1234");
+				s.Rpc("MtActiveCode", "send UIChangeCode OnEnterCode");
+				Assert.Contains("{ activeCode: \"ABCD1234\" }", s.Rpcs("MtActiveCode")[0]);
+				Assert.Equal(outcomes[i, 1], Info(s));
+				Assert.Equal("", View<UIChangeCode>("UIChangeCode").playerSignature.label.text);
+				if (i == 1)
+				{
+					// Accepted: OK opens the mail.
+					s.Rpc("MtShowMail", "send UIInfo ButtonOk");
+					Assert.Equal("UIMail", s.Top);
+				}
+			}
+		}
+	}
+
+	[Fact]
+	public void TheCheckInMarksTheFirstOpenDayAndTheGiftScreenShowsItsAward()
+	{
+		using (GameSession s = new GameSession("check-in-day3").Login())
+		{
+			s.Do("send UIPlayerInfo ButtonCheckGift");
+			ItemDay[] days = View<UICheckGift>("UICheckGift").ListDayInfo;
+			Assert.True(days[0].label_checked.activeSelf);
+			Assert.Equal("x1000", days[2].accessorys.num.text);
+			Assert.Equal(new[] { false, false, true, false }, days.Take(4).Select(d => d.check_sprite.activeSelf));
+
+			s.Rpc("MtRegister", "send UICheckGift BtnGetGift");
+			Assert.Equal("UIGetGiftOK", s.Top);
+			Assert.Equal("You received Gold x1000!", View<UiGetGiftOk>("UIGetGiftOK").labelTips.text);
+			Assert.Equal(4000, NManagerRole.Instance.UserInfo.Gold);
+			Assert.Equal(50, NManagerRole.Instance.UserInfo.Rmb);
+			s.Do("send UIGetGiftOK BtnCloseGetGiftOK");
+			Assert.Equal("UIRushLevel", s.Top);
+		}
+	}
+
+	[Fact]
+	public void GameReadyOffersTheHeartShopWithoutHeartsElseGoesToTheGameWithTheStartResponse()
+	{
+		using (GameSession s = new GameSession("no-hearts").Login())
+		{
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem", "send UIShopItem ButtonStart");
+			Assert.Equal("Not enough hearts.", Info(s));
+			s.Do("send UIInfo ButtonOk");
+			s.Until(() => s.Top == "UIShopDiamond");
+			Assert.Empty(s.Rpcs("MtGameReady"));
+		}
+		using (GameSession s = new GameSession().Login())
+		{
+			StartGame(s);
+			Assert.Contains("{ gameMode: GM_INFINITE levelId: 0 pkUserId: 0 }", s.Rpcs("MtGameReady")[0]);
+			// The reply runs the loading scene, which runs the game scene with the data nested for it.
+			Dictionary<string, object> data = NManagerScene.Instance.CurrentSceneData();
+			Assert.Equal("SceneGame", data["sceneName"]);
+			Assert.Equal(BuffType.BT_TIMEPROP, ((MtGameReadyResponse)data["StartGameResponse"]).BuffItemList.Single());
+		}
+	}
+
+	[Fact]
+	public void TheInGameOffersBuyTheirItemWithDiamonds()
+	{
+		using (GameSession s = new GameSession().Login())
+		{
+			StartGame(s);
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UIPushProp");
+			UIPushProp push = View<UIPushProp>("UIPushProp");
+			Assert.Equal("30", Label(push.price_label));
+			Assert.Equal("item_time", push.actor_icon.GetComponent<UISprite>().spriteName);
+			s.Rpc("MtBuyIngameItem", "send UIPushProp ButtonBuyJewel");
+			Assert.Contains("{ itemId: 1 }", s.Rpcs("MtBuyIngameItem")[0]);
+			Assert.NotEqual("UIPushProp", s.Top);
+			Assert.Equal(40, NManagerRole.Instance.UserInfo.Rmb);
+			MtGameReadyResponse start = (MtGameReadyResponse)NManagerScene.Instance.CurrentSceneData()["StartGameResponse"];
+			Assert.Equal(new[] { BuffType.BT_TIMEPROP, BuffType.BT_INGAME_TIME }, start.BuffItemList);
+
+			// The time-out offer is on sale: its buff goes to the running level.
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UITimeOutProp");
+			UITimeOutProp timeOut = View<UITimeOutProp>("UITimeOutProp");
+			Assert.Equal("8", Label(timeOut.price_label));
+			Assert.True(timeOut.sale.activeSelf);
+			s.Rpc("MtBuyIngameItem", "send UITimeOutProp ButtonBuyJewel");
+			Assert.Contains("{ itemId: 2 }", s.Rpcs("MtBuyIngameItem")[1]);
+			Assert.NotEqual("UITimeOutProp", s.Top);
+			Assert.Equal(BuffType.BT_INGAME_TIME, NLevel.Instance.Buff);
+
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UITimeOutProp", "send UITimeOutProp ButtonClosePanel");
+			Assert.Equal(GameState.GST_BONUSSTATE, NLevel.Instance.State);
+
+			// Too few diamonds: the diamond shop is offered and nothing is sent.
+			NManagerRole.SetRmb(5);
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UITimeOutProp", "send UITimeOutProp ButtonBuyJewel");
+			Assert.Equal("Not enough diamonds. Buy some?", Info(s));
+			Assert.Equal(2, s.Rpcs("MtBuyIngameItem").Count);
+		}
+	}
+
+	[Fact]
+	public void TheLobbyScreensShowTheirDataAndTheirButtonsLeadOn()
+	{
+		using (GameSession s = new GameSession("pve-friends").Login())
+		{
+			// The announcement on the way in: a web view of its page, closed with the screen.
+			List<AndroidCall> web = AndroidDevice.Calls.Where(c => c.Key.Contains("WebView")).ToList();
+			Assert.EndsWith("ShowWebView", web[web.Count - 2].Key);
+			Assert.Equal(NCymevelData.GetAnnounceMentURL(), web[web.Count - 2].Args[0]);
+			Assert.EndsWith("CloseWebView", web[web.Count - 1].Key);
+
+			// Friends on level 1: one with an avatar, one with a card.
+			UIRushLevel map = View<UIRushLevel>("UIRushLevel");
+			map.levelcarditemDict[1].SendMessage("ButtonLookFriend");
+			NDropObject[] drops = View<UIShowFriend>("UIShowFriend").dropObjects;
+			Assert.Equal("Friend", drops[0].name.text);
+			Assert.True(drops[0].icon.gameObject.activeSelf);
+			Assert.Equal("Pal", drops[1].name.text);
+			Assert.Equal("monster_05", drops[1].card.GetComponent<UISprite>().spriteName);
+			Assert.Equal("jingyinghead_3", drops[1].jingying.spriteName);
+			Assert.False(drops[2].gameObject.activeSelf);
+			s.Do("call NContainerLobby.Instance.RunView EPRM_Back");
+
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UISkillDescribe");
+			NSkillItem[] skills = View<UISkillDescribe>("UISkillDescribe").grid.GetComponentsInChildren<NSkillItem>();
+			Assert.Equal(new[] { "Splash", "Blaze" }, skills.Select(k => k.name.text));
+			s.Do("send UISkillDescribe ButtonClose");
+			Assert.Equal("UIRushLevel", s.Top);
+
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIFirstReward");
+			Assert.Equal("chongzhi", View<UIFirstReward>("UIFirstReward").texBg.mainTexture.name);
+			s.Do("send UIFirstReward ButtonEvent");
+			s.Until(() => s.Top == "UIShopDiamond");
+			s.Do("call NContainerLobby.Instance.RunView EPRM_Back", "send UIFirstReward ButtonClose");
+			Assert.Equal("UIRushLevel", s.Top);
+		}
+	}
+
+	[Fact]
+	public void TheScreensAfterALevelShowTheirDataAndLevelUpLeadsBackToTheLobby()
+	{
+		using (GameSession s = new GameSession().Login())
+		{
+			StartGame(s);
+			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UITimeUp");
+			UITimeUp timeUp = View<UITimeUp>("UITimeUp");
+			timeUp.SetState(true, true);
+			timeUp.SetActive(true);
+			Assert.Equal("bonustime_tongguan", timeUp.bonus.GetComponent<UISprite>().spriteName);
+			Assert.False(timeUp.timeup.activeSelf);
+			Assert.Equal(1f, timeUp.GetComponent<UIPanel>().alpha);
+
+			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIRefreshScore", new Dictionary<string, object> { { "RefreshScore", 12345 } });
+			UIRefreshScore refresh = View<UIRefreshScore>("UIRefreshScore");
+			s.Until(() => refresh.score.number.text == "12345");
+			Assert.True(NLevelAssist.Instance.leveluiShow.uiBackGround.activeSelf);
+
+			Dictionary<string, object> levelUp = new Dictionary<string, object>
+			{
+				{ "LevelUpGold", 0 }, { "LevelUpLevel", 6 }, { "LevelUpHeart", 1 }, { "LevelUpRMB", 5 },
+			};
+			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UILevelUp", levelUp);
+			UILevelUp view = View<UILevelUp>("UILevelUp");
+			Assert.Equal(new[] { "6", "+1", "+5" }, new[] { view._numberLevel, view._numberHeart, view._numberRMB }.Select(Label));
+			Assert.False(view._numberGold.activeSelf);
+			s.Rpc("MtShareUserLevelUp", "send UILevelUp ButtonShow");
+			s.Until(() => s.Top == "UIInfo");
+			Assert.False(view._buttonShow.Enable);
+			s.Do("send UIInfo ButtonOk", "send UILevelUp ButtonOk");
+			s.Until(() => Host.CurrentScene == "SceneLobby" && NContainerLobby.Instance != null && s.Top == "UIRushLevel");
+		}
+	}
+}
