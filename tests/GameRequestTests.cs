@@ -9,17 +9,6 @@ using com.norbelio.ilovemt.proto.client;
 [Collection("Engine")]
 public class GameRequestTests
 {
-	static string Info(GameSession s)
-	{
-		Assert.Equal("UIInfo", s.Top);
-		return ((UIInfo)NViewContainerBase.Instance.ViewByName("UIInfo"))._text.text;
-	}
-
-	static T View<T>(string name) where T : NViewBase
-	{
-		return (T)NViewContainerBase.Instance.ViewByName(name);
-	}
-
 	static string Label(GameObject go) { return go.GetComponent<UILabel>().text; }
 
 	// From the item picker in the lobby, through the loading scene, to the game scene.
@@ -52,19 +41,19 @@ public class GameRequestTests
 				{
 					// Empty, the wrong length and Chinese characters are turned down before anything is sent.
 					s.Do("send UIChangeCode OnEnterCode");
-					Assert.Equal("Please enter a code.", Info(s));
+					Assert.Equal("Please enter a code.", s.Info());
 					s.Do("send UIInfo ButtonOk", "type playerSignature ABC123", "send UIChangeCode OnEnterCode");
-					Assert.Equal("Codes have 8 characters.", Info(s));
+					Assert.Equal("Codes have 8 characters.", s.Info());
 					s.Do("send UIInfo ButtonOk", "type playerSignature 兑换码AB12C", "send UIChangeCode OnEnterCode");
-					Assert.Equal("Codes use letters and digits only.", Info(s));
+					Assert.Equal("Codes use letters and digits only.", s.Info());
 					Assert.Empty(s.Rpcs("MtActiveCode"));
 					s.Do("send UIInfo ButtonOk");
 				}
 				s.Do("type playerSignature ABCD1234");
 				s.Rpc("MtActiveCode", "send UIChangeCode OnEnterCode");
 				Assert.Contains("{ activeCode: \"ABCD1234\" }", s.Rpcs("MtActiveCode")[0]);
-				Assert.Equal(outcomes[i, 1], Info(s));
-				Assert.Equal("", View<UIChangeCode>("UIChangeCode").playerSignature.label.text);
+				Assert.Equal(outcomes[i, 1], s.Info());
+				Assert.Equal("", GameSession.View<UIChangeCode>("UIChangeCode").playerSignature.label.text);
 				if (i == 1)
 				{
 					// Accepted: OK opens the mail.
@@ -81,14 +70,14 @@ public class GameRequestTests
 		using (GameSession s = new GameSession("check-in-day3").Login())
 		{
 			s.Do("send UIPlayerInfo ButtonCheckGift");
-			ItemDay[] days = View<UICheckGift>("UICheckGift").ListDayInfo;
+			ItemDay[] days = GameSession.View<UICheckGift>("UICheckGift").ListDayInfo;
 			Assert.True(days[0].label_checked.activeSelf);
 			Assert.Equal("x1000", days[2].accessorys.num.text);
 			Assert.Equal(new[] { false, false, true, false }, days.Take(4).Select(d => d.check_sprite.activeSelf));
 
 			s.Rpc("MtRegister", "send UICheckGift BtnGetGift");
 			Assert.Equal("UIGetGiftOK", s.Top);
-			Assert.Equal("You received Gold x1000!", View<UiGetGiftOk>("UIGetGiftOK").labelTips.text);
+			Assert.Equal("You received Gold x1000!", GameSession.View<UiGetGiftOk>("UIGetGiftOK").labelTips.text);
 			Assert.Equal(4000, NManagerRole.Instance.UserInfo.Gold);
 			Assert.Equal(50, NManagerRole.Instance.UserInfo.Rmb);
 			s.Do("send UIGetGiftOK BtnCloseGetGiftOK");
@@ -102,7 +91,7 @@ public class GameRequestTests
 		using (GameSession s = new GameSession("no-hearts").Login())
 		{
 			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem", "send UIShopItem ButtonStart");
-			Assert.Equal("Not enough hearts.", Info(s));
+			Assert.Equal("Not enough hearts.", s.Info());
 			s.Do("send UIInfo ButtonOk");
 			s.Until(() => s.Top == "UIShopDiamond");
 			Assert.Empty(s.Rpcs("MtGameReady"));
@@ -125,7 +114,7 @@ public class GameRequestTests
 		{
 			StartGame(s);
 			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UIPushProp");
-			UIPushProp push = View<UIPushProp>("UIPushProp");
+			UIPushProp push = GameSession.View<UIPushProp>("UIPushProp");
 			Assert.Equal("30", Label(push.price_label));
 			Assert.Equal("item_time", push.actor_icon.GetComponent<UISprite>().spriteName);
 			s.Rpc("MtBuyIngameItem", "send UIPushProp ButtonBuyJewel");
@@ -137,7 +126,7 @@ public class GameRequestTests
 
 			// The time-out offer is on sale: its buff goes to the running level.
 			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UITimeOutProp");
-			UITimeOutProp timeOut = View<UITimeOutProp>("UITimeOutProp");
+			UITimeOutProp timeOut = GameSession.View<UITimeOutProp>("UITimeOutProp");
 			Assert.Equal("8", Label(timeOut.price_label));
 			Assert.True(timeOut.sale.activeSelf);
 			s.Rpc("MtBuyIngameItem", "send UITimeOutProp ButtonBuyJewel");
@@ -151,7 +140,7 @@ public class GameRequestTests
 			// Too few diamonds: the diamond shop is offered and nothing is sent.
 			NManagerRole.SetRmb(5);
 			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UITimeOutProp", "send UITimeOutProp ButtonBuyJewel");
-			Assert.Equal("Not enough diamonds. Buy some?", Info(s));
+			Assert.Equal("Not enough diamonds. Buy some?", s.Info());
 			Assert.Equal(2, s.Rpcs("MtBuyIngameItem").Count);
 		}
 	}
@@ -168,9 +157,9 @@ public class GameRequestTests
 			Assert.EndsWith("CloseWebView", web[web.Count - 1].Key);
 
 			// Friends on level 1: one with an avatar, one with a card.
-			UIRushLevel map = View<UIRushLevel>("UIRushLevel");
+			UIRushLevel map = GameSession.View<UIRushLevel>("UIRushLevel");
 			map.levelcarditemDict[1].SendMessage("ButtonLookFriend");
-			NDropObject[] drops = View<UIShowFriend>("UIShowFriend").dropObjects;
+			NDropObject[] drops = GameSession.View<UIShowFriend>("UIShowFriend").dropObjects;
 			Assert.Equal("Friend", drops[0].name.text);
 			Assert.True(drops[0].icon.gameObject.activeSelf);
 			Assert.Equal("Pal", drops[1].name.text);
@@ -180,13 +169,13 @@ public class GameRequestTests
 			s.Do("call NContainerLobby.Instance.RunView EPRM_Back");
 
 			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UISkillDescribe");
-			NSkillItem[] skills = View<UISkillDescribe>("UISkillDescribe").grid.GetComponentsInChildren<NSkillItem>();
+			NSkillItem[] skills = GameSession.View<UISkillDescribe>("UISkillDescribe").grid.GetComponentsInChildren<NSkillItem>();
 			Assert.Equal(new[] { "Splash", "Blaze" }, skills.Select(k => k.name.text));
 			s.Do("send UISkillDescribe ButtonClose");
 			Assert.Equal("UIRushLevel", s.Top);
 
 			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIFirstReward");
-			Assert.Equal("chongzhi", View<UIFirstReward>("UIFirstReward").texBg.mainTexture.name);
+			Assert.Equal("chongzhi", GameSession.View<UIFirstReward>("UIFirstReward").texBg.mainTexture.name);
 			s.Do("send UIFirstReward ButtonEvent");
 			s.Until(() => s.Top == "UIShopDiamond");
 			s.Do("call NContainerLobby.Instance.RunView EPRM_Back", "send UIFirstReward ButtonClose");
@@ -201,7 +190,7 @@ public class GameRequestTests
 		{
 			StartGame(s);
 			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UITimeUp");
-			UITimeUp timeUp = View<UITimeUp>("UITimeUp");
+			UITimeUp timeUp = GameSession.View<UITimeUp>("UITimeUp");
 			timeUp.SetState(true, true);
 			timeUp.SetActive(true);
 			Assert.Equal("bonustime_tongguan", timeUp.bonus.GetComponent<UISprite>().spriteName);
@@ -209,7 +198,7 @@ public class GameRequestTests
 			Assert.Equal(1f, timeUp.GetComponent<UIPanel>().alpha);
 
 			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIRefreshScore", new Dictionary<string, object> { { "RefreshScore", 12345 } });
-			UIRefreshScore refresh = View<UIRefreshScore>("UIRefreshScore");
+			UIRefreshScore refresh = GameSession.View<UIRefreshScore>("UIRefreshScore");
 			s.Until(() => refresh.score.number.text == "12345");
 			Assert.True(NLevelAssist.Instance.leveluiShow.uiBackGround.activeSelf);
 
@@ -218,7 +207,7 @@ public class GameRequestTests
 				{ "LevelUpGold", 0 }, { "LevelUpLevel", 6 }, { "LevelUpHeart", 1 }, { "LevelUpRMB", 5 },
 			};
 			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UILevelUp", levelUp);
-			UILevelUp view = View<UILevelUp>("UILevelUp");
+			UILevelUp view = GameSession.View<UILevelUp>("UILevelUp");
 			Assert.Equal(new[] { "6", "+1", "+5" }, new[] { view._numberLevel, view._numberHeart, view._numberRMB }.Select(Label));
 			Assert.False(view._numberGold.activeSelf);
 			s.Rpc("MtShareUserLevelUp", "send UILevelUp ButtonShow");

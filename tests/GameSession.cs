@@ -59,6 +59,18 @@ public sealed class GameSession : IDisposable
 
 	public string Top { get { return NViewContainerBase.Instance.CurrentViewData("panelName") as string; } }
 
+	public static T View<T>(string name) where T : NViewBase
+	{
+		return (T)NViewContainerBase.Instance.ViewByName(name);
+	}
+
+	// The text of the message box on top.
+	public string Info()
+	{
+		Assert.Equal("UIInfo", Top);
+		return View<UIInfo>("UIInfo")._text.text;
+	}
+
 	// Server log lines of one RPC ("RPC NAME ...").
 	public List<string> Rpcs(string name)
 	{

@@ -9,22 +9,11 @@ using com.norbelio.ilovemt.proto.client;
 [Collection("Engine")]
 public class LobbyRequestTests
 {
-	static T View<T>(string name) where T : NViewBase
-	{
-		return (T)NViewContainerBase.Instance.ViewByName(name);
-	}
-
-	static string Info(GameSession s)
-	{
-		Assert.Equal("UIInfo", s.Top);
-		return View<UIInfo>("UIInfo")._text.text;
-	}
-
 	static List<NBillboardObject> OpenRanking(GameSession s)
 	{
 		s.Do("send UIPlayerInfo ButtonRanking");
 		Assert.Equal("UIRanking", s.Top);
-		return View<UIRanking>("UIRanking").GetComponentsInChildren<NBillboardObject>().ToList();
+		return GameSession.View<UIRanking>("UIRanking").GetComponentsInChildren<NBillboardObject>().ToList();
 	}
 
 	[Fact]
@@ -35,7 +24,7 @@ public class LobbyRequestTests
 			using (GameSession s = new GameSession(set).Login())
 			{
 				s.Rpc("MtPlayerSlot", "send UIPlayerInfo ButtonBag");
-				UIActorBag bag = View<UIActorBag>("UIActorBag");
+				UIActorBag bag = GameSession.View<UIActorBag>("UIActorBag");
 				Assert.Equal("280", bag.powerLabel.text);
 				Assert.True(bag.slotCards[0].gameObject.activeSelf);
 				Assert.True(bag.slotAdds[1].activeSelf);
@@ -71,7 +60,7 @@ public class LobbyRequestTests
 			s.Do("send UIShopDiamond ButtonClose", "send UIPlayerInfo ButtonDiamond");
 			Assert.Equal("UIShopDiamond", s.Top);
 			Assert.Equal(2, gets);
-			NDiamondShopItem[] rows = View<UIShopDiamond>("UIShopDiamond").GetComponentsInChildren<NDiamondShopItem>();
+			NDiamondShopItem[] rows = GameSession.View<UIShopDiamond>("UIShopDiamond").GetComponentsInChildren<NDiamondShopItem>();
 			Assert.Equal(new[] { "60", "300", "980" }, rows.Select(r => r.numberObj.GetComponent<UILabel>().text));
 			Assert.Equal("¥30", rows[1].priceObj.GetComponent<UILabel>().text);
 		}
@@ -85,14 +74,14 @@ public class LobbyRequestTests
 			using (GameSession s = new GameSession(set).Login())
 			{
 				s.Rpc("MtDisplayGoldShop", "send UIPlayerInfo ButtonGold");
-				UIShopGold shop = View<UIShopGold>("UIShopGold");
+				UIShopGold shop = GameSession.View<UIShopGold>("UIShopGold");
 				Assert.Equal("12000", shop.goldShopItemAssemblyList[2].count.GetComponent<UILabel>().text);
 				Assert.Equal("100", shop.goldShopItemAssemblyList[2].Price.GetComponent<UILabel>().text);
 				if (set == null)
 				{
 					// 100 diamonds, 50 held: nothing is sent, OK leads to the diamond shop.
 					s.Do("send UIShopGold ButtonPayGoldShop itemObjList2");
-					Assert.Equal("Not enough diamonds. Buy some?", Info(s));
+					Assert.Equal("Not enough diamonds. Buy some?", s.Info());
 					s.Do("send UIInfo ButtonOk");
 					Assert.Equal("UIShopDiamond", s.Top);
 					s.Do("send UIShopDiamond ButtonClose");
@@ -104,7 +93,7 @@ public class LobbyRequestTests
 				if (set == null)
 				{
 					Assert.Equal(new[] { 4000, 40 }, new[] { user.Gold, user.Rmb });
-					Assert.Equal("Gold bought!", Info(s));
+					Assert.Equal("Gold bought!", s.Info());
 					s.Do("send UIInfo ButtonOk");
 					Assert.Equal("UIRushLevel", s.Top);
 				}
@@ -138,7 +127,7 @@ public class LobbyRequestTests
 	{
 		using (GameSession s = new GameSession("week-ranking").Login("UIWeekRanking"))
 		{
-			NWeekRankingItem[] rows = View<UIWeekRanking>("UIWeekRanking").root.GetComponentsInChildren<NWeekRankingItem>();
+			NWeekRankingItem[] rows = GameSession.View<UIWeekRanking>("UIWeekRanking").root.GetComponentsInChildren<NWeekRankingItem>();
 			Assert.Equal(new[] { "1 Friend 9000", "2 Guest 8800" }, rows.Select(r => r.rank.text + " " + r.playerName.text + " " + r.score.text));
 			s.Do("send UIWeekRanking ButtonClosePanel");
 			Assert.Equal("UIRushLevel", s.Top);
@@ -170,7 +159,7 @@ public class LobbyRequestTests
 		using (GameSession s = new GameSession().Login())
 		{
 			s.Do("call NRequest.NetNickName \"\"");
-			Assert.Equal("That name cannot be used.", Info(s));
+			Assert.Equal("That name cannot be used.", s.Info());
 			Assert.Empty(s.Rpcs("MtSendNickName"));
 			s.Do("send UIInfo ButtonOk");
 			s.Rpc("MtSendNickName", "call NRequest.NetNickName Bob");

@@ -7,21 +7,10 @@ using Xunit;
 [Collection("Engine")]
 public class SocialRequestTests
 {
-	static T View<T>(string name) where T : NViewBase
-	{
-		return (T)NViewContainerBase.Instance.ViewByName(name);
-	}
-
-	static string Info(GameSession s)
-	{
-		Assert.Equal("UIInfo", s.Top);
-		return View<UIInfo>("UIInfo")._text.text;
-	}
-
 	// The labels of the friends view: friend count, friend in front, recommended player in front.
 	static string Friends()
 	{
-		NFriendManage view = View<NFriendManage>("UIFriendManage");
+		NFriendManage view = GameSession.View<NFriendManage>("UIFriendManage");
 		return view.friendNumLabel.text + " " + view.friendName.text + " " + view.recommendName.text;
 	}
 
@@ -39,7 +28,7 @@ public class SocialRequestTests
 		{
 			s.Rpc("MtShowMail", "send UIPlayerInfo ButtonMail");
 			Assert.Equal("UIMail", s.Top);
-			NMailItem[] rows = View<UIMail>("UIMail").mailList.GetComponentsInChildren<NMailItem>();
+			NMailItem[] rows = GameSession.View<UIMail>("UIMail").mailList.GetComponentsInChildren<NMailItem>();
 			// A system mail shows its title, a friend's mail the friend's name; each counts down to its expiry.
 			Assert.Equal(new[] { "Welcome", "Friend" }, rows.Select(r => r.title.text));
 			Assert.Matches(@"^2[34]:\d\d:\d\d$", rows[0].timePiece.GetComponent<UILabel>().text);
@@ -70,7 +59,7 @@ public class SocialRequestTests
 				Assert.Contains(o.set == "mail-accept-read" ? "{ mailId: 3 }" : "{ mailId: 1 }", s.Rpcs("MtAcceptMail")[0]);
 				foreach (string text in o.texts)
 				{
-					Assert.Equal(text, Info(s));
+					Assert.Equal(text, s.Info());
 					s.Do("send UIInfo ButtonOk");
 				}
 				s.Until(() => s.Top == o.top);
@@ -120,7 +109,7 @@ public class SocialRequestTests
 				else
 				{
 					Assert.Equal("UIYesOrNo", s.Top);
-					Assert.Equal("This friend could not be added.", View<UIYesOrNo>("UIYesOrNo")._text.text);
+					Assert.Equal("This friend could not be added.", GameSession.View<UIYesOrNo>("UIYesOrNo")._text.text);
 					Assert.Equal("1 Friend Newcomer", Friends());
 					Assert.Equal(invites, NManagerRole.Instance.NewBeInvite);
 				}
@@ -164,7 +153,7 @@ public class SocialRequestTests
 					Assert.Equal("1 Friend Stranger", Friends());
 				else
 				{
-					Assert.Equal("Player not found.", Info(s));
+					Assert.Equal("Player not found.", s.Info());
 					Assert.Equal("1 Friend Newcomer", Friends());
 				}
 			}
@@ -191,7 +180,7 @@ public class SocialRequestTests
 			s.Rpc("MtInviteGetGift", "send UIInviteFriend ButtonGetGift giftButtons1");
 			Assert.Contains("{ giftNum: 2 }", s.Rpcs("MtInviteGetGift")[0]);
 			Assert.Equal("UIGetAnimailInfo", s.Top);
-			Assert.Equal("You got Green Sprout!", View<UIGetAnimailInfo>("UIGetAnimailInfo").label.text);
+			Assert.Equal("You got Green Sprout!", GameSession.View<UIGetAnimailInfo>("UIGetAnimailInfo").label.text);
 			Assert.False(NManagerRole.Instance.IsSinaInvite);
 		}
 	}
@@ -215,7 +204,7 @@ public class SocialRequestTests
 		{
 			s.Rpc("MtShowRewards", "send UIPlayerInfo ButtonRewards");
 			Assert.Equal("UIRewardsManage", s.Top);
-			Assert.Equal("2", View<UIRewards>("UIRewardsManage").rewardNumLabel.text);
+			Assert.Equal("2", GameSession.View<UIRewards>("UIRewardsManage").rewardNumLabel.text);
 		}
 	}
 
@@ -238,12 +227,12 @@ public class SocialRequestTests
 				int rewards = NManagerRole.Instance.NewRewardNum;
 				s.Rpc("MtGetRewards", "send UIRewardsManage ButtonGetReward");
 				Assert.Contains("{ playerActivyId: 1 }", s.Rpcs("MtGetRewards")[0]);
-				Assert.Equal(o.text, Info(s));
+				Assert.Equal(o.text, s.Info());
 				s.Do("send UIInfo ButtonOk");
 				s.Until(() => s.Top == o.top);
 				Assert.Equal(rewards - o.got, NManagerRole.Instance.NewRewardNum);
 				if (o.got == 1)
-					Assert.Equal("1", View<UIRewards>("UIRewardsManage").rewardNumLabel.text);
+					Assert.Equal("1", GameSession.View<UIRewards>("UIRewardsManage").rewardNumLabel.text);
 			}
 		}
 	}
