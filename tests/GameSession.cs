@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -78,13 +79,38 @@ public sealed class GameSession : IDisposable
 			return _log.Where(l => l.StartsWith("RPC " + name + " ")).ToList();
 	}
 
-	// Sends one RPC-starting command and runs frames until the server has answered it and the reply is handled.
+	// Runs RPC-starting commands, then frames until the game has handled that RPC's reply (the net manager
+	// logs "rpc NAME <- code N" just before it runs the reply's callbacks, in the same frame), and a few more.
 	public void Rpc(string name, params string[] lines)
 	{
-		int before = Rpcs(name).Count;
-		Do(lines);
-		Until(() => Rpcs(name).Count > before);
+		TextWriter error = Console.Error;
+		Watch watch = new Watch(error, "rpc " + name + " <- code");
+		Console.SetError(watch);
+		try
+		{
+			Do(lines);
+			Until(() => watch.Seen);
+		}
+		finally
+		{
+			Console.SetError(error);
+		}
 		for (int i = 0; i < 10; i++) { Thread.Sleep(5); Host.Step(); }
+	}
+
+	sealed class Watch : TextWriter
+	{
+		readonly TextWriter _inner;
+		readonly string _start;
+		public volatile bool Seen;
+
+		public Watch(TextWriter inner, string start) { _inner = inner; _start = start; }
+		public override Encoding Encoding { get { return _inner.Encoding; } }
+		public override void WriteLine(string value)
+		{
+			Seen |= value != null && value.StartsWith(_start);
+			_inner.WriteLine(value);
+		}
 	}
 
 	// Guest login through the screens, to the lobby (with top on top).
