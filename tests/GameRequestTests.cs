@@ -108,6 +108,24 @@ public class GameRequestTests
 	}
 
 	[Fact]
+	public void ALevelCardShowsItsLevelAndItsStartPlaysThatLevel()
+	{
+		using (GameSession s = new GameSession().Login())
+		{
+			s.Do("send NRushLevelCardItem(Clone)#1 StartGameLevel");
+			UILevelInfo info = GameSession.View<UILevelInfo>("UILevelInfo");
+			Assert.Equal("1-1", info._labelTitle.text);
+			Assert.Equal("monster_02_head", info._materials[0]._accessory.cardhead.GetComponent<UISprite>().spriteName);
+			Assert.Equal("material_01", info._materials[1]._accessory.materail.spriteName);
+			Assert.False(info._materials[2].Enable);
+			s.Rpc("MtGameReady", "send UILevelInfo ButtonStart");
+			s.Until(() => Host.CurrentScene == "SceneGame" && NContainerGame.Instance != null);
+			Assert.Contains("{ gameMode: GM_PLAYBYLEVEL levelId: 1 pkUserId: 0 }", s.Rpcs("MtGameReady")[0]);
+			Assert.Equal(1, NGlobal.pvelevelId);
+		}
+	}
+
+	[Fact]
 	public void TheInGameOffersBuyTheirItemWithDiamonds()
 	{
 		using (GameSession s = new GameSession().Login())
