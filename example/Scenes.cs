@@ -38,6 +38,7 @@ public static class Scenes
 		{ "NContainerItems", "itemObj", "NPropItem" },
 		{ "UIRushLevel", "levelItem", "NRushLevelItem" },
 		{ "UILanguage", "itemObj", "NLanguageItem" },
+		{ "UIMaterialInfo", "itemObj", "NMaterialInfoItem" },
 	};
 
 	// Components the code takes from a prefab's objects besides their own class: the class, its
