@@ -203,15 +203,18 @@ public static class Program
 		return false;
 	}
 
-	// Type.Method, or Type.Member.Method through static then instance properties or fields (e.g. NManagerScene.Instance.RunScene).
+	// Type.Method, or Type.Member.Method through static then instance properties or fields (e.g. NManagerScene.Instance.RunScene);
+	// OBJECT.Component.Method starts at a component of a scene object (e.g. Plate.PPlate.StartPlate).
 	static void Call(string spec, List<string> args)
 	{
 		string[] parts = spec.Split('.');
-		Type type = Scenes.Game(parts[0]) ?? typeof(Host).Assembly.GetType("UnityEngine." + parts[0]);
+		GameObject go = parts.Length > 2 ? Find(parts[0]) : null;
+		Type part = go == null ? null : Scenes.Part(parts[1]);
+		object target = part == null ? null : go.GetComponent(part);
+		Type type = target != null ? target.GetType() : Scenes.Part(parts[0]);
 		if (type == null || parts.Length < 2)
 			throw new ArgumentException("no type " + parts[0] + (parts.Length < 2 ? " method" : " in this build"));
-		object target = null;
-		for (int i = 1; i < parts.Length; i++)
+		for (int i = target != null ? 2 : 1; i < parts.Length; i++)
 		{
 			BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
 			if (i == parts.Length - 1)
@@ -301,15 +304,22 @@ public static class Program
 			return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
 		if (t == typeof(GameObject))
 			return Object(s);
+		if (t == typeof(Type))
+			return Scenes.Part(s) ?? throw new FormatException();
 		if (t == typeof(Dictionary<string, object>))
 		{
-			// A view's data: key=value pairs split at ';', whole numbers as ints.
+			// A view's data: key=value pairs split at ';', whole numbers as ints, true/false as bools,
+			// comma-separated lists as List<long> when all are numbers, else List<string> ("7," is a list of one).
 			Dictionary<string, object> data = new Dictionary<string, object>();
 			foreach (string pair in s.Split(';', StringSplitOptions.RemoveEmptyEntries))
 			{
 				int eq = pair.IndexOf('='), n;
+				bool b;
 				string value = pair.Substring(eq + 1);
-				data[pair.Substring(0, eq)] = int.TryParse(value, out n) ? (object)n : value;
+				if (value.Contains(','))
+					data[pair.Substring(0, eq)] = Convert(value, value.Split(',', StringSplitOptions.RemoveEmptyEntries).All(v => long.TryParse(v, out long l)) ? typeof(List<long>) : typeof(List<string>));
+				else
+					data[pair.Substring(0, eq)] = int.TryParse(value, out n) ? n : bool.TryParse(value, out b) ? b : value;
 			}
 			return data;
 		}

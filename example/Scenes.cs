@@ -78,6 +78,10 @@ public static class Scenes
 		{ "UITimeUp", "bg", "BackGroundColorControl" },
 		{ "UITimeUp", "bonus", "UISprite" },
 		{ "UITimeUp", "timeup", "UISprite" },
+		{ "UISpoils", "spoils", "Animation" },
+		{ "UIActorLevelUp", "icon", "NUIActorSprite" },
+		{ "UIActorLevelUp", "level", "UILabel" },
+		{ "UIActorLevelUp", "level_title", "UISprite" },
 	};
 
 	// Lists a class starts empty that the prefab fills (8 blank elements): the class, the list, and the
@@ -93,6 +97,12 @@ public static class Scenes
 	{
 		{ "NBillboardObject", "playerSignature" },
 		{ "UIChangeCode", "playerSignature" },
+	};
+
+	// A UICheckbox on a class's object, starting unchecked and telling it through the function: the class, the function.
+	static readonly Dictionary<string, string> Checkboxes = new Dictionary<string, string>
+	{
+		{ "NPropItem", "SelectItem" },
 	};
 
 	// The row an NListTreeView (viewItemObj) lists, by the view holding it.
@@ -179,7 +189,7 @@ public static class Scenes
 			GameObject list = new GameObject("ServerList");
 			list.transform.parent = go.transform;
 			UIPopupList popup = list.AddComponent<UIPopupList>();
-			popup.items.AddRange(new[] { "127.0.0.1:9000", "localhost:9000" });
+			popup.items.Add(NCymevelData.GetRpcHostAndPort());
 			popup.eventReceiver = go;
 			Input(go, "_platformInput", "OnSubmitPlatform");
 			Input(go, "_socialInput", "OnSubmitSocial");
@@ -292,10 +302,17 @@ public static class Scenes
 			for (int i = 0; i < Inputs.GetLength(0); i++)
 				if (mb.GetType().Name == Inputs[i, 0])
 					((UIInput)mb.GetType().GetField(Inputs[i, 1]).GetValue(mb)).eventReceiver = mb.gameObject;
+			string function;
+			if (Checkboxes.TryGetValue(mb.GetType().Name, out function))
+			{
+				UICheckbox box = mb.gameObject.AddComponent<UICheckbox>();
+				box.startsChecked = false;
+				box.functionName = function;
+			}
 		}
 	}
 
-	static Type Part(string name)
+	public static Type Part(string name)
 	{
 		return Game(name) ?? typeof(Host).Assembly.GetType(name) ?? typeof(Host).Assembly.GetType("UnityEngine." + name);
 	}

@@ -14,7 +14,7 @@ using com.norbelio.ilovemt.proto.client;
 /// <summary>
 /// Listens on http://127.0.0.1:PORT/. A POST (any path) answers the RPC named in the envelope from
 /// DATA/rpc/SET/NAME.txt, or DATA/rpc/NAME.txt when there is no fixture set or the set has no such
-/// file. A fixture file is:
+/// file; a SET that is a full path is a folder of its own (how a test hands in its fixtures). A fixture file is:
 ///   RESPONSE_TYPE [REQUEST_TYPE]   (type names of the game's messages; "none" for no result)
 ///   code: N                        (optional; a non-zero code makes the RPC fail)
 ///   the response in protobuf text format

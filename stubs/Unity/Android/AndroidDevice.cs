@@ -32,8 +32,8 @@ namespace UnityEngine
 				return doc.RootElement.EnumerateObject().ToDictionary(p => p.Name, p => p.Value.Clone());
 		}
 
-		// For tests only: answers a call with another entry (same form as in android.json), e.g. a paid bill.
-		public static void Answer(string key, string entryJson)
+		// For tests only (internal, seen by Tests): answers a call with another entry (same form as in android.json), e.g. a paid bill.
+		internal static void Answer(string key, string entryJson)
 		{
 			using (JsonDocument doc = JsonDocument.Parse(entryJson))
 				answers[key] = doc.RootElement.Clone();
