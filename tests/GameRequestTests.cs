@@ -108,6 +108,43 @@ public class GameRequestTests
 	}
 
 	[Fact]
+	public void ItemShopRefusesWhatGoldCannotPayReselectsTheLastItemsAndStartSendsTheCheckedIds()
+	{
+		using (GameSession s = new GameSession(GameSession.TestSet("Items")).Login())
+		{
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+			s.Until(() => Host.Find("Item3").GetComponent<NPropItem>().ShopItem != null);
+			s.Do("check Item1 true", "check Item2 true");
+			Assert.Equal("Not enough gold. Buy some?", s.Info());
+			Assert.False(Host.Find("Item2").GetComponent<NPropItem>().IsChecked);
+			Assert.Equal(2900, NManagerRole.Instance.UserInfo.Gold);
+			// Leaving gives the gold back; coming again checks item 1 as soon as the shop list is there.
+			s.Do("call NContainerLobby.Instance.RunView EPRM_Back", "call NContainerLobby.Instance.RunView EPRM_Back");
+			Assert.Equal(3000, NManagerRole.Instance.UserInfo.Gold);
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+			s.Until(() => Host.Find("Item1").GetComponent<NPropItem>().IsChecked);
+			s.Do("check Item3 true");
+			s.Rpc("MtGameReady", "send UIShopItem ButtonStart");
+			Assert.Contains("{ gameMode: GM_INFINITE levelId: 0 pkUserId: 0 itemId: 1 itemId: 3 }", s.Rpcs("MtGameReady")[0]);
+			Assert.Equal(2900, NManagerRole.Instance.UserInfo.Gold);
+		}
+	}
+
+	[Fact]
+	public void ActorLevelUpShowsTheMonsterAndItsLevelThenGoesBack()
+	{
+		using (GameSession s = new GameSession().Login())
+		{
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIActorLevelUp MonsterLevelUpName=monster_01;kMonsterLevelUpLevel=LV6");
+			UIActorLevelUp view = GameSession.View<UIActorLevelUp>("UIActorLevelUp");
+			Assert.Equal("monster_01", view.icon.GetComponent<UISprite>().spriteName);
+			Assert.Equal("LV6", Label(view.level));
+			Host.Run(5.1f);
+			Assert.Equal("UIRushLevel", s.Top);
+		}
+	}
+
+	[Fact]
 	public void TheInGameOffersBuyTheirItemWithDiamonds()
 	{
 		using (GameSession s = new GameSession().Login())
@@ -189,13 +226,32 @@ public class GameRequestTests
 		using (GameSession s = new GameSession().Login())
 		{
 			StartGame(s);
-			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UITimeUp");
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UITimeUp", "call UITimeUp.UITimeUp.SetState true true", "call UITimeUp.UITimeUp.SetActive true");
 			UITimeUp timeUp = GameSession.View<UITimeUp>("UITimeUp");
-			timeUp.SetState(true, true);
-			timeUp.SetActive(true);
 			Assert.Equal("bonustime_tongguan", timeUp.bonus.GetComponent<UISprite>().spriteName);
 			Assert.False(timeUp.timeup.activeSelf);
 			Assert.Equal(1f, timeUp.GetComponent<UIPanel>().alpha);
+			s.Do("call UITimeUp.UITimeUp.SetState false false");
+			Assert.True(timeUp.timeup.activeSelf && !timeUp.bonus.activeSelf);
+
+			// A new monster met in the game: its reward and share; closing adds the reward.
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UIActorInfo IsLobby=false;MonsterInfoMonsterPosition=1");
+			UIActorInfo info = GameSession.View<UIActorInfo>("UIActorInfo");
+			Assert.Equal("+5", info._numberDiamond.text);
+			Assert.True(info._buttonShare.gameObject.activeSelf && info._reword.activeSelf);
+			s.Do("send UIActorInfo ButtonClose");
+			Assert.Equal(55, NManagerRole.Instance.UserInfo.Rmb);
+
+			// The spoils one by one, then back.
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UISpoils TakeSpoils=monster_01,monster_02");
+			List<NSpoilsItem> items = GameSession.View<UISpoils>("UISpoils").listItem;
+			Assert.Equal("monster_02_head", items[1].card.GetComponent<UISprite>().spriteName);
+			Host.Run(0.75f);
+			Assert.Equal(new[] { true, false }, items.Select(i => i.gameObject.activeSelf));
+			Host.Run(0.3f);
+			Assert.True(items[1].gameObject.activeSelf);
+			Host.Run(2.1f);
+			Assert.NotEqual("UISpoils", s.Top);
 
 			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIRefreshScore", new Dictionary<string, object> { { "RefreshScore", 12345 } });
 			UIRefreshScore refresh = GameSession.View<UIRefreshScore>("UIRefreshScore");

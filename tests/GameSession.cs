@@ -58,6 +58,9 @@ public sealed class GameSession : IDisposable
 		Assert.True(done());
 	}
 
+	// A fixture set of the tests' own (tests/Data/NAME), for the server stand-in.
+	public static string TestSet(string name) { return Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../Data", name)); }
+
 	public string Top { get { return NViewContainerBase.Instance.CurrentViewData("panelName") as string; } }
 
 	public static T View<T>(string name) where T : NViewBase
@@ -140,8 +143,10 @@ public class StartTests
 	[Fact]
 	public void GuestReachesTheLobbyFromTheStart()
 	{
-		using (GameSession s = new GameSession().Login())
+		using (GameSession s = new GameSession())
 		{
+			Assert.Equal(new[] { "127.0.0.1:" + s.Server.Port }, Host.Find("ServerList").GetComponent<UIPopupList>().items); // the setting's
+			s.Login();
 			Assert.Single(s.Rpcs("MtRankings"));
 			Assert.Equal("Guest", NManagerRole.Instance.UserInfo.NickName);
 		}

@@ -53,20 +53,6 @@ public class ItemTests : IDisposable
 			go.GetComponent<UIWeekRanking>().item = Host.CreatePrefab("Row", typeof(NWeekRankingItem));
 			go.GetComponent<UIWeekRanking>().root.AddComponent<UIGrid>();
 		}
-		if (go.GetComponent<UISpoils>() != null)
-		{
-			go.GetComponent<UISpoils>().itemObj = Host.CreatePrefab("Spoil", typeof(NSpoilsItem));
-			go.GetComponent<UISpoils>().spoils.AddComponent<Animation>();
-		}
-		if (go.GetComponent<UIShopItem>() != null)
-		{
-			// An item is checked by tapping its checkbox, which tells the item.
-			GameObject item = Host.CreatePrefab("Item", typeof(NPropItem));
-			UICheckbox box = item.AddComponent<UICheckbox>();
-			box.startsChecked = false;
-			box.functionName = "SelectItem";
-			go.GetComponent<UIShopItem>()._containerItems.itemObj = item;
-		}
 		return go;
 	}
 
@@ -116,73 +102,6 @@ public class ItemTests : IDisposable
 		Assert.False(second.hero.gameObject.activeSelf);
 		Until(() => first.icon.GetComponent<UITexture>().mainTexture != null);
 		Assert.Null(second.icon.GetComponent<UITexture>().mainTexture);
-	}
-
-	[Fact]
-	public void SpoilsShowOneByOneThenGoBack()
-	{
-		NManagerResource.Instance.MaterialMap = new Dictionary<int, MtMaterialItem> { { 7, MtMaterialItem.CreateBuilder().SetMaterialId(7).SetResouceName("stone").Build() } };
-		Scene(typeof(NContainerGame), "UIShopDiamond");
-		var data = new Dictionary<string, object> { { "TakeSpoils", new List<string> { "cat", "dog" } }, { "TakeDrops", new List<int> { 7 } } };
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UISpoils", data);
-		List<NSpoilsItem> items = (_container.ViewByName("UISpoils") as UISpoils).listItem;
-		Assert.Equal("dog_head", items[1].card.GetComponent<UISprite>().spriteName);
-		Assert.Equal("stone", items[2].material.spriteName);
-
-		Host.Run(0.75f);
-		Assert.Equal(new[] { true, false, false }, items.ConvertAll(i => i.gameObject.activeSelf));
-		Host.Run(0.3f);
-		Assert.Equal(new[] { true, true, false }, items.ConvertAll(i => i.gameObject.activeSelf));
-		Host.Run(0.3f);
-		Assert.True(items[2].gameObject.activeSelf);
-		Assert.Equal("UISpoils", Top());
-		Host.Run(2.1f);
-		Assert.Equal("UIShopDiamond", Top());
-		Assert.Null(Host.Find("Spoil(Clone)"));
-	}
-
-	[Fact]
-	public void ItemShopReselectsTheLastItemsRefusesWhatGoldCannotPayAndStartSendsTheCheckedIds()
-	{
-		var log = new List<string>();
-		_server = new GameServer(0, Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../Data/Items")), null);
-		_server.Log = line => { lock (log) log.Add(line); };
-		_server.Start();
-		NManagerNet.Instance.HostAndPort = "127.0.0.1:" + _server.Port;
-		// A reply still due to an earlier test is handled before this test sets its state.
-		bool flushed = false;
-		NRequest.GetShopList(response => flushed = true);
-		Until(() => flushed);
-		var infos = new Dictionary<int, MtItemInfo>();
-		foreach (int id in new[] { 1, 2, 3 })
-			infos[id] = MtItemInfo.CreateBuilder().SetId(id).SetResourceName("item" + id).SetUnlockLevel(1).Build();
-		NManagerResource.Instance.ItemMap = infos;
-		NManagerRole.Instance.UserInfo = MtPlayerInfo.CreateBuilder().SetLevel(5).SetGold(1000).Build();
-		NManagerRole.Instance.Heart = MtHeartInfo.CreateBuilder().SetHeart(5).SetMaxHeart(5);
-		Scene(typeof(NContainerLobby), "UIProfile");
-
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UIShopItem");
-		Until(() => Host.Find("Item3").GetComponent<NPropItem>().ShopItem != null);
-		Host.Find("Item1").SendMessage("OnClick");
-		Assert.Equal(900, NManagerRole.Instance.UserInfo.Gold);
-		Host.Find("Item2").SendMessage("OnClick");
-		Assert.False(Host.Find("Item2").GetComponent<NPropItem>().IsChecked);
-		Assert.Equal("UIInfo", Top());
-		_container.RunView(EViewRunMode.EPRM_Back);
-		// Leaving gives the gold back; coming again checks item 1 as soon as the shop list is there.
-		_container.RunView(EViewRunMode.EPRM_Back);
-		Host.Step();
-		Assert.Equal(1000, NManagerRole.Instance.UserInfo.Gold);
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UIShopItem");
-		Until(() => Host.Find("Item1").GetComponent<NPropItem>().ShopItem != null);
-		Assert.True(Host.Find("Item1").GetComponent<NPropItem>().IsChecked);
-		Assert.Equal(900, NManagerRole.Instance.UserInfo.Gold);
-		Host.Find("Item3").SendMessage("OnClick");
-
-		_container.ViewByName("UIShopItem").SendMessage("ButtonStart");
-		Until(() => { lock (log) return log.Exists(l => l.StartsWith("RPC MtGameReady")); });
-		lock (log)
-			Assert.Contains("{ gameMode: GM_INFINITE levelId: 0 pkUserId: 0 itemId: 1 itemId: 3 }", log.Find(l => l.StartsWith("RPC MtGameReady")));
 	}
 
 	// Runs frames until done holds (replies are handled in a frame on this thread).

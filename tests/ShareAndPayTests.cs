@@ -11,6 +11,7 @@ using com.norbelio.ilovemt.proto.client;
 public class ShareAndPayTests : System.IDisposable
 {
 	const string Paid = "{\"send\": {\"object\": \"NPlatformHelper\", \"method\": \"PayResult\", \"message\": {\"result\": 1, \"AppOrderId\": \"order-1\"}}}";
+	static readonly string PaidSet = GameSession.TestSet("Paid"); // the paid replies: the tests' alone
 	const string Purchase = "{\"orderId\": \"order-1\", \"productId\": \"p6\", \"packageName\": \"com.example.game\", \"developerPayload\": \"payload-1\", \"purchaseTime\": 1400000000000, \"purchaseToken\": \"token-1\"}";
 
 	public ShareAndPayTests()
@@ -126,15 +127,14 @@ public class ShareAndPayTests : System.IDisposable
 	[Fact]
 	public void RankUpShareGoesOutWhenTheShareNoteClosesAndSetsTheFriendPoints()
 	{
-		using (GameSession s = new GameSession().Login())
+		using (GameSession s = new GameSession("pve-friends").Login())
 		{
 			EnterGame(s);
-			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIRankUp", new Dictionary<string, object> { { "RankUpList", new List<long> { 10002 } } });
-			s.Do("send UIRankUp ButtonShowOff", "wait 0.3");
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UIRankUp RankUpList=10002,10003", "send UIRankUp ButtonShowOff", "wait 0.3");
 			Assert.Equal("UIInfo", s.Top);
 			Assert.Empty(s.Rpcs("MtShareUpgrade"));
 			s.Rpc("MtShareUpgrade", "send UIInfo ButtonOk");
-			Assert.Contains("{ num: 1 }", s.Rpcs("MtShareUpgrade").Single());
+			Assert.Contains("{ num: 2 }", s.Rpcs("MtShareUpgrade").Single());
 			Assert.Equal(20, NManagerRole.Instance.UserInfo.FriendPoint);
 		}
 	}
@@ -142,17 +142,18 @@ public class ShareAndPayTests : System.IDisposable
 	[Fact]
 	public void PlatformPaymentIsKeptUntilTheServerHasTheOrder()
 	{
-		foreach (string set in new[] { null, "pay-pending" })
+		foreach (string set in new[] { PaidSet, null })
 		{
 			using (GameSession s = new GameSession(set).Login())
 			{
 				s.Do("call NUtils.CallAndroidActivityFunc Pay p6", "wait 0.2"); // unpaid: nothing to keep or ask
 				Assert.False(File.Exists(Store));
+				Assert.Throws<System.ArgumentException>(() => s.Do("call AndroidDevice.Answer activity.Pay {}")); // the tests' alone
 				AndroidDevice.Answer("activity.Pay", Paid);
 				s.Rpc("LJPayQuery", "call NUtils.CallAndroidActivityFunc Pay p6");
 				Assert.Contains("{ appOrderId: \"order-1\" }", s.Rpcs("LJPayQuery").Single());
-				Assert.Equal(set == null ? "60" : "50", Text("rmbLabel"));
-				Assert.Equal(set != null, File.ReadAllText(Store).Contains("order-1"));
+				Assert.Equal(set != null ? "60" : "50", Text("rmbLabel"));
+				Assert.Equal(set == null, File.ReadAllText(Store).Contains("order-1"));
 				AndroidDevice.Reset();
 			}
 		}
@@ -178,7 +179,7 @@ public class ShareAndPayTests : System.IDisposable
 	[Fact]
 	public void StorePurchaseIsSentFromItsJsonAndClearedUnlessTheServerKeepsIt()
 	{
-		foreach (string set in new[] { null, "iab-keep" })
+		foreach (string set in new[] { PaidSet, "iab-keep" })
 		{
 			using (GameSession s = new GameSession(set).Login())
 			{
@@ -192,9 +193,9 @@ public class ShareAndPayTests : System.IDisposable
 				Assert.Equal("payload-1", payload);
 				Assert.Contains("{ productId: \"p6\" }", s.Rpcs("MtIABPre").Single());
 				Assert.Contains("{ orderId: \"order-1\" productId: \"p6\" packageName: \"com.example.game\" developerPayload: \"payload-1\" purchaseTime: \"1400000000000\" purchaseToken: \"token-1\" }", s.Rpcs("MtIABProduct").Single());
-				Assert.Equal(set == null, paid);
-				Assert.Equal(set == null ? "110" : "50", Text("rmbLabel"));
-				Assert.Equal(set != null, File.ReadAllText(Store).Contains("order-1"));
+				Assert.Equal(set == PaidSet, paid);
+				Assert.Equal(set == PaidSet ? "110" : "50", Text("rmbLabel"));
+				Assert.Equal(set != PaidSet, File.ReadAllText(Store).Contains("order-1"));
 			}
 		}
 	}
@@ -202,7 +203,7 @@ public class ShareAndPayTests : System.IDisposable
 	[Fact]
 	public void DiamondReceiptIsPaidOrSentAgainOnTryAgain()
 	{
-		using (GameSession s = new GameSession().Login())
+		using (GameSession s = new GameSession(PaidSet).Login())
 		{
 			File.WriteAllText(Store, "[\"receipt-1\"]");
 			bool? paid = null;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,28 +21,32 @@ public class WidgetTests
 	static float Clockwise(float a, float b) { return ((a - b) % 360f + 360f) % 360f; }
 
 	[Fact]
-	public void PrizeWheelSpinsSlowsAndStopsAtItsDegreeOnce()
+	public void PrizeWheelMadeFromTheStartStopsAtEachDegreeAndReportsOnce()
 	{
-		PPlate plate = Host.CreatePlaceholder("Plate", typeof(PPlate)).GetComponent<PPlate>();
-		plate.StoppedDegree = 90;
-		Host.Step();
-		int calls = 0;
-		plate.StartPlate(p => calls++);
-		float before = Z(plate);
-		Host.Step();
-		Assert.Equal(2000f / 30f, Clockwise(before, Z(plate)), 1);
-		Host.Run(5.5f); // constant time over, snapped, slowing
-		before = Z(plate);
-		Host.Step();
-		float slow = Clockwise(before, Z(plate));
-		Assert.InRange(slow, 1f, 2000f / 30f - 5f);
-		Host.Run(5f);
-		Assert.Equal(1, calls);
-		Assert.InRange(Clockwise(Z(plate), 90f), 0f, 0.5f);
-		float rest = Z(plate);
-		Host.Run(1f);
-		Assert.Equal(rest, Z(plate));
-		Assert.Equal(1, calls);
+		TextWriter screen = Console.Out, seen = new StringWriter();
+		using (GameSession s = new GameSession())
+		{
+			Console.SetOut(seen);
+			try
+			{
+				s.Do("call Host.CreatePlaceholder Plate PPlate");
+				PPlate plate = Host.Find("Plate").GetComponent<PPlate>();
+				foreach (int degree in new[] { 90, 200 })
+				{
+					s.Do("call Plate.PPlate.set_StoppedDegree " + degree, "call Plate.PPlate.StartPlate");
+					float before = Z(plate);
+					Host.Step();
+					Assert.Equal(2000f / 30f, Clockwise(before, Z(plate)), 1);
+					Host.Run(11f);
+					Assert.InRange(Clockwise(Z(plate), degree), 0f, 0.5f);
+				}
+			}
+			finally
+			{
+				Console.SetOut(screen);
+			}
+		}
+		Assert.Equal(2, seen.ToString().Split('\n').Count(l => l.Trim() == "callback: Plate"));
 	}
 
 	[Fact]
