@@ -203,6 +203,9 @@ public class NBillboardObject : NListTreeItemBase {
                 NViewContainerBase.Instance.CloseViewWait();
                 //记录数据
                 NManagerRole.ModifyUserInfo(builder => builder.Signature = content);
+                // The reopened ranking draws the own row from the cached rank list.
+                int at = NManagerRole.Instance.RankList.IndexOf(rank_item);
+                NManagerRole.Instance.RankList[at] = rank_item = rank_item.ToBuilder().SetSignature(content).Build();
 
                 UIRanking.isOnSubmit = false;
             });

@@ -44,7 +44,8 @@ public class NGlobal
 		}
 	}
 
-	private static string[] _serverStatus = { "Maintenance", "Smooth", "Busy", "Full" };
+	// Language keys of the server states 0 to 3: maintenance, smooth, busy, full.
+	private static int[] _serverStatus = { 700, 701, 702, 703 };
 
 	public static string GetServerStatus(int status)
 	{
@@ -52,6 +53,6 @@ public class NGlobal
 		{
 			return status.ToString();
 		}
-		return _serverStatus[status];
+		return NLanguageManager.TextByKeyAndValue(_serverStatus[status]);
 	}
 }

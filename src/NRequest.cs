@@ -1038,16 +1038,18 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				FriendRecommendResponse.Builder builder2 = nFriendManage.showFriendlist.ToBuilder();
 				if (isArgree)
 				{
-					// Results 1 and 2 both show message 1128 and leave the list unchanged. Any
-					// other result moves the recommended player into the friends list.
+					// Results 1 and 2 both close the wait view, show message 1128 and leave the list
+					// unchanged. Any other result moves the recommended player into the friends list.
 					if (friendAgreeResponse.Result == 1)
 					{
+						NContainerLobby.Instance.CloseViewWait();
 						UIYesOrNo.CreateInfo(1128, null, null);
 					}
 					else
 					{
 						if (friendAgreeResponse.Result == 2)
 						{
+							NContainerLobby.Instance.CloseViewWait();
 							UIYesOrNo.CreateInfo(1128, null, null);
 						}
 						else

@@ -1,6 +1,7 @@
 using MiniJSON;
 using System.Collections.Generic;
 using UnityEngine;
+using com.norbelio.ilovemt.proto.client;
 
 /// <summary>
 /// The Sina account. A request stores its callback under a key; the answer arrives through
@@ -60,9 +61,25 @@ public class NSocialManager : NManagerBase
 		_social.Login();
 	}
 
+	/// <summary>
+	/// The friends the answer lists are kept in NManagerRole.FriendMap by their Sina id (the rank list
+	/// asks for them) before the callback gets the answer.
+	/// </summary>
 	public void GetFriend(Callback<Dictionary<string, object>> callback)
 	{
-		_delegateMap["GetFriendDelegate"] = callback;
+		_delegateMap["GetFriendDelegate"] = response =>
+		{
+			object users;
+			if (response != null && response.TryGetValue("users", out users))
+			{
+				foreach (Dictionary<string, object> user in (List<object>)users)
+				{
+					string sinaId = user["uid"].ToString();
+					NManagerRole.Instance.FriendMap[sinaId] = Friend.CreateBuilder().SetSinaId(sinaId).SetPlayerName(user["screen_name"] as string).Build();
+				}
+			}
+			callback(response);
+		};
 		_social.GetFriend();
 	}
 

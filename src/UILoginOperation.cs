@@ -96,12 +96,16 @@ public class UILoginOperation : NViewBase
 		NContainerLogin.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UISinaAuthorization", data);
 	}
 
-	// A failed login was already reported by the net error handler; the start button stays.
+	// A failed login was already reported by the net error handler; its dialog stays over the wait
+	// view, which is closed only when nothing came above it.
 	void LoginResult(bool result)
 	{
 		if (!result)
 		{
-			NViewContainerBase.Instance.CloseViewWait();
+			if ((string)NViewContainerBase.Instance.CurrentViewData("panelName") == "UIWait")
+			{
+				NViewContainerBase.Instance.CloseViewWait();
+			}
 			return;
 		}
 		NRequest.NetConfigCheck(() =>

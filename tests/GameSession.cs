@@ -146,4 +146,28 @@ public class StartTests
 			Assert.Equal("Guest", NManagerRole.Instance.UserInfo.NickName);
 		}
 	}
+
+	[Fact]
+	public void ARefusedLoginKeepsTheHandlersDialogWhoseOkGoesBackToTheLogin()
+	{
+		// Fixture set, port (0: the server's), dialog text, guest token after OK.
+		foreach (string[] c in new[] { new[] { "guest-failed", "0", "Guest login failed. Please log in again.", "" },
+			new[] { "locked", "0", "Your account is locked for 2 min 15 s.", "old-token" }, new[] { null, "1", "Network error(-1)", "old-token" } })
+		{
+			using (GameSession s = new GameSession(c[0]))
+			{
+				NManagerGame.Instance.GameConfig.GuestToken = "old-token";
+				NManagerGame.Instance.WriteClientConfig();
+				s.Do("type ServerList 127.0.0.1:" + (c[1] == "0" ? s.Server.Port.ToString() : c[1]), "send PPanelIp ButtonGo");
+				s.Until(() => s.Top == "UIAuthLogin");
+				s.Do("send UIAuthLogin ButtonGuestLogin");
+				s.Until(() => s.Top == "UIAnnouncement");
+				s.Rpc("MtGuestLogin", "send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
+				Assert.Equal(c[2], s.Info());
+				s.Do("send UIInfo ButtonOk");
+				s.Until(() => s.Top == "UIAuthLogin");
+				Assert.Equal(c[3], NManagerGame.Instance.GameConfig.GuestToken);
+			}
+		}
+	}
 }

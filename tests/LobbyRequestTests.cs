@@ -180,6 +180,8 @@ public class LobbyRequestTests
 			Assert.Contains("{ signature: \"New words\" }", s.Rpcs("MtSyncSignature")[0]);
 			Assert.Equal("New words", NManagerRole.Instance.UserInfo.Signature);
 			Assert.False(UIRanking.isOnSubmit);
+			s.Do("send UIRanking ButtonClose");
+			Assert.Equal("New words", OpenRanking(s).Single(r => r.isSelf).playerSignature.text);
 		}
 	}
 }

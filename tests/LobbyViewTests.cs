@@ -80,6 +80,7 @@ public class LobbyViewTests : IDisposable
 		zh.SendMessage("ButtonLanguage", zh.flag.gameObject);
 		Assert.Equal("zh", NLanguageManager.Instance.Language);
 		Assert.Equal("体力不足。", NLanguageManager.TextByKeyAndValue(104));
+		Assert.Equal("流畅", NGlobal.GetServerStatus(1));
 		english.text = "";
 		view.item_list[0].GetComponent<NLanguageItem>().SendMessage("ButtonLanguage", english.gameObject);
 		Assert.Equal("en", NLanguageManager.Instance.Language);

@@ -240,6 +240,19 @@ public class ShareAndPayTests : System.IDisposable
 	}
 
 	[Fact]
+	public void TheSinaFriendsGotAtThePlatformLoginGoOutWithTheRankList()
+	{
+		using (GameSession s = new GameSession())
+		{
+			AndroidDevice.Answer("com.cymevel.norbelio.NSinaSocial.isLogin", "{\"return\": true}");
+			PlatformLogin(s);
+			s.Until(() => Host.CurrentScene == "SceneLobby" && s.Top == "UIRushLevel");
+			Assert.Contains("{ socialId: \"1000000002\" socialId: \"1000000003\" }", s.Rpcs("MtRankings").Single());
+			Assert.Equal("friend2", NManagerRole.Instance.FriendMap["1000000003"].PlayerName);
+		}
+	}
+
+	[Fact]
 	public void PlayerChoosesTheAccountToKeepAndTheGuestIsBoundToIt()
 	{
 		using (GameSession s = new GameSession("select-account"))

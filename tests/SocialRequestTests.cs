@@ -112,6 +112,8 @@ public class SocialRequestTests
 					Assert.Equal("This friend could not be added.", GameSession.View<UIYesOrNo>("UIYesOrNo")._text.text);
 					Assert.Equal("1 Friend Newcomer", Friends());
 					Assert.Equal(invites, NManagerRole.Instance.NewBeInvite);
+					s.Do("send UIYesOrNo ButtonYes");
+					Assert.Equal("UIFriendManage", s.Top);
 				}
 			}
 		}
