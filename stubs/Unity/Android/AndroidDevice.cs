@@ -14,7 +14,8 @@ namespace UnityEngine
 	}
 
 	// android.json maps "class.method" to {"return": value} and/or {"send": {"object", "method", "message"}};
-	// a message that is a JSON object or array is sent as its JSON text. A method not listed throws, as a
+	// a message that is a JSON object or array is sent as its JSON text. {"then": {"class.method": entry}} gives
+	// later calls another answer (a session that a login opens). A method not listed throws, as a
 	// missing Java method does.
 	public static class AndroidDevice
 	{
@@ -68,6 +69,9 @@ namespace UnityEngine
 				throw new AndroidJavaException("java.lang.NoSuchMethodError: " + key);
 			if (entry.TryGetProperty("send", out value))
 				UnitySendMessage(value.GetProperty("object").GetString(), value.GetProperty("method").GetString(), Text(value.GetProperty("message")));
+			if (entry.TryGetProperty("then", out value))
+				foreach (JsonProperty later in value.EnumerateObject())
+					answers[later.Name] = later.Value.Clone();
 			if (returnType == null)
 				return null;
 			if (!entry.TryGetProperty("return", out value))
