@@ -93,6 +93,15 @@ public class NSocialManager : NManagerBase
 		_social.Gift(Json.Serialize(data));
 	}
 
+	// The answer lists the ids the invitation went to under "uids".
+	public void Invite(Callback<Dictionary<string, object>> callback, string text)
+	{
+		Dictionary<string, object> data = new Dictionary<string, object>();
+		data["text"] = text;
+		_delegateMap["InvateDelegate"] = callback;
+		_social.Invite(Json.Serialize(data));
+	}
+
 	public void HandleLogin(string msg)
 	{
 		HandleSocialDelegate("LoginDelegate", msg);

@@ -51,16 +51,6 @@ public class UIActorEvolution : NViewBase
 	public MtCardRankDetail animalRank { get; set; }
 
 	private int _mainId;
-	private int _mainLevel;
-	private int _mainExp;
-	private int _mainQuality;
-	private int _mainMaxLevel;
-	private int _mainMaxLevelExp;
-	private int _mainPower;
-	private int _mainPowerOffset;
-	private int _mainAddTime;
-	private BossEffectType _mainBossEffect;
-	private string _mainResourceName;
 	private float _mainGoldCoefficient;
 	private float _mainRmbCoefficient;
 
@@ -71,24 +61,77 @@ public class UIActorEvolution : NViewBase
 		ResetInfo();
 	}
 
-	public void SetMainCardID(int id) { _mainId = id; }
-	public void SetMainCardLevel(int level) { _mainLevel = level; }
-	public void SetMainCardExp(int exp) { _mainExp = exp; }
-	public void SetMainCardQuality(int quality) { _mainQuality = quality; }
-	public void SetMainCardMaxLevel(int maxLevel) { _mainMaxLevel = maxLevel; }
-	public void SetMainCardMaxLevelExp(int exp) { _mainMaxLevelExp = exp; }
-	public void SetMainCardPower(int value) { _mainPower = value; }
-	public void SetMainCardPowerOffset(int offset) { _mainPowerOffset = offset; }
-	public void SetTimeAdd(int addTime) { _mainAddTime = addTime; }
-	public void SetMainCardBossEffect(BossEffectType effect) { _mainBossEffect = effect; }
-	public void SetMainCardResourceName(string resourceName) { _mainResourceName = resourceName; }
-	public void SetMainCardGoldCoefficient(float coefficient) { _mainGoldCoefficient = coefficient; }
-	public void SetMainCardRMBCoefficient(float coefficient) { _mainRmbCoefficient = coefficient; }
+	public void SetMainCardID(int id)
+	{
+		_mainId = id;
+	}
+
+	public void SetMainCardGoldCoefficient(float coefficient)
+	{
+		_mainGoldCoefficient = coefficient;
+	}
+
+	public void SetMainCardRMBCoefficient(float coefficient)
+	{
+		_mainRmbCoefficient = coefficient;
+	}
 
 	// 0 while no main card is chosen.
-	public int GetMainCardID() { return _mainId; }
-	public float GetMainCardGoldCoefficient() { return _mainGoldCoefficient; }
-	public float GetMainCardRMBCoefficient() { return _mainRmbCoefficient; }
+	public int GetMainCardID()
+	{
+		return _mainId;
+	}
+
+	public float GetMainCardGoldCoefficient()
+	{
+		return _mainGoldCoefficient;
+	}
+
+	public float GetMainCardRMBCoefficient()
+	{
+		return _mainRmbCoefficient;
+	}
+
+	// The main card's other values UIActorEvolutionSelect shows itself; none is kept here.
+	public void SetMainCardLevel(int level)
+	{
+	}
+
+	public void SetMainCardExp(int exp)
+	{
+	}
+
+	public void SetMainCardQuality(int quality)
+	{
+	}
+
+	public void SetMainCardMaxLevel(int maxLevel)
+	{
+	}
+
+	public void SetMainCardMaxLevelExp(int exp)
+	{
+	}
+
+	public void SetMainCardPower(int value)
+	{
+	}
+
+	public void SetMainCardPowerOffset(int offset)
+	{
+	}
+
+	public void SetTimeAdd(int addTime)
+	{
+	}
+
+	public void SetMainCardBossEffect(BossEffectType effect)
+	{
+	}
+
+	public void SetMainCardResourceName(string resourceName)
+	{
+	}
 
 	/// <summary>
 	/// What a material card gives: its own experience plus expOffset for each level above the first.
@@ -109,8 +152,8 @@ public class UIActorEvolution : NViewBase
 	}
 
 	/// <summary>
-	/// The chosen materials go into the main card: they are shown in the slots with their sums and
-	/// the fusion request is sent. With back the picking screen is left first.
+	/// The chosen materials are shown in the slots with their sums; the fast-fusion button sends
+	/// them. With back the picking screen is left first.
 	/// </summary>
 	public void FastAddCard(bool back)
 	{
@@ -132,6 +175,11 @@ public class UIActorEvolution : NViewBase
 		}
 		ShowSums();
 		needexpLabel.text = Mathf.Max(0, needExp - cardAllExp).ToString();
+	}
+
+	// The main card takes the chosen materials; nothing is sent without both.
+	void ButtonFastFusion()
+	{
 		if (_mainId == 0 || animalID.Count == 0)
 		{
 			return;
@@ -146,7 +194,7 @@ public class UIActorEvolution : NViewBase
 		NManagerNet.Instance.SendMessage("MtCardFusion", new NetCallbackMessage(NetFusion), builder.Build());
 	}
 
-	// The fused card's new level is told, and the screen is ready for the next fusion.
+	// The fused card and its new level are shown, and the screen is ready for the next fusion.
 	private void NetFusion(NRpcParams results)
 	{
 		NContainerLobby.Instance.CloseViewWait();
@@ -154,7 +202,10 @@ public class UIActorEvolution : NViewBase
 		NManagerRole.Instance.UserInfo = response.UserInfo;
 		ResetAllItem();
 		ResetInfo();
-		UIInfo.CreateInfo(NLanguageManager.TextByKeyAndValue(332, response.MainCard.Level), UIInfo.ESpriteMode.ESM_Ok, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_Ok);
+		Dictionary<string, object> data = new Dictionary<string, object>();
+		data.Add("MonsterLevelUpName", response.MainCard.ResouceName);
+		data.Add("kMonsterLevelUpLevel", response.MainCard.Level.ToString());
+		NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIActorLevelUp", data);
 	}
 
 	/// <summary>
@@ -224,11 +275,6 @@ public class UIActorEvolution : NViewBase
 		{
 			RequestCards("UIActorEvolutionAdd", "MtPlayerCardOrder");
 		}
-	}
-
-	void ButtonFastFusion()
-	{
-		FastAddCard(false);
 	}
 
 	void ButtonClose()

@@ -23,6 +23,17 @@ public class UIRefreshScore : NViewBase
 
     }
 
+    // Shares the new high score once the Sina account is logged in; the button is then off.
+    void ButtonShare()
+    {
+        NSocialManager.Instance.SocialFunction(delegate()
+        {
+            UIInfo.CreateShareInfo(true, null);
+            NRequest.ShareRefreshScore();
+            DisableButtonShare();
+        });
+    }
+
     /// <summary>
     /// 没有红钻状态
     /// </summary>

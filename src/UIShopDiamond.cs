@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
+using com.norbelio.ilovemt.proto.client;
 
 /// <summary>
 /// The diamond shop: one NDiamondShopItem row per product of the loaded product list, in rateId
-/// order.
+/// order; a tapped row buys its product.
 /// </summary>
 public class UIShopDiamond : NViewBase
 {
@@ -16,9 +17,23 @@ public class UIShopDiamond : NViewBase
 		products.Sort((a, b) => a.rateId.CompareTo(b.rateId));
 		for (int i = 0; i < products.Count; i++)
 		{
-			productList.AddItem(products[i], i, null);
+			NProductInfo product = products[i];
+			productList.AddItem(product, i, delegate(int index)
+			{
+				Buy(product.productId);
+			});
 		}
 		productList.SetActiveAllItemByStart(products.Count);
+	}
+
+	// The server makes the order, then the device pays it; its PayResult reaches NManagerPlatformHelper,
+	// and NManagerStore has the server credit a paid order.
+	void Buy(string productId)
+	{
+		NRequest.LJPayShop(productId, delegate(LJPayShopResponse response)
+		{
+			NUtils.CallAndroidActivityFunc("Pay", productId);
+		});
 	}
 
 	void ButtonClose()

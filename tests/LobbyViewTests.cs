@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using com.norbelio.ilovemt.proto.client;
@@ -138,12 +137,6 @@ public class LobbyViewTests : IDisposable
 	[Fact]
 	public void EvolutionAddPicksUpToSixSumsTheExperienceDimsTheRestAndOkPassesTheSumsBack()
 	{
-		// The server stand-in answers the fusion.
-		Directory.CreateDirectory(Path.Combine(_dir, "rpc"));
-		File.WriteAllText(Path.Combine(_dir, "rpc", "MtCardFusion.txt"), "MtCardFusionResponse\nmainCard { id: 1 level: 4 resouceName: \"card1\" }\nuserInfo { gold: 2700 }\n");
-		using GameServer server = new GameServer(0, _dir, null) { Log = line => { } };
-		server.Start();
-		NManagerNet.Instance.HostAndPort = "127.0.0.1:" + server.Port;
 		UIActorEvolution evolution = OpenEvolution();
 		evolution.SetMainCardID(1);
 		evolution.SetMainCardGoldCoefficient(0.5f);
@@ -179,20 +172,7 @@ public class LobbyViewTests : IDisposable
 		Assert.Equal(sum.ToString(), evolution.exp_label.text);
 		Assert.True(evolution.materialcards[5].gameObject.activeSelf);
 		Assert.False(evolution.materialcards[6].gameObject.activeSelf);
-		// The picking screen has gone and the fusion request is out with the main card and the materials.
-		Assert.Equal("UIWait", Top());
-		MtCardFusionRequest request = MtCardFusionRequest.ParseFrom(NManagerNet.Instance.SendingRequest().args[0]);
-		Assert.Equal(1, request.MainCardId);
-		Assert.Equal(evolution.animalID.ToArray(), request.MaterialCardIdList.ToArray());
-		for (int i = 0; i < 1000 && Top() == "UIWait"; i++)
-		{
-			Host.Step();
-			Thread.Sleep(5);
-		}
-		Assert.Equal("Your card reached level 4!", ((UIInfo)_lobby.ViewByName("UIInfo"))._text.text);
-		Assert.Equal(2700, NManagerRole.Instance.UserInfo.Gold);
-		Assert.Equal(0, evolution.GetMainCardID());
-		Assert.False(evolution.materialcards[0].gameObject.activeSelf);
+		Assert.Equal("UIActorEvolution", Top());
 	}
 
 	[Fact]

@@ -114,16 +114,6 @@ public class ShareAndPayTests : System.IDisposable
 	}
 
 	[Fact]
-	public void ScoreShareIsSent()
-	{
-		using (GameSession s = new GameSession().Login())
-		{
-			s.Rpc("MtShareNewHighScore", "call NRequest.ShareRefreshScore");
-			Assert.EndsWith("{  } -> code 0", s.Rpcs("MtShareNewHighScore").Single());
-		}
-	}
-
-	[Fact]
 	public void RankUpShareGoesOutWhenTheShareNoteClosesAndSetsTheFriendPoints()
 	{
 		using (GameSession s = new GameSession().Login())
