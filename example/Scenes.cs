@@ -78,16 +78,10 @@ public static class Scenes
 		{ "UITimeUp", "bg", "BackGroundColorControl" },
 		{ "UITimeUp", "bonus", "UISprite" },
 		{ "UITimeUp", "timeup", "UISprite" },
-		{ "UIActorLevelUp", "icon", "UISprite" },
+		{ "UISpoils", "spoils", "Animation" },
 		{ "UIActorLevelUp", "icon", "NUIActorSprite" },
 		{ "UIActorLevelUp", "level", "UILabel" },
 		{ "UIActorLevelUp", "level_title", "UISprite" },
-	};
-
-	// Objects whose class is told by a check box on them, which starts unchecked: the class, its function.
-	static readonly string[,] Checkboxes =
-	{
-		{ "NPropItem", "SelectItem" },
 	};
 
 	// Lists a class starts empty that the prefab fills (8 blank elements): the class, the list, and the
@@ -103,6 +97,12 @@ public static class Scenes
 	{
 		{ "NBillboardObject", "playerSignature" },
 		{ "UIChangeCode", "playerSignature" },
+	};
+
+	// A UICheckbox on a class's object, starting unchecked and telling it through the function: the class, the function.
+	static readonly Dictionary<string, string> Checkboxes = new Dictionary<string, string>
+	{
+		{ "NPropItem", "SelectItem" },
 	};
 
 	// The row an NListTreeView (viewItemObj) lists, by the view holding it.
@@ -302,13 +302,12 @@ public static class Scenes
 			for (int i = 0; i < Inputs.GetLength(0); i++)
 				if (mb.GetType().Name == Inputs[i, 0])
 					((UIInput)mb.GetType().GetField(Inputs[i, 1]).GetValue(mb)).eventReceiver = mb.gameObject;
-			for (int i = 0; i < Checkboxes.GetLength(0); i++)
+			string function;
+			if (Checkboxes.TryGetValue(mb.GetType().Name, out function))
 			{
-				if (mb.GetType().Name != Checkboxes[i, 0])
-					continue;
 				UICheckbox box = mb.gameObject.AddComponent<UICheckbox>();
 				box.startsChecked = false;
-				box.functionName = Checkboxes[i, 1];
+				box.functionName = function;
 			}
 		}
 	}
