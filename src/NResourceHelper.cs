@@ -52,20 +52,16 @@ public class NResourceHelper : MonoBehaviour
 
 	public void LoadServerList(string url, Callback<bool> callback)
 	{
-		StartCoroutine(DownloadServerList(url, callback));
+		StartCoroutine(DownloadList(url, list => ServerList(list, callback)));
 	}
 
 	// A JSON array of objects named as the NServerInfo fields.
-	IEnumerator DownloadServerList(string url, Callback<bool> callback)
+	void ServerList(List<object> list, Callback<bool> callback)
 	{
-		WWW www = new WWW(url);
-		yield return www;
-		List<object> list = www.error == null ? Json.Deserialize(www.text) as List<object> : null;
 		if (list == null)
 		{
-			Log.Error("LoadServerList {0} error : {1}", url, www.error);
 			callback(false);
-			yield break;
+			return;
 		}
 		// The list becomes the downloaded one, also when two downloads overlap.
 		NManagerResource.Instance.ServerInfos.Clear();
@@ -87,21 +83,17 @@ public class NResourceHelper : MonoBehaviour
 
 	public void LoadProductInfo(string url, Callback<object> callback)
 	{
-		StartCoroutine(DownloadProductInfo(url, callback));
+		StartCoroutine(DownloadList(url, list => ProductInfo(list, callback)));
 	}
 
 	// A JSON array of objects named as the NProductInfo fields, keyed by productId; the callback
 	// gets the product map, or null when the download failed.
-	IEnumerator DownloadProductInfo(string url, Callback<object> callback)
+	void ProductInfo(List<object> list, Callback<object> callback)
 	{
-		WWW www = new WWW(url);
-		yield return www;
-		List<object> list = www.error == null ? Json.Deserialize(www.text) as List<object> : null;
 		if (list == null)
 		{
-			Log.Error("LoadProductInfo {0} error : {1}", url, www.error);
 			callback(null);
-			yield break;
+			return;
 		}
 		Dictionary<string, NProductInfo> products = new Dictionary<string, NProductInfo>();
 		foreach (object item in list)
@@ -119,5 +111,18 @@ public class NResourceHelper : MonoBehaviour
 		}
 		NManagerResource.Instance.MapProductInfos = products;
 		callback(products);
+	}
+
+	// Downloads a JSON array; done gets null when the download or the JSON failed.
+	IEnumerator DownloadList(string url, Callback<List<object>> done)
+	{
+		WWW www = new WWW(url);
+		yield return www;
+		List<object> list = www.error == null ? Json.Deserialize(www.text) as List<object> : null;
+		if (list == null)
+		{
+			Log.Error("Download {0} error : {1}", url, www.error);
+		}
+		done(list);
 	}
 }

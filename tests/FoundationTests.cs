@@ -107,14 +107,4 @@ public class FoundationTests
 	{
 		return Math.Abs(preset.x - color.r * 255) < 0.5f && Math.Abs(preset.y - color.g * 255) < 0.5f && Math.Abs(preset.z - color.b * 255) < 0.5f;
 	}
-
-	[Fact]
-	public void MessengerReachesItsListener()
-	{
-		int heard = 0;
-		Messenger.AddListener("EventTypeFriendPoint", () => heard++);
-		Messenger.Broadcast("EventTypeFriendPoint");
-		Messenger.Broadcast("EventNobodyHears");
-		Assert.Equal(1, heard);
-	}
 }

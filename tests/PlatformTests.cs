@@ -11,8 +11,6 @@ using Xunit;
 [Collection("Engine")]
 public class PlatformTests : IDisposable
 {
-	const string Sina = "com.cymevel.norbelio.NSinaSocial.";
-
 	public PlatformTests() { Reset(); }
 	public void Dispose() { Reset(); }
 
@@ -92,26 +90,6 @@ public class PlatformTests : IDisposable
 		NTalkingData.MissionStartPveGame(15);
 		NTalkingData.MissionEndPveGame(15, NTalkingData.EMissionPveType.Pause);
 		Assert.Equal(new[] { "OnBegin PveGame-2-15", "OnFailed PveGame-2-15 Pause" }, TDGAMission.Sent);
-	}
-
-	[Fact]
-	public void SinaShareLogsInReachesJavaAndItsAnswerReachesTheCallback()
-	{
-		Dictionary<string, object> answer = null;
-		NSocialManager.Instance.SocialFunction(() => NSocialManager.Instance.SendWeibo(r => answer = r, "hello", "http://127.0.0.1/x"));
-		Host.Step(); // Sina_Login: the share goes out
-		Host.Step(); // Sina_SendWeibo
-		Assert.Equal(new[] { Sina + "isLogin", Sina + "login", Sina + "sendWeibo" }, AndroidDevice.Calls.Select(c => c.Key));
-		Assert.Equal("hello", JsonArg(Sina + "sendWeibo")["text"]);
-		Assert.Equal("1", answer["id"]);
-
-		// A payload that is not a JSON object is a failure: the callback gets null.
-		AndroidDevice.Answer(Sina + "sendWeibo", "{\"send\": {\"object\": \"NSocialManagerHelper\", \"method\": \"Sina_SendWeibo\", \"message\": \"error\"}}");
-		bool called = false;
-		NSocialManager.Instance.SendWeibo(r => { called = true; answer = r; }, "again", "");
-		Host.Step();
-		Assert.True(called);
-		Assert.Null(answer);
 	}
 
 	[Fact]

@@ -58,6 +58,8 @@ public class ShareAndPayTests : System.IDisposable
 			s.Rpc("MtShareBoss", "send UIActorInfo ButtonShare");
 			Assert.Contains("{ monsterPosition: 1 }", s.Rpcs("MtShareBoss").Single());
 			Assert.Equal(new[] { "isLogin", "login", "sendWeibo" }, Sina());
+			// The share table's text and link go to Java.
+			Assert.Equal("{\"text\":\"I met a new monster!\",\"url\":\"http://127.0.0.1:9000/share/monster/101?type=1\"}", AndroidDevice.Calls.Last().Args[0]);
 			Assert.Equal("3100", Text("goldLabel"));
 			Assert.Equal("Shared!", Text("_text"));
 			Assert.False(Host.Find("UIActorInfo").GetComponent<UIActorInfo>()._buttonShare.Enable);
@@ -78,8 +80,11 @@ public class ShareAndPayTests : System.IDisposable
 
 			AndroidDevice.Reset();
 			AndroidDevice.Answer("com.cymevel.norbelio.NSinaSocial.isLogin", "{\"return\": true}");
+			// A share answer that is not a JSON object is a failed share.
+			AndroidDevice.Answer("com.cymevel.norbelio.NSinaSocial.sendWeibo", "{\"send\": {\"object\": \"NSocialManagerHelper\", \"method\": \"Sina_SendWeibo\", \"message\": \"error\"}}");
 			s.Rpc("MtShareBoss", "send UIActorInfo ButtonShare");
 			Assert.Equal(new[] { "isLogin", "sendWeibo" }, Sina());
+			Assert.Contains("MonsterShare shareStep=ShareResultFailed", TalkingDataGA.Events);
 		}
 	}
 

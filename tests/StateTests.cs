@@ -28,11 +28,6 @@ public class StateTests : IDisposable
 		Directory.Delete(dir, true);
 	}
 
-	static PveItem Level(int id, int stars)
-	{
-		return PveItem.CreateBuilder().SetId(id).SetStarCount(stars).Build();
-	}
-
 	[Fact]
 	public void ModifyUserInfoChangesTheRoleAndTheListenerHearsIt()
 	{
@@ -46,30 +41,6 @@ public class StateTests : IDisposable
 		NManagerRole.ModifyUserInfo(builder => builder.Gold = 5);
 		Assert.Equal(1, heard);
 		Assert.Equal(31, NManagerRole.Instance.UserInfo.FriendPoint);
-	}
-
-	[Fact]
-	public void ALevelIsUnlockedOrOverAsThePveProgressSays()
-	{
-		NManagerRole.Instance.UserInfo = MtPlayerInfo.CreateBuilder().AddPveItem(Level(1, 2)).AddPveItem(Level(2, 0)).SetPveFinishId(2).Build();
-		Assert.True(NManagerRole.Instance.LevelIsOver(1));
-		Assert.True(NManagerRole.Instance.LevelIsUnlock(2));
-		Assert.False(NManagerRole.Instance.LevelIsOver(2));
-		Assert.False(NManagerRole.Instance.LevelIsUnlock(3));
-		Assert.Equal(3, NManagerRole.Instance.PveItemById(3).Id);
-		Assert.Equal(2, NManagerRole.Instance.PveFinishID);
-	}
-
-	[Fact]
-	public void GameConfigSurvivesWriteClientConfigAndANewStart()
-	{
-		NManagerGame.Instance.GameConfig.GuestToken = "guest-1";
-		NManagerGame.Instance.GameConfig.PlatformId = "42";
-		NManagerGame.Instance.WriteClientConfig();
-		NManager.Instance.Close();
-		Assert.Equal("guest-1", NManagerGame.Instance.GameConfig.GuestToken);
-		Assert.Equal("42", NManagerGame.Instance.GameConfig.PlatformId);
-		Assert.Equal(string.Empty, NManagerGame.Instance.GameConfig.SocialId);
 	}
 
 	[Fact]

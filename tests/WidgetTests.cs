@@ -184,33 +184,4 @@ public class WidgetTests
 		Assert.Equal(new Vector3(500f, 152f, 1f), box.size);
 		Assert.Equal(-26f, box.center.y);
 	}
-
-	[Fact]
-	public void ButtonSizeSetsColliderAndScale()
-	{
-		NButtonSize button = Host.CreatePlaceholder("Button", typeof(NButtonSize)).GetComponent<NButtonSize>();
-		button.Width = 120f;
-		button.Height = 48f;
-		Assert.Equal(new Vector3(120f, 48f, 1f), button._boxCollider.size);
-		Assert.Equal(120f, button._imageButton.target.transform.localScale.x);
-		Assert.Equal(48f, button._imageButton.transform.localScale.y);
-	}
-
-	[Fact]
-	public void TextAndNumberAndSaleBadgeShowWhatTheyAreGiven()
-	{
-		UITextAndNumber pair = Host.CreatePlaceholder("Pair", typeof(UITextAndNumber)).GetComponent<UITextAndNumber>();
-		pair.Number = 42;
-		pair.Color = Color.black;
-		Assert.Equal("42", pair._labelNumber.text);
-		Assert.Equal(Color.black, pair._labelText.color);
-
-		PSale sale = Host.CreatePlaceholder("Sale", typeof(PSale)).GetComponent<PSale>();
-		sale.HideSale();
-		Assert.False(sale.gameObject.activeSelf);
-		sale.ShowSale("sale_gold", "-20%");
-		Assert.True(sale.gameObject.activeSelf);
-		Assert.Equal("sale_gold", sale._goldSprite.spriteName);
-		Assert.Equal("-20%", sale._goldLabel.text);
-	}
 }

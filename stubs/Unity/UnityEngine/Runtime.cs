@@ -11,7 +11,6 @@ namespace UnityEngine
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float time { get { return (float)Host.time; } }
 		public static float realtimeSinceStartup { get { return (float)Host.time; } }
-		public static int frameCount { get { return Host.frame; } }
 	}
 
 	public static class Debug
@@ -34,7 +33,6 @@ namespace UnityEngine
 	{
 		public static string persistentDataPath { get { return Host.PersistentDataPath; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static string loadedLevelName { get { return Host.CurrentScene; } }
 
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 
