@@ -116,13 +116,19 @@ public sealed class GameSession : IDisposable
 	// Guest login through the screens, to the lobby (with top on top).
 	public GameSession Login(string top = "UIRushLevel")
 	{
+		GuestLogin();
+		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && Top == top);
+		return this;
+	}
+
+	// The screens up to the guest's tap on the start button.
+	public void GuestLogin()
+	{
 		Do("type ServerList 127.0.0.1:" + Server.Port, "send PPanelIp ButtonGo");
 		Until(() => Top == "UIAuthLogin");
 		Do("send UIAuthLogin ButtonGuestLogin");
 		Until(() => Top == "UIAnnouncement");
 		Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
-		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && Top == top);
-		return this;
 	}
 
 	public void Dispose()
@@ -142,8 +148,11 @@ public class StartTests
 	{
 		using (GameSession s = new GameSession().Login())
 		{
-			Assert.Single(s.Rpcs("MtRankings"));
+			// The guest's token is saved and goes out in the header of the RPCs after the login.
+			Assert.Contains("userToken: \"guest-token-10001\"", s.Rpcs("MtRankings").Single());
+			Assert.Contains("guest-token-10001", File.ReadAllText(Path.Combine(Host.PersistentDataPath, "client.cfg")));
 			Assert.Equal("Guest", NManagerRole.Instance.UserInfo.NickName);
+			Assert.Equal(5, NManagerRole.Instance.Heart.Heart);
 		}
 	}
 }
