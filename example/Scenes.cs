@@ -56,6 +56,7 @@ public static class Scenes
 		{ "NDiamondShopItem", "discountObj", "UILabel" },
 		{ "NDiamondShopItem", "priceObj", "UILabel" },
 		{ "UIWeekRanking", "root", "UIGrid" },
+		{ "UISpoils", "spoils", "Animation" },
 		{ "UIPushProp", "actor_icon", "UISprite" },
 		{ "UIPushProp", "price_label", "UILabel" },
 		{ "UIPushProp", "jewel_description", "UILabel" },
@@ -226,6 +227,13 @@ public static class Scenes
 		UIIntroduce introduce = go.GetComponent<UIIntroduce>();
 		if (introduce != null)
 			introduce.bgGroup.AddComponent<BoxCollider>();
+		if (go.GetComponent<NPropItem>() != null)
+		{
+			// A shop item's checkbox, unchecked, tells the item of a tap.
+			UICheckbox box = go.AddComponent<UICheckbox>();
+			box.startsChecked = false;
+			box.functionName = "SelectItem";
+		}
 		return go;
 	}
 

@@ -1,198 +1,78 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Threading;
+using System.Linq;
 using com.norbelio.ilovemt.proto.client;
 using UnityEngine;
 using Xunit;
 
-// The item widgets of the lobby and game views, run through a lobby container whose view prefabs
-// carry the game's view classes and their item templates.
+// The item widgets of the lobby and game views, run from the start against the server stand-in.
 [Collection("Engine")]
-public class ItemTests : IDisposable
+public class ItemTests
 {
-	readonly string _dir = Path.Combine(Path.GetTempPath(), "itemtests" + Guid.NewGuid().ToString("N"));
-	GameServer _server;
-	NViewContainerBase _container;
-
-	public ItemTests()
-	{
-		Host.Reset();
-		NManager.Instance.Close();
-		Host.ResourceRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
-		Host.PersistentDataPath = Directory.CreateDirectory(_dir).FullName;
-		Host.PrefabResolver = Prefab;
-	}
-
-	// A scene's container, with a view under the ones a test opens.
-	void Scene(Type container, string first)
-	{
-		_container = Host.CreatePlaceholder(container.Name, container).GetComponent<NViewContainerBase>();
-		_container.RunView(EViewRunMode.EPRM_Replace, first);
-	}
-
-	public void Dispose()
-	{
-		if (_server != null)
-			_server.Dispose();
-		Host.Reset();
-		NManager.Instance.Close();
-		Directory.Delete(_dir, true);
-	}
-
-	// The view's class when there is one, and its item template where the code instantiates one.
-	static UnityEngine.Object Prefab(string path)
-	{
-		string name = path.Substring(path.LastIndexOf('/') + 1);
-		Type type = typeof(NViewBase).Assembly.GetType(name);
-		GameObject go = Host.CreatePrefab(name, type != null && typeof(NViewBase).IsAssignableFrom(type) ? type : typeof(NViewBase));
-		if (go.GetComponent<UIActorList>() != null)
-			go.GetComponent<UIActorList>().monsterListItemObj = Host.CreatePrefab("Row", typeof(NMonsterListItem));
-		if (go.GetComponent<UIWeekRanking>() != null)
-		{
-			go.GetComponent<UIWeekRanking>().item = Host.CreatePrefab("Row", typeof(NWeekRankingItem));
-			go.GetComponent<UIWeekRanking>().root.AddComponent<UIGrid>();
-		}
-		if (go.GetComponent<UISpoils>() != null)
-		{
-			go.GetComponent<UISpoils>().itemObj = Host.CreatePrefab("Spoil", typeof(NSpoilsItem));
-			go.GetComponent<UISpoils>().spoils.AddComponent<Animation>();
-		}
-		if (go.GetComponent<UIShopItem>() != null)
-		{
-			// An item is checked by tapping its checkbox, which tells the item.
-			GameObject item = Host.CreatePrefab("Item", typeof(NPropItem));
-			UICheckbox box = item.AddComponent<UICheckbox>();
-			box.startsChecked = false;
-			box.functionName = "SelectItem";
-			go.GetComponent<UIShopItem>()._containerItems.itemObj = item;
-		}
-		return go;
-	}
-
-	string Top() { return _container.CurrentViewData("panelName") as string; }
-
-	static Monster Actor(string name)
-	{
-		return Monster.CreateBuilder().SetResourceName(name).SetQuality(2).SetEffectType(BossEffectType.BET_Fire).SetClassCard(1).Build();
-	}
-
 	[Fact]
 	public void ActorListHasARowPerMonsterAndDetailsOnlyBelowLastMonsterSeq()
 	{
-		foreach (string name in new[] { "cat", "dog", "rabbit" })
-			NManagerResource.Instance.PushMonsterInfo(Actor(name));
-		NManagerRole.Instance.UserInfo = MtPlayerInfo.CreateBuilder().SetLastMonsterSeq(2).Build();
-		Scene(typeof(NContainerLobby), "UIProfile");
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UIActorList");
-
-		UIActorList view = _container.ViewByName("UIActorList") as UIActorList;
-		Assert.Equal(3, view.grid.transform.childCount);
-		Assert.Equal(new[] { "cat", "dog" }, new[] { view.listItems[0]._spriteMonster.GetComponent<UISprite>().spriteName, view.listItems[1]._spriteMonster.GetComponent<UISprite>().spriteName });
-		Assert.True(view.listItems[1]._spriteMonster.gameObject.activeSelf);
-		Assert.False(view.listItems[2]._spriteMonster.gameObject.activeSelf);
-		Assert.True(view.listItems[2]._whatMonster.gameObject.activeSelf);
-	}
-
-	[Fact]
-	public void WeekRankingListsRowsInOrderWithTheirAvatars()
-	{
-		_server = new GameServer(0, Path.Combine(AppContext.BaseDirectory, "ServerData"), null);
-		_server.Log = line => { };
-		_server.Start();
-		NManagerNet.Instance.HostAndPort = "127.0.0.1:" + _server.Port;
-		Scene(typeof(NContainerLobby), "UIProfile");
-		var list = new List<MtWeekRankingsDetail>
+		using (GameSession s = new GameSession().Login())
 		{
-			MtWeekRankingsDetail.CreateBuilder().SetNickName("Ann").SetBestAnimal("cat").SetSocialId("1001").SetScore(900).Build(),
-			MtWeekRankingsDetail.CreateBuilder().SetNickName("Bo").SetBestAnimal("").SetSocialId("").SetScore(700).Build(),
-		};
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UIWeekRanking", new Dictionary<string, object> { { "weekRankList", list } });
-
-		Transform root = (_container.ViewByName("UIWeekRanking") as UIWeekRanking).root.transform;
-		NWeekRankingItem first = root.GetChild(0).GetComponent<NWeekRankingItem>(), second = root.GetChild(1).GetComponent<NWeekRankingItem>();
-		Assert.Equal(new[] { "1", "Ann", "900", "2", "Bo", "700" }, new[] { first.rank.text, first.playerName.text, first.score.text, second.rank.text, second.playerName.text, second.score.text });
-		Assert.Equal("cat_head", first.hero.GetComponent<UISprite>().spriteName);
-		Assert.False(second.hero.gameObject.activeSelf);
-		Until(() => first.icon.GetComponent<UITexture>().mainTexture != null);
-		Assert.Null(second.icon.GetComponent<UITexture>().mainTexture);
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIActorList");
+			UIActorList view = GameSession.View<UIActorList>("UIActorList");
+			Assert.Equal(3, view.grid.transform.childCount);
+			Assert.Equal("monster_01", view.listItems[0]._spriteMonster.GetComponent<UISprite>().spriteName);
+			Assert.True(view.listItems[0]._spriteMonster.gameObject.activeSelf);
+			Assert.False(view.listItems[1]._spriteMonster.gameObject.activeSelf);
+			Assert.True(view.listItems[1]._whatMonster.gameObject.activeSelf);
+		}
 	}
 
 	[Fact]
 	public void SpoilsShowOneByOneThenGoBack()
 	{
-		NManagerResource.Instance.MaterialMap = new Dictionary<int, MtMaterialItem> { { 7, MtMaterialItem.CreateBuilder().SetMaterialId(7).SetResouceName("stone").Build() } };
-		Scene(typeof(NContainerGame), "UIShopDiamond");
-		var data = new Dictionary<string, object> { { "TakeSpoils", new List<string> { "cat", "dog" } }, { "TakeDrops", new List<int> { 7 } } };
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UISpoils", data);
-		List<NSpoilsItem> items = (_container.ViewByName("UISpoils") as UISpoils).listItem;
-		Assert.Equal("dog_head", items[1].card.GetComponent<UISprite>().spriteName);
-		Assert.Equal("stone", items[2].material.spriteName);
+		using (GameSession s = new GameSession().Login())
+		{
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+			s.Rpc("MtGameReady", "send UIShopItem ButtonStart");
+			s.Until(() => Host.CurrentScene == "SceneGame" && NContainerGame.Instance != null);
+			string below = s.Top;
+			var data = new Dictionary<string, object> { { "TakeSpoils", new List<string> { "monster_01", "monster_02" } }, { "TakeDrops", new List<int> { 2 } } };
+			NContainerGame.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UISpoils", data);
+			List<NSpoilsItem> items = GameSession.View<UISpoils>("UISpoils").listItem;
+			Assert.Equal("monster_02_head", items[1].card.GetComponent<UISprite>().spriteName);
+			Assert.Equal("material_02", items[2].material.spriteName);
 
-		Host.Run(0.75f);
-		Assert.Equal(new[] { true, false, false }, items.ConvertAll(i => i.gameObject.activeSelf));
-		Host.Run(0.3f);
-		Assert.Equal(new[] { true, true, false }, items.ConvertAll(i => i.gameObject.activeSelf));
-		Host.Run(0.3f);
-		Assert.True(items[2].gameObject.activeSelf);
-		Assert.Equal("UISpoils", Top());
-		Host.Run(2.1f);
-		Assert.Equal("UIShopDiamond", Top());
-		Assert.Null(Host.Find("Spoil(Clone)"));
+			Host.Run(0.75f);
+			Assert.Equal(new[] { true, false, false }, items.ConvertAll(i => i.gameObject.activeSelf));
+			Host.Run(0.3f);
+			Assert.Equal(new[] { true, true, false }, items.ConvertAll(i => i.gameObject.activeSelf));
+			Host.Run(0.3f);
+			Assert.True(items[2].gameObject.activeSelf);
+			Assert.Equal("UISpoils", s.Top);
+			Host.Run(2.1f);
+			Assert.Equal(below, s.Top);
+			Assert.Null(Host.Find("NSpoilsItem(Clone)"));
+		}
 	}
 
 	[Fact]
 	public void ItemShopReselectsTheLastItemsRefusesWhatGoldCannotPayAndStartSendsTheCheckedIds()
 	{
-		var log = new List<string>();
-		_server = new GameServer(0, Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../Data/Items")), null);
-		_server.Log = line => { lock (log) log.Add(line); };
-		_server.Start();
-		NManagerNet.Instance.HostAndPort = "127.0.0.1:" + _server.Port;
-		// A reply still due to an earlier test is handled before this test sets its state.
-		bool flushed = false;
-		NRequest.GetShopList(response => flushed = true);
-		Until(() => flushed);
-		var infos = new Dictionary<int, MtItemInfo>();
-		foreach (int id in new[] { 1, 2, 3 })
-			infos[id] = MtItemInfo.CreateBuilder().SetId(id).SetResourceName("item" + id).SetUnlockLevel(1).Build();
-		NManagerResource.Instance.ItemMap = infos;
-		NManagerRole.Instance.UserInfo = MtPlayerInfo.CreateBuilder().SetLevel(5).SetGold(1000).Build();
-		NManagerRole.Instance.Heart = MtHeartInfo.CreateBuilder().SetHeart(5).SetMaxHeart(5);
-		Scene(typeof(NContainerLobby), "UIProfile");
-
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UIShopItem");
-		Until(() => Host.Find("Item3").GetComponent<NPropItem>().ShopItem != null);
-		Host.Find("Item1").SendMessage("OnClick");
-		Assert.Equal(900, NManagerRole.Instance.UserInfo.Gold);
-		Host.Find("Item2").SendMessage("OnClick");
-		Assert.False(Host.Find("Item2").GetComponent<NPropItem>().IsChecked);
-		Assert.Equal("UIInfo", Top());
-		_container.RunView(EViewRunMode.EPRM_Back);
-		// Leaving gives the gold back; coming again checks item 1 as soon as the shop list is there.
-		_container.RunView(EViewRunMode.EPRM_Back);
-		Host.Step();
-		Assert.Equal(1000, NManagerRole.Instance.UserInfo.Gold);
-		_container.RunView(EViewRunMode.EPRM_OverLayer, "UIShopItem");
-		Until(() => Host.Find("Item1").GetComponent<NPropItem>().ShopItem != null);
-		Assert.True(Host.Find("Item1").GetComponent<NPropItem>().IsChecked);
-		Assert.Equal(900, NManagerRole.Instance.UserInfo.Gold);
-		Host.Find("Item3").SendMessage("OnClick");
-
-		_container.ViewByName("UIShopItem").SendMessage("ButtonStart");
-		Until(() => { lock (log) return log.Exists(l => l.StartsWith("RPC MtGameReady")); });
-		lock (log)
-			Assert.Contains("{ gameMode: GM_INFINITE levelId: 0 pkUserId: 0 itemId: 1 itemId: 3 }", log.Find(l => l.StartsWith("RPC MtGameReady")));
-	}
-
-	// Runs frames until done holds (replies are handled in a frame on this thread).
-	static void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 1000 && !done(); i++)
+		using (GameSession s = new GameSession("item-shop").Login())
 		{
-			Host.Step();
-			Thread.Sleep(5);
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+			s.Until(() => Host.Find("Item3").GetComponent<NPropItem>().ShopItem != null);
+			s.Do("send Item1 OnClick");
+			Assert.Equal(2900, NManagerRole.Instance.UserInfo.Gold);
+			s.Do("send Item2 OnClick");
+			Assert.False(Host.Find("Item2").GetComponent<NPropItem>().IsChecked);
+			Assert.Equal("UIInfo", s.Top);
+			// Leaving gives the gold back; coming again checks item 1 as soon as the shop list is there.
+			s.Do("call NContainerLobby.Instance.RunView EPRM_Back", "call NContainerLobby.Instance.RunView EPRM_Back", "wait 0.1");
+			Assert.Equal(3000, NManagerRole.Instance.UserInfo.Gold);
+			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+			s.Until(() => Host.Find("Item1").GetComponent<NPropItem>().ShopItem != null);
+			Assert.True(Host.Find("Item1").GetComponent<NPropItem>().IsChecked);
+			Assert.Equal(2900, NManagerRole.Instance.UserInfo.Gold);
+			s.Do("send Item3 OnClick");
+			s.Rpc("MtGameReady", "send UIShopItem ButtonStart");
+			Assert.Contains("{ gameMode: GM_INFINITE levelId: 0 pkUserId: 0 itemId: 1 itemId: 3 }", s.Rpcs("MtGameReady").Single());
 		}
-		Assert.True(done());
 	}
 }

@@ -129,6 +129,10 @@ public class LobbyRequestTests
 		{
 			NWeekRankingItem[] rows = GameSession.View<UIWeekRanking>("UIWeekRanking").root.GetComponentsInChildren<NWeekRankingItem>();
 			Assert.Equal(new[] { "1 Friend 9000", "2 Guest 8800" }, rows.Select(r => r.rank.text + " " + r.playerName.text + " " + r.score.text));
+			Assert.Equal("monster_02_head", rows[0].hero.GetComponent<UISprite>().spriteName);
+			Assert.False(rows[1].hero.gameObject.activeSelf);
+			s.Until(() => rows[0].icon.GetComponent<UITexture>().mainTexture != null);
+			Assert.Null(rows[1].icon.GetComponent<UITexture>().mainTexture);
 			s.Do("send UIWeekRanking ButtonClosePanel");
 			Assert.Equal("UIRushLevel", s.Top);
 			Assert.Empty(NManagerRole.Instance.WeekRankList);
