@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using com.norbelio.ilovemt.proto.client;
 
-// The player's state, the device config and the widgets that show them, each manager started afresh.
+// The player's state and the widgets that show them, each manager started afresh.
 [Collection("Engine")]
 public class StateTests : IDisposable
 {
@@ -78,23 +77,10 @@ public class StateTests : IDisposable
 	[Fact]
 	public void ATutorialStepOpensOnlyWhenItsTypeIsOnTopAndTheStepBeforeIsDoneAndItsJudgeLetsIt()
 	{
-		Func<string, UnityEngine.Object> resolver = Host.PrefabResolver;
-		List<string> serverLog = new List<string>();
-		using GameServer server = new GameServer(0, Path.Combine(AppContext.BaseDirectory, "ServerData"), null) { Log = line => { lock (serverLog) serverLog.Add(line); } };
-		server.Start();
+		using GameSession s = new GameSession().Login();
 		try
 		{
-			NManagerNet.Instance.HostAndPort = "127.0.0.1:" + server.Port;
-			Host.PrefabResolver = path =>
-			{
-				string name = path.Substring(path.LastIndexOf('/') + 1);
-				GameObject prefab = Host.CreatePrefab(name, name == "UIIntroduce" ? typeof(UIIntroduce) : typeof(NViewBase));
-				if (name == "UIIntroduce")
-					prefab.GetComponent<UIIntroduce>().bgGroup.AddComponent<BoxCollider>();
-				return prefab;
-			};
-			NContainerLobby lobby = Host.CreatePlaceholder("Lobby", typeof(NContainerLobby)).GetComponent<NContainerLobby>();
-			lobby.RunView(EViewRunMode.EPRM_Replace, "UIRushLevel");
+			NContainerLobby lobby = NContainerLobby.Instance;
 			GameObject view = lobby.GameObjectByName("UIRushLevel");
 			Func<ETeachType, int, ETeachMode, int, NIntroduceData> step = (type, index, mode, textKey) =>
 			{
@@ -107,40 +93,35 @@ public class StateTests : IDisposable
 			NIntroduceData equip2 = step(ETeachType.ETT_EquipSlot, 2, ETeachMode.Over, 213);
 			step(ETeachType.ETT_OneKey, 1, ETeachMode.Over, 311);
 			Func<string> shown = () => (lobby.ViewByName("UIIntroduce") as UIIntroduce).infoLabel.text;
-			Func<string> top = () => lobby.CurrentViewData("panelName") as string;
 
 			// Section1 finished: EquipSlot is on top, and only its first step opens.
 			NTeachManager.TeachValue = (int)ETeachType.ETT_Section1;
 			NTeachManager.JudgeIntroduce(view);
-			Assert.Equal("UIIntroduce", top());
+			Assert.Equal("UIIntroduce", s.Top);
 			Assert.Equal("Login failed.", shown());
 			Assert.Equal(new[] { 1, 0 }, new[] { NTeachManager.TeachIndex(ETeachType.ETT_EquipSlot), NTeachManager.TeachIndex(ETeachType.ETT_OneKey) });
-			lobby.ViewByName("UIIntroduce").SendMessage("BtnClick");
+			s.Do("send UIIntroduce BtnClick");
 			Assert.Equal(ETeachType.ETT_EquipSlot, NTeachManager.TopTeach());
 
 			// Step 2 is due, but its judge holds it back until it says yes.
 			bool allow = false;
 			equip2.InitJudge(data => allow);
 			NTeachManager.JudgeIntroduce(view);
-			Assert.Equal("UIRushLevel", top());
+			Assert.Equal("UIRushLevel", s.Top);
 			Assert.Equal(1, NTeachManager.TeachIndex(ETeachType.ETT_EquipSlot));
 			allow = true;
 			NTeachManager.JudgeIntroduce(view);
 			Assert.Equal("Player not found.", shown());
 
 			// Its end (Over) finishes EquipSlot: OneKey is on top and the server keeps schedule 2.
-			lobby.ViewByName("UIIntroduce").SendMessage("BtnClick");
+			s.Rpc("MtNewUserGuide", "send UIIntroduce BtnClick");
 			Assert.Equal(ETeachType.ETT_OneKey, NTeachManager.TopTeach());
-			Func<List<string>> guides = () => { lock (serverLog) return serverLog.Where(l => l.StartsWith("RPC MtNewUserGuide ")).ToList(); };
-			for (int i = 0; i < 400 && guides().Count == 0; i++) { Thread.Sleep(5); Host.Step(); }
-			Assert.Contains("{ schedule: 2 }", guides().Single());
-			for (int i = 0; i < 10; i++) { Thread.Sleep(5); Host.Step(); }
+			Assert.Contains("{ schedule: 2 }", s.Rpcs("MtNewUserGuide").Single());
 		}
 		finally
 		{
 			NTeachManager.TeachValue = 0;
 			NTeachManager.ClearTeachIndex();
-			Host.PrefabResolver = resolver;
 		}
 	}
 }
