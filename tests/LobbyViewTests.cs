@@ -1,75 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using com.norbelio.ilovemt.proto.client;
 
-// The lobby's own views, run in a lobby container whose prefabs carry the class of their name.
+// The lobby's own views, run from the start against the server stand-in.
 [Collection("Engine")]
-public class LobbyViewTests : IDisposable
+public class LobbyViewTests
 {
-	NContainerLobby _lobby;
-	readonly string _dir = Path.Combine(Path.GetTempPath(), "lobby" + Guid.NewGuid().ToString("N"));
-
-	public LobbyViewTests()
-	{
-		Host.Reset();
-		Host.ResourceRoot = Path.Combine(AppContext.BaseDirectory, "Resources");
-		Host.PersistentDataPath = Directory.CreateDirectory(Path.Combine(_dir, "data")).FullName;
-		Host.PrefabResolver = Prefab;
-		NManager.Instance.Close();
-		_lobby = Host.CreatePlaceholder("Lobby", typeof(NContainerLobby)).GetComponent<NContainerLobby>();
-	}
-
-	public void Dispose()
-	{
-		Host.Reset();
-		NManager.Instance.Close();
-		Directory.Delete(_dir, true);
-	}
-
-	static GameObject Make(string name)
-	{
-		Type t = typeof(NViewBase).Assembly.GetType(name);
-		return Host.CreatePrefab(name, t != null && typeof(MonoBehaviour).IsAssignableFrom(t) ? t : typeof(NViewBase));
-	}
-
-	// As the example's prefab table does: item templates, and the parts the code takes from an object.
-	static UnityEngine.Object Prefab(string path)
-	{
-		string name = path.Substring(path.LastIndexOf('/') + 1);
-		if (path.StartsWith("Texture"))
-			return new Texture2D(1, 1);
-		GameObject go = Make(name);
-		if (name == "UILanguage")
-			go.GetComponent<UILanguage>().itemObj = Make("NLanguageItem");
-		if (name == "UIRushLevel")
-		{
-			GameObject section = Make("NRushLevelItem"), card = Make("NRushLevelCardItem");
-			card.AddComponent<BoxCollider>();
-			section.GetComponent<NRushLevelItem>().cardItem = card;
-			go.GetComponent<UIRushLevel>().levelItem = section;
-		}
-		UIActorEvolution evolution = go.GetComponent<UIActorEvolution>();
-		if (evolution != null)
-		{
-			Part<UIImageButton>(evolution.fastFusion_btn);
-			Part<UILabel>(evolution.levelFrom_label, evolution.power_label, evolution.powerFrom_label, evolution.timeFrom_label);
-			Part<NBar>(evolution.exp_slider);
-		}
-		return go;
-	}
-
-	string Top() { return _lobby.CurrentViewData("panelName") as string; }
+	static NContainerLobby Lobby { get { return NContainerLobby.Instance; } }
 
 	[Fact]
 	public void TheLanguageRowSwitchesTheLanguageAndKeyedTextsFollow()
 	{
-		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UILanguage");
-		UILanguage view = (UILanguage)_lobby.ViewByName("UILanguage");
+		using GameSession s = new GameSession().Login();
+		s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UILanguage");
+		UILanguage view = (UILanguage)Lobby.ViewByName("UILanguage");
 		Assert.Equal(2, view.item_list.Count);
 		NLanguageItem zh = view.item_list[1].GetComponent<NLanguageItem>();
 		Assert.Equal("中文", zh.text.text);
@@ -87,11 +34,6 @@ public class LobbyViewTests : IDisposable
 		// A label that knows its key is shown again in the new language.
 		Assert.Equal("English", english.text);
 	}
-	static void Part<T>(params GameObject[] objects) where T : Component
-	{
-		foreach (GameObject go in objects)
-			Host.Fill(go.AddComponent<T>());
-	}
 
 	static PlayerCard Card(int id, int level, int maxLevel, int equip = 0, int backExp = 10, int expOffset = 5)
 	{
@@ -100,37 +42,34 @@ public class LobbyViewTests : IDisposable
 			.SetBackExp(backExp).SetExpOffset(expOffset).SetGoldCoefficient(0.5f).SetRmbCoefficient(0.01f).Build();
 	}
 
-	UIActorEvolution OpenEvolution()
+	static UIActorEvolution OpenEvolution(GameSession s)
 	{
-		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolution");
-		return (UIActorEvolution)_lobby.ViewByName("UIActorEvolution");
+		s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIActorEvolution");
+		return GameSession.View<UIActorEvolution>("UIActorEvolution");
 	}
 
 	[Fact]
 	public void EvolutionSelectListsCardsBelowMaxLevelAndThePickFillsTheFusionScreen()
 	{
-		MtCardRankDetail.Builder rank = MtCardRankDetail.CreateBuilder().SetQuality(1);
-		foreach (int exp in new[] { 100, 300, 600, 1000 })
-			rank.AddItem(MtCardRankItem.CreateBuilder().SetExp(exp).Build());
-		NManagerResource.Instance.PushAnimalRank(rank.Build());
-		UIActorEvolution evolution = OpenEvolution();
+		using GameSession s = new GameSession().Login();
+		UIActorEvolution evolution = OpenEvolution(s);
 		Assert.False(evolution.actorcard.gameObject.activeSelf);
-		var cards = MtPlayerCardResponse.CreateBuilder().AddPlayerAnimal(Card(1, 2, 5)).AddPlayerAnimal(Card(2, 5, 5)).AddPlayerAnimal(Card(3, 1, 3, 1)).Build();
-		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolutionSelect", new Dictionary<string, object> { { "MtPlayerCard", cards } });
-		NSelectMonsterView list = ((UIActorEvolutionSelect)_lobby.ViewByName("UIActorEvolutionSelect")).selectMonsterView;
+		var cards = MtPlayerCardResponse.CreateBuilder().AddPlayerAnimal(Card(1, 2, 4)).AddPlayerAnimal(Card(2, 4, 4)).AddPlayerAnimal(Card(3, 1, 3, 1)).Build();
+		Lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolutionSelect", new Dictionary<string, object> { { "MtPlayerCard", cards } });
+		NSelectMonsterView list = ((UIActorEvolutionSelect)Lobby.ViewByName("UIActorEvolutionSelect")).selectMonsterView;
 		Assert.Equal(new[] { 1, 3 }, list.listCardDatas.Select(d => d.card.Id));
 		Assert.True(list.listCardDatas[1].isSelect);
 
 		list.items[0].SendMessage("OnClick");
-		Assert.Equal("UIActorEvolution", Top());
+		Assert.Equal("UIActorEvolution", s.Top);
 		Assert.Equal(1, evolution.GetMainCardID());
 		Assert.True(evolution.actorcard.gameObject.activeSelf);
 		Assert.False(evolution.actoradd.activeSelf);
-		Assert.Equal("2/5", evolution.levelFrom_label.GetComponent<UILabel>().text);
+		Assert.Equal("2/4", evolution.levelFrom_label.GetComponent<UILabel>().text);
 		Assert.Equal("Fire", evolution.power_label.GetComponent<UILabel>().text);
 		Assert.Equal("3%", evolution.timeFrom_label.GetComponent<UILabel>().text);
-		// Up to max level: the rank's total for level 5 less the card's experience.
-		Assert.Equal("850", evolution.needexpLabel.text);
+		// Up to max level: the rank's total for level 4 less the card's experience.
+		Assert.Equal("450", evolution.needexpLabel.text);
 		Assert.True(evolution.monsteradds[0].activeSelf);
 		Assert.True(evolution.fastFusion_btn.GetComponent<UIImageButton>().Enable);
 	}
@@ -138,21 +77,16 @@ public class LobbyViewTests : IDisposable
 	[Fact]
 	public void EvolutionAddPicksUpToSixSumsTheExperienceDimsTheRestAndOkPassesTheSumsBack()
 	{
-		// The server stand-in answers the fusion.
-		Directory.CreateDirectory(Path.Combine(_dir, "rpc"));
-		File.WriteAllText(Path.Combine(_dir, "rpc", "MtCardFusion.txt"), "MtCardFusionResponse\nmainCard { id: 1 level: 4 resouceName: \"card1\" }\nuserInfo { gold: 2700 }\n");
-		using GameServer server = new GameServer(0, _dir, null) { Log = line => { } };
-		server.Start();
-		NManagerNet.Instance.HostAndPort = "127.0.0.1:" + server.Port;
-		UIActorEvolution evolution = OpenEvolution();
+		using GameSession s = new GameSession().Login();
+		UIActorEvolution evolution = OpenEvolution(s);
 		evolution.SetMainCardID(1);
 		evolution.SetMainCardGoldCoefficient(0.5f);
 		evolution.SetMainCardRMBCoefficient(0.01f);
 		var cards = MtPlayerCardResponse.CreateBuilder().AddPlayerAnimal(Card(1, 2, 5)).AddPlayerAnimal(Card(2, 1, 5, 1));
 		for (int id = 10; id < 18; id++)
 			cards.AddPlayerAnimal(Card(id, 3, 5, 0, 100 - id, 5));
-		_lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolutionAdd", new Dictionary<string, object> { { "MtPlayerCardOrder", cards.Build() } });
-		UIActorEvolutionAdd add = (UIActorEvolutionAdd)_lobby.ViewByName("UIActorEvolutionAdd");
+		Lobby.RunView(EViewRunMode.EPRM_OverLayer, "UIActorEvolutionAdd", new Dictionary<string, object> { { "MtPlayerCardOrder", cards.Build() } });
+		UIActorEvolutionAdd add = (UIActorEvolutionAdd)Lobby.ViewByName("UIActorEvolutionAdd");
 		NSelectMonsterView list = add.selectMonsterView;
 		// Neither the main card nor an equipped one; the most experience first.
 		Assert.Equal(Enumerable.Range(10, 8), list.listCardDatas.Select(d => d.card.Id));
@@ -180,16 +114,12 @@ public class LobbyViewTests : IDisposable
 		Assert.True(evolution.materialcards[5].gameObject.activeSelf);
 		Assert.False(evolution.materialcards[6].gameObject.activeSelf);
 		// The picking screen has gone and the fusion request is out with the main card and the materials.
-		Assert.Equal("UIWait", Top());
+		Assert.Equal("UIWait", s.Top);
 		MtCardFusionRequest request = MtCardFusionRequest.ParseFrom(NManagerNet.Instance.SendingRequest().args[0]);
 		Assert.Equal(1, request.MainCardId);
 		Assert.Equal(evolution.animalID.ToArray(), request.MaterialCardIdList.ToArray());
-		for (int i = 0; i < 1000 && Top() == "UIWait"; i++)
-		{
-			Host.Step();
-			Thread.Sleep(5);
-		}
-		Assert.Equal("Your card reached level 4!", ((UIInfo)_lobby.ViewByName("UIInfo"))._text.text);
+		s.Until(() => s.Top != "UIWait");
+		Assert.Equal("Your card reached level 4!", ((UIInfo)Lobby.ViewByName("UIInfo"))._text.text);
 		Assert.Equal(2700, NManagerRole.Instance.UserInfo.Gold);
 		Assert.Equal(0, evolution.GetMainCardID());
 		Assert.False(evolution.materialcards[0].gameObject.activeSelf);
@@ -198,17 +128,14 @@ public class LobbyViewTests : IDisposable
 	[Fact]
 	public void TheLevelMapPlacesCardsByTypeAndProgressAndACardOpensTheLevelInfo()
 	{
-		var infos = new Dictionary<int, PveInfo>();
-		foreach (int id in new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 1001 })
-			infos[id] = PveInfo.CreateBuilder().SetId(id).SetSectionId(1).SetSectionSeq(id).SetPreGameLevelId(10).Build();
-		NManagerResource.Instance.PveInfoMap = infos;
+		using GameSession s = new GameSession().Login();
 		var role = MtPlayerInfo.CreateBuilder().SetPveFinishId(3);
 		foreach (int id in new[] { 1, 2, 3 })
 			role.AddPveItem(PveItem.CreateBuilder().SetId(id).SetStarCount(3 - id).Build());
 		NManagerRole.Instance.UserInfo = role.Build();
 
-		_lobby.RunView(EViewRunMode.EPRM_Replace, "UIRushLevel");
-		UIRushLevel map = (UIRushLevel)_lobby.ViewByName("UIRushLevel");
+		Lobby.RunView(EViewRunMode.EPRM_Replace, "UIRushLevel");
+		UIRushLevel map = (UIRushLevel)Lobby.ViewByName("UIRushLevel");
 		// Only the first section: the second one's first level is not open.
 		Assert.Single(map.mapRoot.GetComponentsInChildren<NRushLevelItem>());
 		NRushLevelCardItem[] cards = map.mapRoot.GetComponentsInChildren<NRushLevelCardItem>();
@@ -225,8 +152,8 @@ public class LobbyViewTests : IDisposable
 		Assert.Equal("pve_guan03", map.levelcarditemDict[1001].levelbg.spriteName);
 
 		done.SendMessage("StartGameLevel");
-		Assert.Equal("UILevelInfo", Top());
-		Assert.Equal(1, ((PveItem)_lobby.CurrentViewData("LevelInfoData")).Id);
+		Assert.Equal("UILevelInfo", s.Top);
+		Assert.Equal(1, ((PveItem)Lobby.CurrentViewData("LevelInfoData")).Id);
 		Assert.Equal("level_bg01", NGlobal.levelbg);
 	}
 }
