@@ -83,6 +83,7 @@ public static class Scenes
 		{ "UIActorLevelUp", "icon", "NUIActorSprite" },
 		{ "UIActorLevelUp", "level", "UILabel" },
 		{ "UIActorLevelUp", "level_title", "UISprite" },
+		{ "UIPlayerInfo", "", "NPhysicalStrengthGroups" },
 	};
 
 	// Lists a class starts empty that the prefab fills (8 blank elements): the class, the list, and the

@@ -128,7 +128,7 @@ public class GameRequestTests
 	[Fact]
 	public void ItemShopRefusesWhatGoldCannotPayReselectsTheLastItemsAndStartSendsTheCheckedIds()
 	{
-		using (GameSession s = new GameSession(GameSession.TestSet("Items")).Login())
+		using (GameSession s = new GameSession("item-shop").Login())
 		{
 			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
 			s.Until(() => Host.Find("Item3").GetComponent<NPropItem>().ShopItem != null);
