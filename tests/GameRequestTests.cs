@@ -14,8 +14,7 @@ public class GameRequestTests
 	// From the item picker in the lobby, through the loading scene, to the game scene.
 	static void StartGame(GameSession s)
 	{
-		s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
-		s.Rpc("MtGameReady", "send UIShopItem ButtonStart");
+		s.Rpc("MtGameReady", "send UIPlayerInfo ButtonItems", "send UIShopItem ButtonStart");
 		s.Until(() => Host.CurrentScene == "SceneGame" && NContainerGame.Instance != null);
 	}
 
@@ -36,7 +35,7 @@ public class GameRequestTests
 		{
 			using (GameSession s = new GameSession(outcomes[i, 0]).Login())
 			{
-				s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIChangeCode");
+				s.Do("send UIPlayerInfo ButtonCode");
 				if (i == 0)
 				{
 					// Empty, the wrong length and Chinese characters are turned down before anything is sent.
@@ -90,7 +89,7 @@ public class GameRequestTests
 	{
 		using (GameSession s = new GameSession("no-hearts").Login())
 		{
-			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem", "send UIShopItem ButtonStart");
+			s.Do("send UIPlayerInfo ButtonItems", "send UIShopItem ButtonStart");
 			Assert.Equal("Not enough hearts.", s.Info());
 			s.Do("send UIInfo ButtonOk");
 			s.Until(() => s.Top == "UIShopDiamond");
@@ -130,18 +129,19 @@ public class GameRequestTests
 	{
 		using (GameSession s = new GameSession("item-shop").Login())
 		{
-			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+			s.Do("send UIPlayerInfo ButtonItems");
+			Assert.StartsWith("Tip: ", GameSession.View<UIShopItem>("UIShopItem")._labelMtWord.text);
 			s.Until(() => Host.Find("Item3").GetComponent<NPropItem>().ShopItem != null);
-			s.Do("check Item1 true", "check Item2 true");
+			s.Do("send Item1 OnClick", "send Item2 OnClick");
 			Assert.Equal("Not enough gold. Buy some?", s.Info());
 			Assert.False(Host.Find("Item2").GetComponent<NPropItem>().IsChecked);
 			Assert.Equal(2900, NManagerRole.Instance.UserInfo.Gold);
 			// Leaving gives the gold back; coming again checks item 1 as soon as the shop list is there.
 			s.Do("call NContainerLobby.Instance.RunView EPRM_Back", "call NContainerLobby.Instance.RunView EPRM_Back");
 			Assert.Equal(3000, NManagerRole.Instance.UserInfo.Gold);
-			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIShopItem");
+			s.Do("send UIPlayerInfo ButtonItems");
 			s.Until(() => Host.Find("Item1").GetComponent<NPropItem>().IsChecked);
-			s.Do("check Item3 true");
+			s.Do("send Item3 OnClick");
 			s.Rpc("MtGameReady", "send UIShopItem ButtonStart");
 			Assert.Contains("{ gameMode: GM_INFINITE levelId: 0 pkUserId: 0 itemId: 1 itemId: 3 }", s.Rpcs("MtGameReady")[0]);
 			Assert.Equal(2900, NManagerRole.Instance.UserInfo.Gold);
@@ -223,13 +223,13 @@ public class GameRequestTests
 			Assert.False(drops[2].gameObject.activeSelf);
 			s.Do("call NContainerLobby.Instance.RunView EPRM_Back");
 
-			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UISkillDescribe");
+			s.Do("send UIPlayerInfo ButtonSkills");
 			NSkillItem[] skills = GameSession.View<UISkillDescribe>("UISkillDescribe").grid.GetComponentsInChildren<NSkillItem>();
 			Assert.Equal(new[] { "Splash", "Blaze" }, skills.Select(k => k.name.text));
 			s.Do("send UISkillDescribe ButtonClose");
 			Assert.Equal("UIRushLevel", s.Top);
 
-			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIFirstReward");
+			s.Do("send UIPlayerInfo ButtonFirstReward");
 			Assert.Equal("chongzhi", GameSession.View<UIFirstReward>("UIFirstReward").texBg.mainTexture.name);
 			s.Do("send UIFirstReward ButtonEvent");
 			s.Until(() => s.Top == "UIShopDiamond");

@@ -18,47 +18,23 @@ public class LobbyButtonTests : System.IDisposable
 	}
 
 	[Fact]
-	public void TheBarOpensTheMonsterListTheSkillsTheCodeAndTheFirstReward()
+	public void TheBarOpensTheMonsterListWithARowPerMonsterAndDetailsOnlyBelowLastMonsterSeq()
 	{
 		using (GameSession s = new GameSession().Login())
 		{
-			string[,] ways =
-			{
-				{ "ButtonMonsters", "UIActorList", "ButtonClose" },
-				{ "ButtonSkills", "UISkillDescribe", "ButtonClose" },
-				{ "ButtonCode", "UIChangeCode", "ButtonClosePanel" },
-				{ "ButtonFirstReward", "UIFirstReward", "ButtonClose" },
-			};
-			for (int i = 0; i < ways.GetLength(0); i++)
-			{
-				s.Do("send UIPlayerInfo " + ways[i, 0]);
-				Assert.Equal(ways[i, 1], s.Top);
-				if (i == 0)
-				{
-					// A monster not reached yet is a blank row that a tap leaves alone.
-					s.Do("send NMonsterListItem(Clone)#2 ButtonCallMonsterInfo");
-					Assert.Equal("UIActorList", s.Top);
-					s.Do("send NMonsterListItem(Clone) ButtonCallMonsterInfo");
-					Assert.Equal("UIActorInfo", s.Top);
-					s.Do("send UIActorInfo ButtonClose");
-				}
-				s.Do("send " + ways[i, 1] + " " + ways[i, 2]);
-				Assert.Equal("UIRushLevel", s.Top);
-			}
-		}
-	}
-
-	[Fact]
-	public void ThePickedItemsGoOutInGameReady()
-	{
-		using (GameSession s = new GameSession().Login())
-		{
-			s.Do("send UIPlayerInfo ButtonItems");
-			Assert.StartsWith("Tip: ", GameSession.View<UIShopItem>("UIShopItem")._labelMtWord.text);
-			s.Until(() => Host.Find("Item3").GetComponent<NPropItem>().ShopItem != null);
-			s.Do("send Item1 OnClick", "send Item3 OnClick");
-			s.Rpc("MtGameReady", "send UIShopItem ButtonStart");
-			Assert.Contains("itemId: 1 itemId: 3 }", s.Rpcs("MtGameReady").Single());
+			s.Do("send UIPlayerInfo ButtonMonsters");
+			UIActorList view = GameSession.View<UIActorList>("UIActorList");
+			Assert.Equal(3, view.grid.transform.childCount);
+			Assert.Equal("monster_01", view.listItems[0]._spriteMonster.GetComponent<UISprite>().spriteName);
+			Assert.False(view.listItems[1]._spriteMonster.gameObject.activeSelf);
+			Assert.True(view.listItems[1]._whatMonster.gameObject.activeSelf);
+			// A monster not reached yet is a blank row that a tap leaves alone.
+			s.Do("send NMonsterListItem(Clone)#2 ButtonCallMonsterInfo");
+			Assert.Equal("UIActorList", s.Top);
+			s.Do("send NMonsterListItem(Clone) ButtonCallMonsterInfo");
+			Assert.Equal("UIActorInfo", s.Top);
+			s.Do("send UIActorInfo ButtonClose", "send UIActorList ButtonClose");
+			Assert.Equal("UIRushLevel", s.Top);
 		}
 	}
 

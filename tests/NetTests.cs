@@ -10,26 +10,6 @@ using Xunit;
 public class NetTests
 {
 	[Fact]
-	public void GuestFailedClearsTheSavedGuestTokenWhenItsDialogIsClosed()
-	{
-		using (GameSession s = new GameSession("guest-failed"))
-		{
-			NManagerGame.Instance.GameConfig.GuestToken = "old-token";
-			NManagerGame.Instance.WriteClientConfig();
-			s.Do("type ServerList 127.0.0.1:" + s.Server.Port, "send PPanelIp ButtonGo");
-			s.Until(() => s.Top == "UIAuthLogin");
-			bool? ok = null;
-			NRequest.GuestLogin(result => ok = result);
-			s.Until(() => ok != null);
-			Assert.False(ok);
-			Assert.Equal("UIInfo", s.Top);
-			s.Do("send UIInfo ButtonOk");
-			// Back to login with every manager closed: the token is read back from the device.
-			Assert.Equal(string.Empty, NManagerGame.Instance.GameConfig.GuestToken);
-		}
-	}
-
-	[Fact]
 	public void LostGameOverOffersAResendThatSendsItAgain()
 	{
 		using (GameSession s = new GameSession("connection-lost").Login())

@@ -55,7 +55,7 @@ public class ShareAndPayTests : System.IDisposable
 		using (GameSession s = new GameSession().Login())
 		{
 			AndroidDevice.Reset();
-			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIActorList", "send NMonsterListItem(Clone) ButtonCallMonsterInfo");
+			s.Do("send UIPlayerInfo ButtonMonsters", "send NMonsterListItem(Clone) ButtonCallMonsterInfo");
 			s.Rpc("MtShareBoss", "send UIActorInfo ButtonShare");
 			Assert.Contains("{ monsterPosition: 1 }", s.Rpcs("MtShareBoss").Single());
 			Assert.Equal(new[] { "isLogin", "login", "sendWeibo" }, Sina());
@@ -73,7 +73,7 @@ public class ShareAndPayTests : System.IDisposable
 	{
 		using (GameSession s = new GameSession().Login())
 		{
-			s.Do("call NContainerLobby.Instance.RunView EPRM_OverLayer UIActorList", "send NMonsterListItem(Clone) ButtonCallMonsterInfo");
+			s.Do("send UIPlayerInfo ButtonMonsters", "send NMonsterListItem(Clone) ButtonCallMonsterInfo");
 			AndroidDevice.Answer("com.cymevel.norbelio.NSinaSocial.login", "{\"send\": {\"object\": \"NSocialManagerHelper\", \"method\": \"Sina_Login\", \"message\": \"cancelled\"}}");
 			s.Do("send UIActorInfo ButtonShare", "wait 0.3");
 			Assert.Empty(s.Rpcs("MtShareBoss"));
