@@ -88,6 +88,19 @@ public static class Scenes
 		{ "UIShopGold", "itemObjList", "" },
 	};
 
+	// Tutorial steps (NIntroduceData) as the inspector sets them: the view's class, the object holding the step
+	// (a new child, or the view's list of steps), the step's fields.
+	static readonly string[,] Steps =
+	{
+		{ "UIRushLevel", "IntroduceSection1", "_teachType=ETT_Section1 _teachMode=Stage _index=1 _textKey=750" },
+		{ "UILevelInfo", "IntroduceSection1", "_teachType=ETT_Section1 _teachMode=Over _index=2 _textKey=751 _introduceWeak=true _introduceNoArrows=true" },
+		{ "UIActorBag", "IntroduceEquipSlot", "_teachType=ETT_EquipSlot _teachMode=Over _index=2 _textKey=752 _introduceWeak=true _introduceNoArrows=true" },
+		{ "UIActorEvolutionSelect", "IntroduceOneKey", "_teachType=ETT_OneKey _teachMode=Stage _index=1 _textKey=753 _introduceWeak=true _introduceNoArrows=true" },
+		{ "UIActorEvolutionAdd", "IntroduceOneKey", "_teachType=ETT_OneKey _teachMode=Stage _index=1 _textKey=754 _introduceWeak=true _introduceNoArrows=true" },
+		{ "UIActorLevelUp", "listIntroduces", "_teachType=ETT_OneKey _teachMode=Over _index=3 _textKey=755" },
+		{ "UIRewards", "IntroducePve13Success", "_teachType=ETT_Pve13Success _teachMode=Over _index=1 _textKey=756 _introduceWeak=true _introduceNoArrows=true" },
+	};
+
 	// UIInput fields that submit to the object holding them: the class, the field.
 	static readonly string[,] Inputs =
 	{
@@ -292,7 +305,25 @@ public static class Scenes
 			for (int i = 0; i < Inputs.GetLength(0); i++)
 				if (mb.GetType().Name == Inputs[i, 0])
 					((UIInput)mb.GetType().GetField(Inputs[i, 1]).GetValue(mb)).eventReceiver = mb.gameObject;
+			for (int i = 0; i < Steps.GetLength(0); i++)
+				if (mb.GetType().Name == Steps[i, 0])
+					AddStep(mb, Steps[i, 1], Steps[i, 2]);
 		}
+	}
+
+	static void AddStep(MonoBehaviour view, string holder, string fields)
+	{
+		GameObject go = new GameObject(holder);
+		go.transform.parent = view.transform;
+		NIntroduceData step = go.AddComponent<NIntroduceData>();
+		foreach (string[] kv in fields.Split(' ').Select(s => s.Split('=')))
+		{
+			FieldInfo f = typeof(NIntroduceData).GetField(kv[0]);
+			f.SetValue(step, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, kv[1]) : Convert.ChangeType(kv[1], f.FieldType));
+		}
+		FieldInfo list = view.GetType().GetField(holder);
+		if (list != null)
+			((List<NIntroduceData>)list.GetValue(view)).Add(step);
 	}
 
 	static Type Part(string name)

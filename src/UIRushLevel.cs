@@ -42,5 +42,15 @@ public class UIRushLevel : NViewBase
 			_sections[i].SetBgTexture(map.itemBgNameList[0], SectionWidth, SectionHeight);
 			_sections[i].SetItemData(map, map.ID);
 		}
+		// The Section1 step points at the current level's card, and its tap opens that level.
+		NRushLevelCardItem card;
+		foreach (NIntroduceData step in GetComponentsInChildren<NIntroduceData>())
+		{
+			if (step.TeachType == ETeachType.ETT_Section1 && levelcarditemDict.TryGetValue(NManagerRole.Instance.PveFinishID, out card))
+			{
+				card.SetIntroduce(step);
+			}
+		}
+		NTeachManager.JudgeIntroduce(gameObject);
 	}
 }
