@@ -121,7 +121,17 @@ public sealed class GameSession : IDisposable
 		Do("send UIAuthLogin ButtonGuestLogin");
 		Until(() => Top == "UIAnnouncement");
 		Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
-		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && Top == top);
+		return Lobby(top);
+	}
+
+	// Waits for the lobby with top on top; a new player's first tutorial over the map is tapped through first,
+	// closing the level it opens.
+	public GameSession Lobby(string top = "UIRushLevel")
+	{
+		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && (Top == top || Top == "UIIntroduce"));
+		for (int i = 0; i < 4 && Top != top; i++)
+			Do(Top == "UIIntroduce" ? "send UIIntroduce BtnClick" : "send " + Top + " ButtonClose");
+		Assert.Equal(top, Top);
 		return this;
 	}
 

@@ -35,10 +35,19 @@ public class LobbyRequestTests
 				s.Do("send UIActorBag ButtonSlot slotAdds1");
 				Assert.Equal("UIActorEquip", s.Top);
 				s.Rpc("MtEquipCard", "send items0 OnClick");
-				s.Until(() => bag.response != opened && s.Top == "UIActorBag");
+				s.Until(() => bag.response != opened && s.Top == (set == null ? "UIActorBag" : "UIIntroduce"));
 				Assert.Contains("{ playerAnimalId: 2 playerSlotSeq: 2 }", s.Rpcs("MtEquipCard").Single());
 				Assert.Equal(2, s.Rpcs("MtPlayerSlot").Count);
-				Assert.Equal(set == null ? 0 : 1, NTeachManager.TeachIndex(ETeachType.ETT_EquipSlot));
+				Assert.Equal(set == null ? 0 : 2, NTeachManager.TeachIndex(ETeachType.ETT_EquipSlot));
+				if (set != null)
+				{
+					// The tutorial's last step: its tap tells the server and puts the next tutorial on top.
+					Assert.Equal("Your card is in the slot now and fights by your side.", GameSession.View<UIIntroduce>("UIIntroduce").infoLabel.text);
+					s.Rpc("MtNewUserGuide", "send UIIntroduce BtnClick");
+					Assert.Contains("{ schedule: 2 }", s.Rpcs("MtNewUserGuide").Single());
+					Assert.Equal(ETeachType.ETT_OneKey, NTeachManager.TopTeach());
+					Assert.Equal("UIActorBag", s.Top);
+				}
 			}
 		}
 	}
@@ -130,7 +139,7 @@ public class LobbyRequestTests
 			NWeekRankingItem[] rows = GameSession.View<UIWeekRanking>("UIWeekRanking").root.GetComponentsInChildren<NWeekRankingItem>();
 			Assert.Equal(new[] { "1 Friend 9000", "2 Guest 8800" }, rows.Select(r => r.rank.text + " " + r.playerName.text + " " + r.score.text));
 			s.Do("send UIWeekRanking ButtonClosePanel");
-			Assert.Equal("UIRushLevel", s.Top);
+			Assert.Equal("UIIntroduce", s.Top); // the new guest's first tutorial step, shown under it
 			Assert.Empty(NManagerRole.Instance.WeekRankList);
 		}
 	}

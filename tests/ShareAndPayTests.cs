@@ -164,7 +164,7 @@ public class ShareAndPayTests : System.IDisposable
 		using (GameSession s = new GameSession())
 		{
 			PlatformLogin(s);
-			s.Until(() => Host.CurrentScene == "SceneLobby" && s.Top == "UIRushLevel");
+			s.Lobby();
 			LJPayShopResponse shop = null;
 			bool confirmed = false;
 			NRequest.LJPayShop("p6", response => shop = response);
@@ -251,7 +251,7 @@ public class ShareAndPayTests : System.IDisposable
 			s.Do("send UISinaAuthorization ButtonChangePanel_2");
 			Assert.Equal("common_option_bgm_on", Host.Find("panel_2").GetComponent<UISprite>().spriteName);
 			s.Rpc("MtGuestBindingId", "send UISinaAuthorization ButtonYes");
-			s.Until(() => Host.CurrentScene == "SceneLobby" && s.Top == "UIRushLevel");
+			s.Lobby();
 			Assert.Contains("guestToken: \"guest-token-10001\"", s.Rpcs("MtLoginDaBao").Single());
 			Assert.Contains("{ index: 2 }", s.Rpcs("MtGuestBindingId").Single());
 			Assert.Equal(string.Empty, NManagerGame.Instance.GameConfig.GuestToken);
