@@ -35,6 +35,7 @@ public class UILevelInfo : NViewBase
 				_materials[i].DropData(pveInfo.GetDropItem(i));
 			}
 		}
+		NTeachManager.JudgeIntroduce(gameObject);
 	}
 
 	void ButtonStart()

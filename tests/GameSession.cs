@@ -124,13 +124,13 @@ public sealed class GameSession : IDisposable
 		return Lobby(top);
 	}
 
-	// Waits for the lobby with top on top; a new player's first tutorial over the map is tapped through first,
-	// closing the level it opens.
+	// Waits for the lobby with top on top; a new player's first tutorial step over the map is put away (TutorialTests
+	// take it on).
 	public GameSession Lobby(string top = "UIRushLevel")
 	{
 		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && (Top == top || Top == "UIIntroduce"));
-		for (int i = 0; i < 4 && Top != top; i++)
-			Do(Top == "UIIntroduce" ? "send UIIntroduce BtnClick" : "send " + Top + " ButtonClose");
+		if (Top != top)
+			UIIntroduce.Close();
 		Assert.Equal(top, Top);
 		return this;
 	}
