@@ -114,6 +114,7 @@ public class GameRequestTests
 			s.Do("send NRushLevelCardItem(Clone)#1 StartGameLevel");
 			UILevelInfo info = GameSession.View<UILevelInfo>("UILevelInfo");
 			Assert.Equal("1-1", info._labelTitle.text);
+			Assert.Equal("level_bg01", NGlobal.levelbg);
 			Assert.Equal("monster_02_head", info._materials[0]._accessory.cardhead.GetComponent<UISprite>().spriteName);
 			Assert.Equal("material_01", info._materials[1]._accessory.materail.spriteName);
 			Assert.False(info._materials[2].Enable);

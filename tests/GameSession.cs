@@ -121,8 +121,7 @@ public sealed class GameSession : IDisposable
 	public GameSession Login(string top = "UIRushLevel")
 	{
 		GuestLogin();
-		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && Top == top);
-		return this;
+		return Lobby(top);
 	}
 
 	// The screens up to the guest's tap on the start button.
@@ -133,6 +132,17 @@ public sealed class GameSession : IDisposable
 		Do("send UIAuthLogin ButtonGuestLogin");
 		Until(() => Top == "UIAnnouncement");
 		Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
+	}
+
+	// Waits for the lobby with top on top; a new player's first tutorial step over the map is put away (TutorialTests
+	// take it on).
+	public GameSession Lobby(string top = "UIRushLevel")
+	{
+		Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && (Top == top || Top == "UIIntroduce"));
+		if (Top != top)
+			UIIntroduce.Close();
+		Assert.Equal(top, Top);
+		return this;
 	}
 
 	public void Dispose()

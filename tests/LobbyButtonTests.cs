@@ -49,7 +49,7 @@ public class LobbyButtonTests : System.IDisposable
 			s.Do("send UIAuthLogin ButtonAuthLogin");
 			s.Until(() => s.Top == "UIAnnouncement");
 			s.Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
-			s.Until(() => Host.CurrentScene == "SceneLobby" && NViewContainerBase.Instance != null && s.Top == "UIRushLevel");
+			s.Lobby();
 			s.Do("send UIPlayerInfo ButtonDiamond");
 			s.Until(() => s.Top == "UIShopDiamond");
 			s.Rpc("_LJPayShop", "send NDiamondShopItem(Clone)#2 ButtonEvent");

@@ -118,7 +118,7 @@ public class LobbyViewTests
 	}
 
 	[Fact]
-	public void TheLevelMapPlacesCardsByTypeAndProgressAndACardOpensTheLevelInfo()
+	public void TheLevelMapPlacesCardsByTypeAndProgress()
 	{
 		using GameSession s = new GameSession().Login();
 		var role = MtPlayerInfo.CreateBuilder().SetPveFinishId(3);
@@ -142,10 +142,5 @@ public class LobbyViewTests
 		Assert.False(cards[3].GetComponent<BoxCollider>().enabled);
 		Assert.Equal("pve_shuo_icon", cards[3].levelIcon.spriteName);
 		Assert.Equal("pve_guan03", map.levelcarditemDict[1001].levelbg.spriteName);
-
-		done.SendMessage("StartGameLevel");
-		Assert.Equal("UILevelInfo", s.Top);
-		Assert.Equal(1, ((PveItem)Lobby.CurrentViewData("LevelInfoData")).Id);
-		Assert.Equal("level_bg01", NGlobal.levelbg);
 	}
 }

@@ -160,7 +160,7 @@ public class ShareAndPayTests : System.IDisposable
 		using (GameSession s = new GameSession())
 		{
 			PlatformLogin(s);
-			s.Until(() => Host.CurrentScene == "SceneLobby" && s.Top == "UIRushLevel");
+			s.Lobby();
 			LJPayShopResponse shop = null;
 			bool confirmed = false;
 			NRequest.LJPayShop("p6", response => shop = response);
@@ -242,7 +242,7 @@ public class ShareAndPayTests : System.IDisposable
 		{
 			AndroidDevice.Answer("com.cymevel.norbelio.NSinaSocial.isLogin", "{\"return\": true}");
 			PlatformLogin(s);
-			s.Until(() => Host.CurrentScene == "SceneLobby" && s.Top == "UIRushLevel");
+			s.Lobby();
 			Assert.Contains("{ socialId: \"1000000002\" socialId: \"1000000003\" }", s.Rpcs("MtRankings").Single());
 			Assert.Equal("friend2", NManagerRole.Instance.FriendMap["1000000003"].PlayerName);
 		}
@@ -260,7 +260,7 @@ public class ShareAndPayTests : System.IDisposable
 			s.Do("send UISinaAuthorization ButtonChangePanel_2");
 			Assert.Equal("common_option_bgm_on", Host.Find("panel_2").GetComponent<UISprite>().spriteName);
 			s.Rpc("MtGuestBindingId", "send UISinaAuthorization ButtonYes");
-			s.Until(() => Host.CurrentScene == "SceneLobby" && s.Top == "UIRushLevel");
+			s.Lobby();
 			Assert.Contains("guestToken: \"guest-token-10001\"", s.Rpcs("MtLoginDaBao").Single());
 			Assert.Contains("{ index: 2 }", s.Rpcs("MtGuestBindingId").Single());
 			Assert.Equal(string.Empty, NManagerGame.Instance.GameConfig.GuestToken);
