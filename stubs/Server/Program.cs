@@ -13,7 +13,7 @@ static class Program
 		for (int i = 0; i < args.Length; i++)
 		{
 			if (args[i] == "--set" && i + 1 < args.Length)
-				set = args[++i];
+				set = Path.GetFileName(args[++i]); // a set of data/rpc by its name (the tests hand their own sets in by path)
 			else
 				plain.Add(args[i]);
 		}
