@@ -120,16 +120,16 @@ public sealed class GameSession : IDisposable
 	// Guest login through the screens, to the lobby (with top on top).
 	public GameSession Login(string top = "UIRushLevel")
 	{
-		GuestLogin();
+		LoginScreens();
 		return Lobby(top);
 	}
 
-	// The screens up to the guest's tap on the start button.
-	public void GuestLogin()
+	// The screens up to the tap on the start button, as a guest or (ButtonAuthLogin) with the platform account.
+	public void LoginScreens(string button = "ButtonGuestLogin")
 	{
 		Do("type ServerList 127.0.0.1:" + Server.Port, "send PPanelIp ButtonGo");
 		Until(() => Top == "UIAuthLogin");
-		Do("send UIAuthLogin ButtonGuestLogin");
+		Do("send UIAuthLogin " + button);
 		Until(() => Top == "UIAnnouncement");
 		Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
 	}

@@ -44,11 +44,7 @@ public class LobbyButtonTests : System.IDisposable
 		using (GameSession s = new GameSession())
 		{
 			// The platform account the order is made for.
-			s.Do("type ServerList 127.0.0.1:" + s.Server.Port, "send PPanelIp ButtonGo");
-			s.Until(() => s.Top == "UIAuthLogin");
-			s.Do("send UIAuthLogin ButtonAuthLogin");
-			s.Until(() => s.Top == "UIAnnouncement");
-			s.Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
+			s.LoginScreens("ButtonAuthLogin");
 			s.Lobby();
 			s.Do("send UIPlayerInfo ButtonDiamond");
 			s.Until(() => s.Top == "UIShopDiamond");

@@ -29,7 +29,7 @@ public class NetTests
 	{
 		using (GameSession s = new GameSession("rankings-failed"))
 		{
-			s.GuestLogin();
+			s.LoginScreens();
 			s.Until(() => Host.CurrentScene == "SceneLoading");
 			s.Until(() => Host.CurrentScene == "SceneLogin" && s.Top == "UIAuthLogin");
 			int code = 0;

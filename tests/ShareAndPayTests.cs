@@ -33,15 +33,6 @@ public class ShareAndPayTests : System.IDisposable
 	}
 
 	// Platform login through the start screens up to the start button (GameSession.Login is the guest's).
-	static void PlatformLogin(GameSession s)
-	{
-		s.Do("type ServerList 127.0.0.1:" + s.Server.Port, "send PPanelIp ButtonGo");
-		s.Until(() => s.Top == "UIAuthLogin");
-		s.Do("send UIAuthLogin ButtonAuthLogin");
-		s.Until(() => s.Top == "UIAnnouncement");
-		s.Do("send UIAnnouncement ButtonClose", "send UILoginOperation ButtonLogin");
-	}
-
 	static void EnterGame(GameSession s)
 	{
 		s.Rpc("MtGameReady", "call NRequest.GameReadyRequest 1 null");
@@ -159,7 +150,7 @@ public class ShareAndPayTests : System.IDisposable
 	{
 		using (GameSession s = new GameSession())
 		{
-			PlatformLogin(s);
+			s.LoginScreens("ButtonAuthLogin");
 			s.Lobby();
 			LJPayShopResponse shop = null;
 			bool confirmed = false;
@@ -241,7 +232,7 @@ public class ShareAndPayTests : System.IDisposable
 		using (GameSession s = new GameSession())
 		{
 			AndroidDevice.Answer("com.cymevel.norbelio.NSinaSocial.isLogin", "{\"return\": true}");
-			PlatformLogin(s);
+			s.LoginScreens("ButtonAuthLogin");
 			s.Lobby();
 			Assert.Contains("{ socialId: \"1000000002\" socialId: \"1000000003\" }", s.Rpcs("MtRankings").Single());
 			Assert.Equal("friend2", NManagerRole.Instance.FriendMap["1000000003"].PlayerName);
@@ -254,7 +245,7 @@ public class ShareAndPayTests : System.IDisposable
 		using (GameSession s = new GameSession("select-account"))
 		{
 			NManagerGame.Instance.GameConfig.GuestToken = "guest-token-10001"; // this device played as a guest before
-			PlatformLogin(s);
+			s.LoginScreens("ButtonAuthLogin");
 			s.Until(() => s.Top == "UISinaAuthorization");
 			Assert.Equal(new[] { "LV 5", "LV 12", "50", "300" }, new[] { "Level_1", "Level_2", "userRmb_1", "userRmb_2" }.Select(Text));
 			s.Do("send UISinaAuthorization ButtonChangePanel_2");
