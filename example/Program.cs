@@ -309,15 +309,19 @@ public static class Program
 		if (t == typeof(Dictionary<string, object>))
 		{
 			// A view's data: key=value pairs split at ';', whole numbers as ints, true/false as bools,
-			// comma-separated lists as List<long> when all are numbers, else List<string> ("7," is a list of one).
+			// comma-separated lists as List<int> when all are whole numbers, List<long> when all are written
+			// with an L (10002L), else List<string> ("7," is a list of one).
 			Dictionary<string, object> data = new Dictionary<string, object>();
 			foreach (string pair in s.Split(';', StringSplitOptions.RemoveEmptyEntries))
 			{
 				int eq = pair.IndexOf('='), n;
 				bool b;
 				string value = pair.Substring(eq + 1);
-				if (value.Contains(','))
-					data[pair.Substring(0, eq)] = Convert(value, value.Split(',', StringSplitOptions.RemoveEmptyEntries).All(v => long.TryParse(v, out long l)) ? typeof(List<long>) : typeof(List<string>));
+				string[] words = value.Split(',', StringSplitOptions.RemoveEmptyEntries);
+				if (value.Contains(',') && words.All(v => v.EndsWith("L") && long.TryParse(v.Substring(0, v.Length - 1), out long l)))
+					data[pair.Substring(0, eq)] = Convert(value.Replace("L", ""), typeof(List<long>));
+				else if (value.Contains(','))
+					data[pair.Substring(0, eq)] = Convert(value, words.All(v => int.TryParse(v, out n)) ? typeof(List<int>) : typeof(List<string>));
 				else
 					data[pair.Substring(0, eq)] = int.TryParse(value, out n) ? n : bool.TryParse(value, out b) ? b : value;
 			}

@@ -266,8 +266,10 @@ public class NBillboardObject : NListTreeItemBase {
             {
                 NViewContainerBase.Instance.CloseViewWait();
                 Log.Info("SendHeart Next : {0}", nextsendtime);
-                // The server's next send time restarts the countdown for this row.
+                // The server's next send time restarts the countdown for this row, and the reopened ranking draws it from the rank list.
                 SetSendStrength(nextsendtime);
+                int at = NManagerRole.Instance.RankList.IndexOf(rank_item);
+                NManagerRole.Instance.RankList[at] = rank_item = rank_item.ToBuilder().SetNextSendHeartTime(nextsendtime).Build();
 
                 NManagerRole.ModifyUserInfo(builder => builder.FriendPoint = friendpoint);
 

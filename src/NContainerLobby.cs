@@ -28,7 +28,7 @@ public class NContainerLobby : NViewContainerBase
 	}
 
 	// Last week's ranking, when the rankings brought one, shows once over the first view; closing it
-	// clears the list.
+	// clears the list. The daily check-in, when offered, shows over that.
 	void Start()
 	{
 		base.Start();
@@ -37,6 +37,12 @@ public class NContainerLobby : NViewContainerBase
 			Dictionary<string, object> data = new Dictionary<string, object>();
 			data.Add("weekRankList", NManagerRole.Instance.WeekRankList);
 			RunView(EViewRunMode.EPRM_OverLayer, "UIWeekRanking", data);
+		}
+		if (NManagerRole.Instance.IsCheckGift)
+		{
+			Dictionary<string, object> data = new Dictionary<string, object>();
+			data.Add("checkList", NManagerRole.Instance.CheckList);
+			RunView(EViewRunMode.EPRM_OverLayer, "UICheckGift", data);
 		}
 	}
 

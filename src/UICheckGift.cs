@@ -94,6 +94,8 @@ public class UICheckGift : NViewBase
         // Currency totals come from the response, replacing the local values.
         NManagerRole.SetRmb(response.Rmb);
         NManagerRole.SetGold(response.Gold);
+        // Claimed: not offered again until a rankings reply says so.
+        NManagerRole.Instance.IsCheckGift = false;
         Dictionary<string, object> nextdata = new Dictionary<string, object>();
         // The result view is given the role's current check list.
         nextdata.Add("checkList", NManagerRole.Instance.CheckList);

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -96,13 +95,5 @@ public class UIPlayerInfo : NViewBase
 	void ButtonFirstReward()
 	{
 		NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIFirstReward");
-	}
-
-	// The daily check-in, over the days the rankings reply brought.
-	void ButtonCheckGift()
-	{
-		Dictionary<string, object> data = new Dictionary<string, object>();
-		data.Add("checkList", NManagerRole.Instance.CheckList);
-		NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UICheckGift", data);
 	}
 }

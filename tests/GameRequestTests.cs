@@ -66,9 +66,8 @@ public class GameRequestTests
 	[Fact]
 	public void TheCheckInMarksTheFirstOpenDayAndTheGiftScreenShowsItsAward()
 	{
-		using (GameSession s = new GameSession("check-in-day3").Login())
+		using (GameSession s = new GameSession("check-in-day3").Login("UICheckGift")) // offered on reaching the lobby
 		{
-			s.Do("send UIPlayerInfo ButtonCheckGift");
 			ItemDay[] days = GameSession.View<UICheckGift>("UICheckGift").ListDayInfo;
 			Assert.True(days[0].label_checked.activeSelf);
 			Assert.Equal("x1000", days[2].accessorys.num.text);
@@ -80,7 +79,9 @@ public class GameRequestTests
 			Assert.Equal(4000, NManagerRole.Instance.UserInfo.Gold);
 			Assert.Equal(50, NManagerRole.Instance.UserInfo.Rmb);
 			s.Do("send UIGetGiftOK BtnCloseGetGiftOK");
-			Assert.Equal("UIRushLevel", s.Top);
+			Assert.Equal("UIIntroduce", s.Top); // the new guest's first tutorial step, shown under it
+			Assert.False(NManagerRole.Instance.IsCheckGift);
+			Assert.Single(s.Rpcs("MtRegister"));
 		}
 	}
 
@@ -262,13 +263,14 @@ public class GameRequestTests
 			Assert.Equal(55, NManagerRole.Instance.UserInfo.Rmb);
 
 			// The spoils one by one, then back.
-			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UISpoils TakeSpoils=monster_01,monster_02");
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UISpoils TakeSpoils=monster_01,monster_02;TakeDrops=1,2");
 			List<NSpoilsItem> items = GameSession.View<UISpoils>("UISpoils").listItem;
 			Assert.Equal("monster_02_head", items[1].card.GetComponent<UISprite>().spriteName);
+			Assert.Equal(new[] { "material_01", "material_02" }, items.Skip(2).Select(i => i.material.spriteName));
 			Host.Run(0.75f);
-			Assert.Equal(new[] { true, false }, items.Select(i => i.gameObject.activeSelf));
-			Host.Run(0.3f);
-			Assert.True(items[1].gameObject.activeSelf);
+			Assert.Equal(new[] { true, false, false, false }, items.Select(i => i.gameObject.activeSelf));
+			Host.Run(0.9f);
+			Assert.True(items[3].gameObject.activeSelf);
 			Host.Run(2.1f);
 			Assert.NotEqual("UISpoils", s.Top);
 

@@ -149,7 +149,7 @@ public class LobbyRequestTests
 	}
 
 	[Fact]
-	public void AHeartGoesToTheFriendOfTheRowAndRestartsItsCountdown()
+	public void AHeartGoesToTheFriendOfTheRowAndRestartsItsCountdownKeptWhenTheRankingReopens()
 	{
 		using (GameSession s = new GameSession().Login())
 		{
@@ -161,8 +161,13 @@ public class LobbyRequestTests
 			Assert.Contains("{ pkFriendId: 10002 }", s.Rpcs("MtGivePower").Single());
 			Assert.Equal(130, NManagerRole.Instance.UserInfo.FriendPoint);
 			Assert.Equal("UIRanking", s.Top);
-			Assert.False(friend.strengthButton.gameObject.activeSelf);
-			Assert.True(friend.timePiece.gameObject.activeSelf);
+			// Reopened, the row still counts down: the rank list keeps the reply's next send time.
+			s.Do("send UIRanking ButtonClose");
+			foreach (NBillboardObject row in new[] { friend, OpenRanking(s)[0] })
+			{
+				Assert.False(row.strengthButton.gameObject.activeSelf);
+				Assert.True(row.timePiece.gameObject.activeSelf);
+			}
 		}
 	}
 

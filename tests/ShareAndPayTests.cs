@@ -116,7 +116,7 @@ public class ShareAndPayTests : System.IDisposable
 		using (GameSession s = new GameSession("pve-friends").Login())
 		{
 			EnterGame(s);
-			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UIRankUp RankUpList=10002,10003", "send UIRankUp ButtonShowOff", "wait 0.3");
+			s.Do("call NContainerGame.Instance.RunView EPRM_OverLayer UIRankUp RankUpList=10002L,10003L", "send UIRankUp ButtonShowOff", "wait 0.3");
 			Assert.Equal("UIInfo", s.Top);
 			Assert.Empty(s.Rpcs("MtShareUpgrade"));
 			s.Rpc("MtShareUpgrade", "send UIInfo ButtonOk");
@@ -134,8 +134,9 @@ public class ShareAndPayTests : System.IDisposable
 			{
 				s.Do("call NUtils.CallAndroidActivityFunc Pay p6", "wait 0.2"); // unpaid: nothing to keep or ask
 				Assert.False(File.Exists(Store));
-				Assert.Throws<System.ArgumentException>(() => s.Do("call AndroidDevice.Answer activity.Pay {}")); // the tests' alone
-				AndroidDevice.Answer("activity.Pay", Paid);
+				foreach (string paying in new[] { "activity.Pay {}", "activity.Login {\\\"send\\\":{\\\"method\\\":\\\"PayResult\\\"}}" }) // the tests' alone
+					Assert.IsType<System.ArgumentException>(Assert.Throws<System.Reflection.TargetInvocationException>(() => s.Do("call AndroidDevice.Answer " + paying)).InnerException);
+				AndroidDevice.AnswerPayment("activity.Pay", Paid);
 				s.Rpc("LJPayQuery", "call NUtils.CallAndroidActivityFunc Pay p6");
 				Assert.Contains("{ appOrderId: \"order-1\" }", s.Rpcs("LJPayQuery").Single());
 				Assert.Equal(set != null ? "60" : "50", Text("rmbLabel"));

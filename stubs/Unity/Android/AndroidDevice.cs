@@ -33,8 +33,17 @@ namespace UnityEngine
 				return doc.RootElement.EnumerateObject().ToDictionary(p => p.Name, p => p.Value.Clone());
 		}
 
-		// For tests only (internal, seen by Tests): answers a call with another entry (same form as in android.json), e.g. a paid bill.
-		internal static void Answer(string key, string entryJson)
+		// Answers a call with another entry (same form as in android.json), e.g. a refused sign-in or another channel.
+		// Payments are refused: an answer for activity.Pay, or one that sends PayResult, is the tests' alone (AnswerPayment).
+		public static void Answer(string key, string entryJson)
+		{
+			if (key == Activity + ".Pay" || entryJson.Contains("PayResult") || entryJson.Contains(Activity + ".Pay"))
+				throw new ArgumentException("billing answers unpaid: no answer for " + key + " that pays");
+			AnswerPayment(key, entryJson);
+		}
+
+		// For tests only (internal, seen by Tests): any answer, a paid bill too.
+		internal static void AnswerPayment(string key, string entryJson)
 		{
 			using (JsonDocument doc = JsonDocument.Parse(entryJson))
 				answers[key] = doc.RootElement.Clone();
