@@ -266,8 +266,9 @@ public class NBillboardObject : NListTreeItemBase {
             {
                 NViewContainerBase.Instance.CloseViewWait();
                 Log.Info("SendHeart Next : {0}", nextsendtime);
-                // The server's next send time restarts the countdown for this row, and the reopened ranking draws it from the rank list.
+                // The server's next send time restarts the countdown for this row.
                 SetSendStrength(nextsendtime);
+                // The reopened ranking draws the row from the cached rank list.
                 int at = NManagerRole.Instance.RankList.IndexOf(rank_item);
                 NManagerRole.Instance.RankList[at] = rank_item = rank_item.ToBuilder().SetNextSendHeartTime(nextsendtime).Build();
 
