@@ -74,8 +74,8 @@ public class NAccessory : MonoBehaviour
                 {
                     cardclass.gameObject.SetActive(false);
                 }
-                // The attack sprite name is "attack" plus the numeric effect, but cardattack is
-                // never activated here.
+                // The attack sprite name is "attack" plus the numeric effect.
+                cardattack.gameObject.SetActive(true);
                 cardattack.spriteName = "attack" + ((int)card.BossEffect).ToString();
                 cardhead.gameObject.SetActive(true);
                 cardhead.SetActorHeadByName(card.ResouceName);

@@ -226,9 +226,9 @@ public class NBillboardObject : NListTreeItemBase {
                 strengShowTime.gameObject.SetActive(true);
                 timePiece.gameObject.SetActive(true);
 
-                // Day is used as the TimeSpan's day count, so e.g. the 5th at 10:00:00 gives
-                // 5*86400+36000 = 468000 seconds; nextTime adds the wait to that.
-                TimeSpan span = new TimeSpan(System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);                
+                // The clock counts seconds from 1 January of year 1, as NTimePiece does, so it runs
+                // on across the end of a month; nextTime adds the wait to that.
+                TimeSpan span = new TimeSpan(System.DateTime.Now.Ticks);                
                 timePiece.nextTime = span.TotalSeconds + nexttime;
                 timePiece.TimeupCallBack(StrengthTimeup);
             }

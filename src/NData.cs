@@ -74,7 +74,7 @@ public class NData<T> where T : NDataElement, new(){
         var newSavePath = sAbsolutePath.Split('.')[0] + ".bytes";
         if (File.Exists(newSavePath))
         {
-            var newFile = File.Open(newSavePath, FileMode.Append);
+            var newFile = File.Open(newSavePath, FileMode.Create);
             newFile.Write(bytes, 0, bytes.Length);
             newFile.Flush();
             newFile.Close();

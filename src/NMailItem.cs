@@ -32,9 +32,9 @@ public class NMailItem : NListTreeItemBase{
         }
 
         newIcon.SetActive(mtmailitem.IsNew);
-        // Built from day of month, hour, minute and second only, so nextTime is relative to the
-        // month start, e.g. day 3 at 10:00:00 gives 295200 seconds plus ExpireTime.
-        System.TimeSpan dt = new System.TimeSpan(System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
+        // The clock counts seconds from 1 January of year 1, as NTimePiece does, so nextTime
+        // is the time now plus ExpireTime.
+        System.TimeSpan dt = new System.TimeSpan(System.DateTime.Now.Ticks);
         timePiece.nextTime = dt.TotalSeconds + mtmailitem.ExpireTime;
 
         // Only string.Empty hides the icon; a null SinaId takes the show branch.

@@ -369,11 +369,10 @@ public class NManagerResource : NManagerBase
     {
         string md5string = NUtils.MD5(url);
         // Only the first request for a URL starts a download, and later requests join the same
-        // delegate chain. The first delegate's Invoke is bound directly, so a null first delegate
-        // throws.
+        // delegate chain. A null first delegate starts the chain empty.
         if (!_textureDelegateMap.ContainsKey(md5string))
         {
-            DelegateTexture usedDelegate = new DelegateTexture(resourceDelegate.Invoke);
+            DelegateTexture usedDelegate = resourceDelegate ?? delegate { };
             _textureDelegateMap.Add(md5string, usedDelegate);
             _helper.LoadResource(url);
         }

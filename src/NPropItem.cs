@@ -111,6 +111,7 @@ public class NPropItem : NItem
 				_goldLabel.gameObject.SetActive(false);
 			}
 			else {
+				_goldLabel.gameObject.SetActive(true);
 				_goldSprite.gameObject.SetActive(true);
 			}
 			_isNeedPay = true;

@@ -998,11 +998,11 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			builder.SetFriendOperation(frO);
 			NManagerNet.Instance.SendMessage("FriendOperation", new NetCallbackMessage(delegate(NRpcParams results)
 			{
+				NContainerLobby.Instance.CloseViewWait();
 				FriendOperationResponse friendOperationResponse = FriendOperationResponse.ParseFrom(results[0]);
 				NFriendManage nFriendManage = NContainerLobby.Instance.ViewByName("UIFriendManage") as NFriendManage;
 				FriendRecommendResponse.Builder builder2 = nFriendManage.showFriendlist.ToBuilder();
-				// Only DELETE_FRIEND changes the shown list. The wait view is closed only if the
-				// friend is found.
+				// Only DELETE_FRIEND changes the shown list.
 				if (frO == FriendOperation.DELETE_FRIEND)
 				{
 					for (int i = 0; i < builder2.FriendsCount; i++)
@@ -1015,7 +1015,6 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 							nFriendManage.currentFriendNum--;
 							nFriendManage.isrefresh = true;
 							nFriendManage.showFriendlist = builder2.BuildPartial();
-							NContainerLobby.Instance.CloseViewWait();
 							break;
 						}
 					}

@@ -300,9 +300,8 @@ public class NRushLevelCardItem : MonoBehaviour {
 				{
 					List<NPveFriendData> _friendData = NManagerRole.Instance.PveFriendDataByLevelId(pkid);
 					friendData = _friendData ;
-					// Here only null hides markers; an empty list would throw on the first
-					// element.
-					if (_friendData == null )
+					// An empty friend list also hides the markers.
+					if (_friendData == null  || _friendData .Count ==0)
 					{
 						playericon.gameObject .SetActive (false );
 						defaultIcon.SetActive (false );

@@ -16,7 +16,7 @@ public class NRushLevelItem : MonoBehaviour {
 	/// Reuses existing cards by index, creates the rest, then hides leftovers.
 	/// </summary>
 	public void SetItemData(NLevelMapInfo data, int sectionid) {
-		int number = 0;
+		int number = -1;
 		for (int i=0;i<data.itemIDList.Count ;i++)
 		{
 			number = i;
@@ -45,8 +45,8 @@ public class NRushLevelItem : MonoBehaviour {
 				listcardItems.Add (comcard );
 			}
 		}
-		// number is the last filled index; with an empty itemIDList it stays 0, so card 0 is left
-		// as it was.
+		// number is the last filled index; with an empty itemIDList it stays -1, so every card is
+		// hidden.
 		for (int i=number+1;i<listcardItems.Count ; i++ )
 		{
 			listcardItems[i].gameObject .SetActive (false );

@@ -18,9 +18,9 @@ public class NTimePiece : MonoBehaviour {
 	}
 	void Update () 
 	{
-		// Counts only seconds since the start of the month's day number; for example, day 3 at
-		// 01:00:00 gives 262800.
-		TimeSpan day = new TimeSpan(System.DateTime.Now.Day, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second);
+		// Counts seconds from 1 January of year 1, so a countdown runs on across the end of a
+		// month.
+		TimeSpan day = new TimeSpan(System.DateTime.Now.Ticks);
 		double diftime = nextTime - day.TotalSeconds;
 
 		// Under an hour shows mm:ss, for example 125 s gives "02:05"; otherwise hh:mm:ss.

@@ -71,16 +71,16 @@ public int TargetDegree
 	get
 	{
 		// Distance covered while slowing from _initSpeed to 0 is speed*time/2. With the defaults
-		// that is 2000*5*0.5 = 5000, and 5000 % 360 = 320. The snap angle is offset by that, so
-		// the wheel rests at _stoppedDegree.
+		// that is 2000*5*0.5 = 5000, and 5000 % 360 = 320. The snap angle is offset by that against
+		// the turn, in either direction, so the wheel rests at _stoppedDegree.
 		int iTargetDegree = (int)(_initSpeed * SlowDownTime * 0.5f);
-		iTargetDegree = _stoppedDegree + iTargetDegree % 360;
+		iTargetDegree = iTargetDegree % 360;
 		if(_roateDirection == EPlateRoateDirection.EPRD_AntiClockWise)
 		{
 			iTargetDegree *= -1;
 		}
 
-		return NormalDegree(iTargetDegree);
+		return NormalDegree(_stoppedDegree + iTargetDegree);
 	}
 }
 

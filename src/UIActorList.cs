@@ -17,7 +17,6 @@ public class UIActorList : NViewBase
 	public override void OpenPanel ()
 	{
 		base.OpenPanel ();
-		// listData is never cleared, so each opening appends the whole MonsterList again.
 		for(int i = 0; i < NManagerResource.Instance.MonsterList.Count; i++){
 			listData.Add(NManagerResource.Instance.MonsterList[i]);
 			AddItem(NManagerResource.Instance.MonsterList[i], i);
@@ -31,6 +30,7 @@ public class UIActorList : NViewBase
 			Destroy(listItems[i].gameObject);
 		}
 		listItems.Clear();
+		listData.Clear();
 	}
 	
 	private void AddItem(NMonsterdata data, int curIndex){

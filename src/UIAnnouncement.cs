@@ -13,8 +13,8 @@ public class UIAnnouncement : NViewBase
 		int x=0,y=-5,weight=494,height=500;
 		float currentScreenWidth=960f,currentScreenHeight=640f;
 		UIRoot root = NGUITools.FindInParents<UIRoot>(base.gameObject);
-		// The scale is screen width over the 640 design height, and is used for all four values.
-		float sceenWidhtRada=(float)Screen.width/(float)currentScreenHeight;
+		// The scale is screen width over the 960 design width, and is used for all four values.
+		float sceenWidhtRada=(float)Screen.width/(float)currentScreenWidth;
 		
 		int oweight = (int)(sceenWidhtRada*weight);
 		int oheight = (int)(sceenWidhtRada*height);

@@ -61,11 +61,14 @@ public class UICheckGift : NViewBase
                 ListDayInfo[i].check_sprite.SetActive(false);
                 ListDayInfo[i].bg_check.gameObject.SetActive(false);
             }
-            // The first unclaimed day gets the highlight; currentindex stays -1 when every day is
-            // claimed.
-            ListDayInfo[currentindex].bg.gameObject.SetActive(false);
-            ListDayInfo[currentindex].bg_check.gameObject.SetActive(true);
-            ListDayInfo[currentindex].check_sprite.SetActive(true);
+            // The first unclaimed day gets the highlight; currentindex stays -1, and nothing is
+            // highlighted, when every day is claimed.
+            if (currentindex != -1)
+            {
+                ListDayInfo[currentindex].bg.gameObject.SetActive(false);
+                ListDayInfo[currentindex].bg_check.gameObject.SetActive(true);
+                ListDayInfo[currentindex].check_sprite.SetActive(true);
+            }
         }
     }
 

@@ -68,7 +68,6 @@ public class UIRankUp :NViewBase
 	{
 		rankList = NManagerRole.Instance.RankList;
 		surpassList = NViewContainerBase.Instance.CurrentViewData ("RankUpList") as List<long>;
-		aniPlayNum = surpassList.Count;
 		for (int i = 0; i < surpassList.Count; i++) {
 			for (int j = 0; j < rankList.Count; j++) {
 				if(rankList [j].PkUserId == surpassList [i])
@@ -98,6 +97,7 @@ public class UIRankUp :NViewBase
 		long userid = surpassList[0];
 		socialNickName = NManagerRole.Instance.SocialNameByUserId(userid);
 		rankUpNum = rankPlayerList.Count;
+		aniPlayNum = rankPlayerList.Count;
 		NRequest.RankUp (surpassList);
 	}
 
@@ -105,9 +105,9 @@ public class UIRankUp :NViewBase
 
 	/// <summary>
 	/// While the 4-second timer runs, both rows are refreshed every frame. When it expires, one
-	/// pass is played. With N surpassed players only N-1 passes play, e.g. 3 players show index 2,
-	/// then 1, then 0. After the last pass the timer stays at or below zero and the labels stop
-	/// refreshing.
+	/// pass is played. With N surpassed players found in rankList only N-1 passes play, e.g. 3
+	/// players show index 2, then 1, then 0. After the last pass the timer stays at or below zero
+	/// and the labels stop refreshing.
 	/// </summary>
 	void Update ()
 	{
@@ -135,14 +135,17 @@ public class UIRankUp :NViewBase
 				selfInfo.rank.GetComponent<UILabel> ().text = selfPlayerInfo.rank.ToString ();
 				selfInfo.score.GetComponent<UILabel> ().text = selfPlayerInfo.score.ToString ();
 				
-				otherInfo.name.GetComponent<UILabel> ().text = rankPlayerList [index].name;
-				if (rankPlayerList [index].facebookId != string.Empty) {
-					otherInfo.icon.GetComponent<NAutoGetPlayerIcon> ().SetIconByID (rankPlayerList [index].facebookId);
-					
-					otherInfo.sinaVip.SetShowSinaVip(rankPlayerList[index].facebookId);
+				// index is -1 when none of the surpassed players is in rankList: no other row.
+				if (index >= 0) {
+					otherInfo.name.GetComponent<UILabel> ().text = rankPlayerList [index].name;
+					if (rankPlayerList [index].facebookId != string.Empty) {
+						otherInfo.icon.GetComponent<NAutoGetPlayerIcon> ().SetIconByID (rankPlayerList [index].facebookId);
+						
+						otherInfo.sinaVip.SetShowSinaVip(rankPlayerList[index].facebookId);
+					}
+					otherInfo.rank.GetComponent<UILabel> ().text = rankPlayerList [index].rank.ToString ();
+					otherInfo.score.GetComponent<UILabel> ().text = rankPlayerList [index].score.ToString ();
 				}
-				otherInfo.rank.GetComponent<UILabel> ().text = rankPlayerList [index].rank.ToString ();
-				otherInfo.score.GetComponent<UILabel> ().text = rankPlayerList [index].score.ToString ();
 			}
 		}
 	}

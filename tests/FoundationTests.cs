@@ -44,6 +44,12 @@ public class FoundationTests
 		byName.Load(Path.Combine(dir, "Map_XML.xml"));
 		Assert.Contains(1002, byName["Map02"].ids);
 		Assert.Null(byName[2]);
+		// Saved again with one element less, the packed file holds only the new table.
+		table.ElementList.RemoveAt(0);
+		table.Save(Path.Combine(dir, "Map.bytes"));
+		NData<LevelIds> again = new NData<LevelIds>();
+		again.Load(File.ReadAllBytes(Path.Combine(dir, "Map.bytes")));
+		Assert.Equal(2, again.ElementList.Count);
 		Directory.Delete(dir, true);
 
 		// One leading byte, then the UTF-8 text; the second ID 1 is not indexed.

@@ -72,6 +72,9 @@ public class GameRequestTests
 			Assert.True(days[0].label_checked.activeSelf);
 			Assert.Equal("x1000", days[2].accessorys.num.text);
 			Assert.Equal(new[] { false, false, true, false }, days.Take(4).Select(d => d.check_sprite.activeSelf));
+			// Day 4's card shows its head, class and attack.
+			Assert.True(days[3].accessorys.cardattack.gameObject.activeSelf);
+			Assert.Equal("attack2", days[3].accessorys.cardattack.spriteName);
 
 			s.Rpc("MtRegister", "send UICheckGift BtnGetGift");
 			Assert.Equal("UIGetGiftOK", s.Top);
@@ -82,6 +85,13 @@ public class GameRequestTests
 			Assert.Equal("UIIntroduce", s.Top); // the new guest's first tutorial step, shown under it
 			Assert.False(NManagerRole.Instance.IsCheckGift);
 			Assert.Single(s.Rpcs("MtRegister"));
+		}
+		// Every day already taken: each shows as taken and none is marked.
+		using (GameSession s = new GameSession("check-in-all-taken").Login("UICheckGift"))
+		{
+			ItemDay[] days = GameSession.View<UICheckGift>("UICheckGift").ListDayInfo;
+			Assert.All(days.Take(4), d => Assert.True(d.label_checked.activeSelf && !d.check_sprite.activeSelf));
+			Assert.False(s.Threw);
 		}
 	}
 
@@ -211,6 +221,8 @@ public class GameRequestTests
 			List<AndroidCall> web = AndroidDevice.Calls.Where(c => c.Key.Contains("WebView")).ToList();
 			Assert.EndsWith("ShowWebView", web[web.Count - 2].Key);
 			Assert.Equal(NCymevelData.GetAnnounceMentURL(), web[web.Count - 2].Args[0]);
+			// 494 by 500 at 0,-5 on the 960-wide design, scaled to the 640-wide screen.
+			Assert.Equal(new object[] { 0, -3, 329, 333 }, web[web.Count - 2].Args.Skip(1).Take(4));
 			Assert.EndsWith("CloseWebView", web[web.Count - 1].Key);
 
 			// Friends on level 1: one with an avatar, one with a card.

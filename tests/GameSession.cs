@@ -13,10 +13,14 @@ public sealed class GameSession : IDisposable
 {
 	readonly List<string> _log = new List<string>();
 	readonly string _dir = Path.Combine(Path.GetTempPath(), "session" + Guid.NewGuid().ToString("N"));
+	readonly TextWriter _error = Console.Error;
+	readonly Watch _thrown;
 	public readonly GameServer Server;
 
 	public GameSession(string fixtureSet = null)
 	{
+		_thrown = new Watch(_error, "[E] System.");
+		Console.SetError(_thrown);
 		Host.Reset();
 		AndroidDevice.Reset();
 		NManager.Instance.Close();
@@ -61,6 +65,9 @@ public sealed class GameSession : IDisposable
 
 	// A fixture set of the tests' own (tests/Data/NAME), for the server stand-in.
 	public static string TestSet(string name) { return Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../Data", name)); }
+
+	// Whether game code has thrown (the host logs it and goes on, as Unity does).
+	public bool Threw { get { return _thrown.Seen; } }
 
 	public string Top { get { return NViewContainerBase.Instance.CurrentViewData("panelName") as string; } }
 
@@ -151,6 +158,7 @@ public sealed class GameSession : IDisposable
 		Host.Reset();
 		NManager.Instance.Close();
 		try { Directory.Delete(_dir, true); } catch (IOException) { }
+		Console.SetError(_error);
 	}
 }
 

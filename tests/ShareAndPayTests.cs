@@ -122,6 +122,13 @@ public class ShareAndPayTests : System.IDisposable
 			s.Rpc("MtShareUpgrade", "send UIInfo ButtonOk");
 			Assert.Contains("{ num: 2 }", s.Rpcs("MtShareUpgrade").Single());
 			Assert.Equal(20, NManagerRole.Instance.UserInfo.FriendPoint);
+			// Surpassed players missing from the ranking, one of two and then both, are passed over: no pass plays.
+			foreach (string ids in new[] { "10002L,99999L", "99998L,99999L" })
+			{
+				s.Do("call NContainerGame.Instance.RunView EPRM_Back UIRankUp", "call NContainerGame.Instance.RunView EPRM_OverLayer UIRankUp RankUpList=" + ids, "wait 5");
+				Assert.False(GameSession.View<UIRankUp>("UIRankUp").selfObj.animation.isPlaying);
+			}
+			Assert.False(s.Threw);
 		}
 	}
 

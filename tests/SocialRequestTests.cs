@@ -88,6 +88,10 @@ public class SocialRequestTests
 			Assert.Contains("{ friendPkUserId: 10002 friendOperation: DELETE_FRIEND }", s.Rpcs("FriendOperation")[0]);
 			Assert.Equal("UIFriendManage", s.Top);
 			Assert.Equal("0  Newcomer", Friends());
+			// Another operation leaves the list as it is, and its wait view goes too.
+			s.Rpc("FriendOperation", "call NRequest.OperationFrientRequest 10003 REFUSE_FRIEND");
+			Assert.Equal("UIFriendManage", s.Top);
+			Assert.Equal("0  Newcomer", Friends());
 		}
 	}
 

@@ -40,13 +40,18 @@ public class WidgetTests
 					Host.Run(11f);
 					Assert.InRange(Clockwise(Z(plate), degree), 0f, 0.5f);
 				}
+				// Turning the other way, it stops at the same degree.
+				plate._roateDirection = PPlate.EPlateRoateDirection.EPRD_AntiClockWise;
+				s.Do("call Plate.PPlate.set_StoppedDegree 90", "call Plate.PPlate.StartPlate");
+				Host.Run(11f);
+				Assert.InRange(Clockwise(90f, Z(plate)), 0f, 0.5f);
 			}
 			finally
 			{
 				Console.SetOut(screen);
 			}
 		}
-		Assert.Equal(2, seen.ToString().Split('\n').Count(l => l.Trim() == "callback: Plate"));
+		Assert.Equal(3, seen.ToString().Split('\n').Count(l => l.Trim() == "callback: Plate"));
 	}
 
 	[Fact]
@@ -66,7 +71,7 @@ public class WidgetTests
 	{
 		NTimePiece piece = Host.CreatePlaceholder("Clock", typeof(UILabel), typeof(NTimePiece)).GetComponent<NTimePiece>();
 		UILabel label = piece.GetComponent<UILabel>();
-		Func<double> now = () => new TimeSpan(DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).TotalSeconds;
+		Func<double> now = () => new TimeSpan(DateTime.Now.Ticks).TotalSeconds;
 		int calls = 0;
 		piece.TimeupCallBack((s, e) => calls++);
 		piece.nextTime = now() + 125;
