@@ -388,7 +388,7 @@ namespace com.norbelio.ilovemt.proto.client {
         if (other is MtConfigCheckRequest) {
           return MergeFrom((MtConfigCheckRequest) other);
         } else {
-          // Messages of any other type are merged by the base implementation.
+          // Messages of any other type are left to the base implementation.
           base.MergeFrom(other);
           return this;
         }

@@ -434,7 +434,7 @@ namespace com.norbelio.ilovemt.proto.client {
         while (input.ReadTag(out tag, out field_name)) {
           // A zero tag with a field name comes from a name-keyed input rather than the binary
           // format. The name is turned into its tag so that the switch below handles both formats,
-          // and an unknown name is kept as an unknown field instead of failing.
+          // and an unknown name is skipped as an unknown field instead of failing.
           if(tag == 0 && field_name != null) {
             // Ordinal comparison matches the order the names array was sorted in. A culture-aware
             // comparer could miss names that are present.
@@ -448,8 +448,7 @@ namespace com.norbelio.ilovemt.proto.client {
           }
           switch (tag) {
             case 0: {
-              // Tag 0 is not a valid field key on the wire. It also arrives here when a name
-              // lookup did not set a tag.
+              // Tag 0 is not a valid field key on the wire.
               throw pb::InvalidProtocolBufferException.InvalidTag();
             }
             default: {
