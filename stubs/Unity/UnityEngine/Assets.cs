@@ -130,7 +130,7 @@ namespace UnityEngine
 		public float speed = 1f;
 	}
 
-	// No clips are played: Play records the clip's name until Stop.
+	// No clips are played: Play records the clip's name.
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> mStates = new Dictionary<string, AnimationState>();
@@ -156,7 +156,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void Stop() { mPlaying = null; }
 		public bool isPlaying { get { return mPlaying != null; } }
 	}
 
@@ -164,6 +163,5 @@ namespace UnityEngine
 	{
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 	}
 }

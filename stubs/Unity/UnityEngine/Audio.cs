@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine: AudioClip and AudioSource, silent (there is no sound device); a source only holds its clip.
+// Stand-in for UnityEngine: AudioClip and AudioSource, silent (there is no sound device).
 namespace UnityEngine
 {
 	public class AudioClip : Object
@@ -7,9 +7,6 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip { get; set; }
-
-		public void Play() { }
 		public void PlayOneShot(AudioClip clip) { }
 		public void Stop() { }
 	}

@@ -76,8 +76,6 @@ namespace UnityEngine
 			set { localRotation = mParent == null ? value : Quaternion.Inverse(mParent.rotation) * value; }
 		}
 
-		public Vector3 lossyScale { get { return mParent == null ? localScale : Vector3.Scale(mParent.lossyScale, localScale); } }
-
 		public Vector3 eulerAngles
 		{
 			get { return rotation.eulerAngles; }
