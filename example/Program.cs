@@ -171,7 +171,6 @@ public static class Program
 		return words;
 	}
 
-	// A name found anywhere in the scene, or a path of names from a root ("A/B/C").
 	// NAME, NAME#N (the Nth object of that name) or a path A/B/C from a root.
 	static GameObject Find(string name)
 	{
@@ -318,7 +317,7 @@ public static class Program
 				bool b;
 				string value = pair.Substring(eq + 1);
 				string[] words = value.Split(',', StringSplitOptions.RemoveEmptyEntries);
-				if (value.Contains(',') && words.All(v => v.EndsWith("L") && long.TryParse(v.Substring(0, v.Length - 1), out long l)))
+				if (value.Contains(',') && words.All(v => v.EndsWith("L") && long.TryParse(v.Substring(0, v.Length - 1), out _)))
 					data[pair.Substring(0, eq)] = Convert(value.Replace("L", ""), typeof(List<long>));
 				else if (value.Contains(','))
 					data[pair.Substring(0, eq)] = Convert(value, words.All(v => int.TryParse(v, out n)) ? typeof(List<int>) : typeof(List<string>));

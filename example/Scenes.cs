@@ -8,7 +8,7 @@ using UnityEngine;
 // What the Unity project holds besides the scripts: the scenes and the prefabs, as blank placeholders.
 public static class Scenes
 {
-	// Scene -> the class of its root object. Game classes are found by name: later parts bring several in.
+	// Scene -> the class of its root object. Game classes are found by name.
 	public static readonly string[,] List =
 	{
 		{ "SceneIp", "PPanelIp" },
@@ -213,8 +213,8 @@ public static class Scenes
 		string first;
 		if (FirstViews.TryGetValue(cls, out first))
 			go.GetComponent<NViewContainerBase>().RunView(EViewRunMode.EPRM_Replace, first);
-		if (Bars.TryGetValue(cls, out first))
-			go.GetComponent<NViewContainerBase>().GameObjectByName(first);
+		if (Bars.TryGetValue(cls, out string bar))
+			go.GetComponent<NViewContainerBase>().GameObjectByName(bar);
 	}
 
 	static void Input(GameObject panel, string field, string function)
