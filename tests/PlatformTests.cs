@@ -64,7 +64,7 @@ public class PlatformTests : IDisposable
 	[Fact]
 	public void BackgroundAndForegroundEndAndRestartAnalytics()
 	{
-		NManagerPlatform platform = NManagerPlatform.Instance;
+		_ = NManagerPlatform.Instance; // starts the analytics and the helper object that hears the two messages
 		Assert.True(TalkingDataGA.Running);
 		Assert.Equal("200800000", TalkingDataGA.ChannelId);
 		AndroidDevice.UnitySendMessage("NPlatformHelper", "EnterBackground", "");

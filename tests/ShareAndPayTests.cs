@@ -32,7 +32,7 @@ public class ShareAndPayTests : System.IDisposable
 		return AndroidDevice.Calls.Where(c => c.Key.Contains("NSinaSocial")).Select(c => c.Key.Substring(c.Key.LastIndexOf('.') + 1)).ToArray();
 	}
 
-	// Platform login through the start screens up to the start button (GameSession.Login is the guest's).
+	// From the lobby to the game scene through game ready; the device's calls up to there are forgotten.
 	static void EnterGame(GameSession s)
 	{
 		s.Rpc("MtGameReady", "call NRequest.GameReadyRequest 1 null");
