@@ -208,9 +208,9 @@ public static class Program
 	{
 		string[] parts = spec.Split('.');
 		GameObject go = parts.Length > 2 ? Find(parts[0]) : null;
-		Type part = go == null ? null : Scenes.Part(parts[1]);
-		object target = part == null ? null : go.GetComponent(part);
-		Type type = target != null ? target.GetType() : Scenes.Part(parts[0]);
+		Type component = go == null ? null : Scenes.Class(parts[1]);
+		object target = component == null ? null : go.GetComponent(component);
+		Type type = target != null ? target.GetType() : Scenes.Class(parts[0]);
 		if (type == null || parts.Length < 2)
 			throw new ArgumentException("no type " + parts[0] + (parts.Length < 2 ? " method" : " in this build"));
 		for (int i = target != null ? 2 : 1; i < parts.Length; i++)
@@ -304,7 +304,7 @@ public static class Program
 		if (t == typeof(GameObject))
 			return Object(s);
 		if (t == typeof(Type))
-			return Scenes.Part(s) ?? throw new FormatException();
+			return Scenes.Class(s) ?? throw new FormatException();
 		if (t == typeof(Dictionary<string, object>))
 		{
 			// A view's data: key=value pairs split at ';', whole numbers as ints, true/false as bools,

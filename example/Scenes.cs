@@ -299,7 +299,7 @@ public static class Scenes
 				object target = Parts[i, 1] == "" ? mb.gameObject : (object)mb;
 				foreach (string field in Parts[i, 1].Split('.', StringSplitOptions.RemoveEmptyEntries))
 					target = target.GetType().GetField(field).GetValue(target);
-				Type part = Part(Parts[i, 2]);
+				Type part = Class(Parts[i, 2]);
 				if (((GameObject)target).GetComponent(part) == null)
 					Host.Fill(((GameObject)target).AddComponent(part));
 			}
@@ -312,7 +312,7 @@ public static class Scenes
 				Host.Fill(mb);
 				foreach (object e in Lists[i, 2] == "" ? new object[0] : (IEnumerable<object>)f.GetValue(mb))
 					foreach (FieldInfo g in e.GetType().GetFields().Where(g => g.FieldType == typeof(GameObject)))
-						Host.Fill(((GameObject)g.GetValue(e)).AddComponent(Part(Lists[i, 2])));
+						Host.Fill(((GameObject)g.GetValue(e)).AddComponent(Class(Lists[i, 2])));
 			}
 			for (int i = 0; i < Inputs.GetLength(0); i++)
 				if (mb.GetType().Name == Inputs[i, 0])
@@ -345,7 +345,7 @@ public static class Scenes
 			((List<NIntroduceData>)list.GetValue(view)).Add(step);
 	}
 
-	public static Type Part(string name)
+	public static Type Class(string name)
 	{
 		return Game(name) ?? typeof(Host).Assembly.GetType(name) ?? typeof(Host).Assembly.GetType("UnityEngine." + name);
 	}
