@@ -182,12 +182,12 @@ public sealed class GameServer : IDisposable
 		}
 		if (head[0] == "none")
 			return null;
-		IBuilderLite builder = (IBuilderLite)Message(head[0]).GetMethod("CreateBuilder", Type.EmptyTypes).Invoke(null, null);
+		IBuilderLite builder = (IBuilderLite)MessageType(head[0]).GetMethod("CreateBuilder", Type.EmptyTypes).Invoke(null, null);
 		TextFormat.Merge(string.Join("\n", lines), builder);
 		return builder.WeakBuild();
 	}
 
-	static Type Message(string name)
+	static Type MessageType(string name)
 	{
 		Type type;
 		if (!messageTypes.TryGetValue(name, out type))
