@@ -171,7 +171,6 @@ public static class Program
 		return words;
 	}
 
-	// A name found anywhere in the scene, or a path of names from a root ("A/B/C").
 	// NAME, NAME#N (the Nth object of that name) or a path A/B/C from a root.
 	static GameObject Find(string name)
 	{
@@ -209,9 +208,9 @@ public static class Program
 	{
 		string[] parts = spec.Split('.');
 		GameObject go = parts.Length > 2 ? Find(parts[0]) : null;
-		Type part = go == null ? null : Scenes.Part(parts[1]);
-		object target = part == null ? null : go.GetComponent(part);
-		Type type = target != null ? target.GetType() : Scenes.Part(parts[0]);
+		Type component = go == null ? null : Scenes.Class(parts[1]);
+		object target = component == null ? null : go.GetComponent(component);
+		Type type = target != null ? target.GetType() : Scenes.Class(parts[0]);
 		if (type == null || parts.Length < 2)
 			throw new ArgumentException("no type " + parts[0] + (parts.Length < 2 ? " method" : " in this build"));
 		for (int i = target != null ? 2 : 1; i < parts.Length; i++)
@@ -305,7 +304,7 @@ public static class Program
 		if (t == typeof(GameObject))
 			return Object(s);
 		if (t == typeof(Type))
-			return Scenes.Part(s) ?? throw new FormatException();
+			return Scenes.Class(s) ?? throw new FormatException();
 		if (t == typeof(Dictionary<string, object>))
 		{
 			// A view's data: key=value pairs split at ';', whole numbers as ints, true/false as bools,
@@ -318,7 +317,7 @@ public static class Program
 				bool b;
 				string value = pair.Substring(eq + 1);
 				string[] words = value.Split(',', StringSplitOptions.RemoveEmptyEntries);
-				if (value.Contains(',') && words.All(v => v.EndsWith("L") && long.TryParse(v.Substring(0, v.Length - 1), out long l)))
+				if (value.Contains(',') && words.All(v => v.EndsWith("L") && long.TryParse(v.Substring(0, v.Length - 1), out _)))
 					data[pair.Substring(0, eq)] = Convert(value.Replace("L", ""), typeof(List<long>));
 				else if (value.Contains(','))
 					data[pair.Substring(0, eq)] = Convert(value, words.All(v => int.TryParse(v, out n)) ? typeof(List<int>) : typeof(List<string>));
