@@ -10,18 +10,18 @@ public class UIAnnouncement : NViewBase
 	{
 		base.OpenPanel ();
 		
-		int x=0,y=-5,weight=494,height=500;
+		int x=0,y=-5,width=494,height=500;
 		float currentScreenWidth=960f,currentScreenHeight=640f;
 		UIRoot root = NGUITools.FindInParents<UIRoot>(base.gameObject);
 		// The scale is screen width over the 960 design width, and is used for all four values.
-		float sceenWidhtRada=(float)Screen.width/(float)currentScreenWidth;
+		float screenWidthRatio=(float)Screen.width/currentScreenWidth;
 		
-		int oweight = (int)(sceenWidhtRada*weight);
-		int oheight = (int)(sceenWidhtRada*height);
-		int ox = (int)(x*sceenWidhtRada);
-		int oy = (int)(y*sceenWidhtRada);
-		Log.Info("x : {0}, y : {1}, width : {2}, height : {3}, root.manualHeight : {4}", ox, oy, oweight, oheight, root.manualHeight);
-		NManagerPlatform.Instance.ShowWebView(NCymevelData.GetAnnounceMentURL(),ox,oy,oweight,oheight);
+		int owidth = (int)(screenWidthRatio*width);
+		int oheight = (int)(screenWidthRatio*height);
+		int ox = (int)(x*screenWidthRatio);
+		int oy = (int)(y*screenWidthRatio);
+		Log.Info("x : {0}, y : {1}, width : {2}, height : {3}, root.manualHeight : {4}", ox, oy, owidth, oheight, root.manualHeight);
+		NManagerPlatform.Instance.ShowWebView(NCymevelData.GetAnnounceMentURL(),ox,oy,owidth,oheight);
 	}
 
 	void ButtonClose()
