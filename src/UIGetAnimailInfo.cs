@@ -60,7 +60,7 @@ public class UIGetAnimailInfo : NViewBase
                 {
                     NTalkingData.OnEventShare("Animail", "ShareResultFailed");
                 }
-            }, NManagerResource.Instance.SocialShareText(PConfig.EShareMessageType.ESMT_Animation), NManagerResource.Instance.SocialShareLinkUrl(PConfig.EShareMessageType.ESMT_Animation, (int)animal.AnimalId));
+            }, NManagerResource.Instance.SocialShareText(PConfig.EShareMessageType.ESMT_Animation), NManagerResource.Instance.SocialShareLinkUrl(PConfig.EShareMessageType.ESMT_Animation, animal.AnimalId));
         });
     }
 }
