@@ -17,34 +17,34 @@ public class UiGetGiftOk : NViewBase
 	void init()
 	{
 		System.Collections.Generic.List<RegisterAward> list=NViewContainerBase.Instance.CurrentViewData("checkList") as System.Collections.Generic.List<RegisterAward>;
-		// Both stay -1 until an unclaimed day is found; startRegisterFlag keeps only the first
+		// Both stay -1 until an unclaimed day is found; firstUnclaimed keeps only the first
 		// one.
-		int noRegisterFlag=-1,startRegisterFlag=-1;
+		int lastUnclaimed=-1,firstUnclaimed=-1;
 		if(list.Count != 0)
 		{
 			for(int i=0;i<list.Count;i++)
 			{
 				if(!list[i].IsRegister)
 				{
-					noRegisterFlag=i;
+					lastUnclaimed=i;
 				}
-				if((noRegisterFlag == i) && (startRegisterFlag == -1))
+				if((lastUnclaimed == i) && (firstUnclaimed == -1))
 				{
-					startRegisterFlag = noRegisterFlag;
+					firstUnclaimed = lastUnclaimed;
 				}
 			}
 		}
 		
 		
 		// Throws if the list is empty or every day is already claimed, since the index stays -1.
-		MtRegisterAwardAccessory accessory = list[startRegisterFlag].AwardAccessory;
+		MtRegisterAwardAccessory accessory = list[firstUnclaimed].AwardAccessory;
 		accessorys.SetAccessory(accessory.Type, 0, accessory.Card, accessory.Propid, accessory.IsMaterial);
 
 		labelTips.text = NLanguageManager.TextByKeyAndValue(
-			413,labelType((int)accessory.Type), accessory.Count);
+			413,AwardTypeName(accessory.Type), accessory.Count);
 
 		// 友情赠送宝石
-		if (accessory.Type.Equals(7))
+		if (accessory.Type == (int)AccessoryType.AT_ANIMALSTONE)
 		{
 			NManagerRole.ModifyUserInfo(
 				userInfo =>
@@ -55,29 +55,29 @@ public class UiGetGiftOk : NViewBase
 		
 	}
 	//显示正在领取奖励的文本
-	string labelType(int lt)
+	string AwardTypeName(int awardType)
 	{
 		string AwardName=string.Empty;
-		switch (lt) {
-			case 1:
+		switch ((AccessoryType)awardType) {
+			case AccessoryType.AT_DIAMOND:
 				AwardName=NLanguageManager.TextByKeyAndValue(414);
 				break;
-			case 2:
+			case AccessoryType.AT_GLOD:
 				AwardName=NLanguageManager.TextByKeyAndValue(415);
 				break;
-			case 3:
+			case AccessoryType.AT_FRIENDPOINT:
 				AwardName=NLanguageManager.TextByKeyAndValue(416);
 				break;
-			case 4:
+			case AccessoryType.AT_STRENGTH:
 				AwardName=NLanguageManager.TextByKeyAndValue(417);
 				break;
-			case 5:
+			case AccessoryType.AT_CARD:
 				AwardName=NLanguageManager.TextByKeyAndValue(418);
 				break;
-			case 6:
+			case AccessoryType.AT_PROP:
 				AwardName=NLanguageManager.TextByKeyAndValue(419);
 				break;
-			case 7:
+			case AccessoryType.AT_ANIMALSTONE:
 				AwardName=NLanguageManager.TextByKeyAndValue(422);
 				break;
 		}
