@@ -35,7 +35,7 @@ public class UIIntroduce : NViewBase
         infoGroup.transform.localPosition = pos;
         bool needok = (bool)_panelData["InfoIntroduceNeedOk"];
         bool visibleok = (bool)_panelData["InfoIntroduceVisibleOk"];
-        bool isupup = (bool)_panelData["InfoIntroduceAniamtion"];
+        bool isUp = (bool)_panelData["InfoIntroduceAniamtion"];
 
         // For hints without a highlight the Rect is all zero, and it is only used in the two
         // branches that show the background.
@@ -57,7 +57,7 @@ public class UIIntroduce : NViewBase
             // This collider is smaller than the 3000 by 3000 one in the next branch, and the OK
             // button stays on.
             collider.size = new Vector3(1500, 3000, 1);
-            if (isupup)
+            if (isUp)
             {
                 jiantou.Play("GuideJiantou1");
             }
@@ -74,7 +74,7 @@ public class UIIntroduce : NViewBase
             float posy = rect.y / root.localScale.y;
             bgGroup.transform.localPosition = new Vector3(posx, posy, bgGroup.transform.position.z);
             collider.size = new Vector3(3000, 3000, 1);
-            if (isupup)
+            if (isUp)
             {
                 jiantou.Play("GuideJiantou1");
             }
@@ -131,8 +131,8 @@ public class UIIntroduce : NViewBase
             // The view is popped before the callback runs, so the callback can open a new view
             // without it being popped in turn.
             NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_Back, string.Empty, null);
-            var destest_del = _panelData["IntroduceDelegate"] as IntroduceDelegate;
-            destest_del();
+            var onClick = _panelData["IntroduceDelegate"] as IntroduceDelegate;
+            onClick();
         }
     }
 
@@ -261,8 +261,7 @@ public class UIIntroduce : NViewBase
         string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
         dict.Add("InfoContent", infocontent);
 
-        Vector3 _pos = pos;
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", pos);
 
         dict.Add("InfoIntroduceNeedOk", true);
 
