@@ -94,7 +94,7 @@ public class UIActorEvolutionSelect : NViewBase
 				fusionMonster.actoradd.SetActive(false);
 
 				
-				MtCardRankDetail _tmpAnimalRank2 = fusionMonster.animalRank;
+				MtCardRankDetail animalRank = fusionMonster.animalRank;
 				int maxLevel = response.GetPlayerAnimal(j).MaxLevel;
 				int nowLevel = response.GetPlayerAnimal(j).Level;
 				
@@ -110,19 +110,19 @@ public class UIActorEvolutionSelect : NViewBase
 				}
 				else
 				{
-					fusionMonster.SetMainCardMaxLevelExp(_tmpAnimalRank2.GetItem(maxLevel - 2).Exp);
+					fusionMonster.SetMainCardMaxLevelExp(animalRank.GetItem(maxLevel - 2).Exp);
 				}
 
 				if (nowLevel > 1)
 				{
 					// The bar spans only the current level. For level 3 it runs from item 1 to
 					// item 2, and progress is the card's Exp minus item 1.
-					sliderCurAllExp = _tmpAnimalRank2.GetItem(nowLevel - 1).Exp - _tmpAnimalRank2.GetItem(nowLevel - 2).Exp;
-					sliderCurOldExp = response.GetPlayerAnimal(j).Exp - _tmpAnimalRank2.GetItem(nowLevel - 2).Exp;
+					sliderCurAllExp = animalRank.GetItem(nowLevel - 1).Exp - animalRank.GetItem(nowLevel - 2).Exp;
+					sliderCurOldExp = response.GetPlayerAnimal(j).Exp - animalRank.GetItem(nowLevel - 2).Exp;
 				}
 				else
 				{
-					sliderCurAllExp = _tmpAnimalRank2.GetItem(0).Exp;
+					sliderCurAllExp = animalRank.GetItem(0).Exp;
 					sliderCurOldExp = response.GetPlayerAnimal(j).Exp;
 				}
 
@@ -156,7 +156,7 @@ public class UIActorEvolutionSelect : NViewBase
 				// This indexes maxLevel-2 without the check used above, so MaxLevel must be at
 				// least 2 here. Clamping to 0 covers cards that already have more experience than
 				// needed.
-				int needexp = _tmpAnimalRank2.GetItem(response.GetPlayerAnimal(j).MaxLevel - 2).Exp;
+				int needexp = animalRank.GetItem(response.GetPlayerAnimal(j).MaxLevel - 2).Exp;
 				needexp -= response.GetPlayerAnimal(j).Exp;
 				needexp = needexp < 0 ? 0 : needexp;
 				fusionMonster.needexpLabel.text = needexp.ToString();
