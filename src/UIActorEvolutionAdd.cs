@@ -43,7 +43,7 @@ public class UIActorEvolutionAdd : NViewBase
 	public bool is_clickOK = false;
 	
 	private UIActorEvolution fusionMonster;
-	private List<PlayerCard> _listTmp = new List<PlayerCard>();
+	private List<PlayerCard> _sortedCards = new List<PlayerCard>();
 	
 	public override void OpenPanel()
 	{
@@ -83,7 +83,6 @@ public class UIActorEvolutionAdd : NViewBase
 	/// </summary>
 	private static int GetPlayerAnimalComparer(PlayerCard a1, PlayerCard a2)
 	{
-			int res = 0;
 			if (a1.AnimalType2.Equals(2)) {
 				if (!a2.AnimalType2.Equals(2)) {
 					return -1;
@@ -106,34 +105,34 @@ public class UIActorEvolutionAdd : NViewBase
 			if (!a1.Id.Equals(a2.Id)) {
 				return a1.Id - a2.Id;
 			}
-			return res; 
+			return 0; 
 	}
 	
 	void init()
 	{
 		selectMonsterView.ClearMonsterData();
-		List<PlayerCard> _tmplist = new List<PlayerCard>();
-		_listTmp.Clear();
+		List<PlayerCard> materials = new List<PlayerCard>();
+		_sortedCards.Clear();
 		for(int i=0;i<response.PlayerAnimalCount;i++)
 		{
-			_listTmp.Add(response.GetPlayerAnimal(i));
+			_sortedCards.Add(response.GetPlayerAnimal(i));
 		}
-		_listTmp.Sort(GetPlayerAnimalComparer);
+		_sortedCards.Sort(GetPlayerAnimalComparer);
 		
-		for(int j =0;j<_listTmp.Count;j++)
+		for(int j =0;j<_sortedCards.Count;j++)
 		{
 			// Equipped cards and the chosen main card can never be fed as material.
-			if(_listTmp[j].IsEquip!=1 && _listTmp[j].Id!=fusionMonster.GetMainCardID())
+			if(_sortedCards[j].IsEquip!=1 && _sortedCards[j].Id!=fusionMonster.GetMainCardID())
 			{
-				_tmplist.Add(_listTmp[j]);	
+				materials.Add(_sortedCards[j]);	
 			}
 		}
 		
-		for (int k = 0; k < _tmplist.Count; k++) {
+		for (int k = 0; k < materials.Count; k++) {
 			
 			// The index k must match the card's slot in listCardDatas, because the click delegate
 			// looks up its data by that index.
-			SetSelectMonsterItem(_tmplist[k],k);
+			SetSelectMonsterItem(materials[k],k);
 		}
 		// Once six are chosen, every unselected icon is dimmed to 0.2 alpha to show that nothing
 		// more can be added.
@@ -184,20 +183,16 @@ public class UIActorEvolutionAdd : NViewBase
 		if (data.isSelect)
 		{
 			animalID_list.Add(card.Id);
-			int level = card.Level;
-			int expOffset = card.ExpOffset;
 			// Experience is added on select and the same formula is subtracted on deselect, so the
 			// running total goes back to its start value.
-			_exp += fusionMonster.CaculateFusionExp(card.BackExp, expOffset, level);
+			_exp += fusionMonster.CaculateFusionExp(card.BackExp, card.ExpOffset, card.Level);
 			exp_lable.text = _exp.ToString();
 			fusionMonster.monsterTempList.Add(card);
 			
 		} else
 		{
 			animalID_list.Remove(card.Id);
-			int level = card.Level;
-			int expOffset = card.ExpOffset;
-			_exp -= fusionMonster.CaculateFusionExp(card.BackExp, expOffset, level);
+			_exp -= fusionMonster.CaculateFusionExp(card.BackExp, card.ExpOffset, card.Level);
 			exp_lable.text = _exp.ToString();
 			// Removing inside a forward loop skips the entry after each removal. The Remove call
 			// that follows is a second attempt at the same card.
