@@ -13,7 +13,7 @@ public class UISinaAuthoriztion : NViewBase
 	public UILabel Level_2;
 	public UILabel userRmb_1; 
 	public UILabel userRmb_2; 
-	private MtBindingData inform;
+	private MtBindingData accounts;
     /// <summary>
     /// Maps selected and unselected to the checkbox sprite names.
     /// </summary>
@@ -28,11 +28,11 @@ public class UISinaAuthoriztion : NViewBase
 
     private void init()
     {
-	    inform = NViewContainerBase.Instance.CurrentViewData("SinaAuthoriztion") as MtBindingData;
-		Level_1.text = string.Format("LV {0}",inform.Level1);
-		Level_2.text = string.Format("LV {0}",inform.Level2);
-		userRmb_1.text = inform.Rmb1.ToString();
-		userRmb_2.text = inform.Rmb2.ToString();
+	    accounts = NViewContainerBase.Instance.CurrentViewData("SinaAuthoriztion") as MtBindingData;
+		Level_1.text = string.Format("LV {0}",accounts.Level1);
+		Level_2.text = string.Format("LV {0}",accounts.Level2);
+		userRmb_1.text = accounts.Rmb1.ToString();
+		userRmb_2.text = accounts.Rmb2.ToString();
         
         // Cleared first because Add throws on a duplicate key when the panel reopens.
         checkBoxDic.Clear();
@@ -49,11 +49,11 @@ public class UISinaAuthoriztion : NViewBase
     private void ButtonYes()
     {
         // The callback is read before going back, in case the view data goes with the closed view.
-        Callback<int> cl = NViewContainerBase.Instance.CurrentViewData("SinaAuthoriztionDelegate") as Callback<int>;
+        Callback<int> onChosen = NViewContainerBase.Instance.CurrentViewData("SinaAuthoriztionDelegate") as Callback<int>;
         NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_Back, string.Empty);
         Log.Info("select index : {0}", _panel_index);
         // Passes 1 for the first account, 2 for the second.
-        cl(_panel_index);
+        onChosen(_panel_index);
     }
 
     private void ButtonClosePanel()
