@@ -32,42 +32,42 @@ public class UICheckGift : NViewBase
     private void init()
     {
         // ListDayInfo must have at least as many slots as this list has entries.
-        List<RegisterAward> _tempCheckList = NViewContainerBase.Instance.CurrentViewData("checkList") as List<RegisterAward>;
-        int nmark = -1;
-        int currentindex = -1;
-        if (_tempCheckList.Count != 0)
+        List<RegisterAward> checkList = NViewContainerBase.Instance.CurrentViewData("checkList") as List<RegisterAward>;
+        int lastUnclaimed = -1;
+        int firstUnclaimed = -1;
+        if (checkList.Count != 0)
         {
-            for (int i = 0; i < _tempCheckList.Count; i++)
+            for (int i = 0; i < checkList.Count; i++)
             {
-                MtRegisterAwardAccessory t_accessory = _tempCheckList[i].AwardAccessory;
-                if (_tempCheckList[i].IsRegister)
+                MtRegisterAwardAccessory accessory = checkList[i].AwardAccessory;
+                if (checkList[i].IsRegister)
                 {
                     ListDayInfo[i].label_checked.gameObject.SetActive(true);
                     // Days already claimed show a count of 0 and the checked label.
-                    ListDayInfo[i].accessorys.SetAccessory(t_accessory.Type, 0, t_accessory.Card, t_accessory.Propid, t_accessory.IsMaterial);
+                    ListDayInfo[i].accessorys.SetAccessory(accessory.Type, 0, accessory.Card, accessory.Propid, accessory.IsMaterial);
                 }
                 else
                 {
                     ListDayInfo[i].label_checked.gameObject.SetActive(false);
-                    ListDayInfo[i].accessorys.SetAccessory(t_accessory.Type, t_accessory.Count, t_accessory.Card, t_accessory.Propid, t_accessory.IsMaterial);
-                    // nmark tracks the latest unclaimed day, but currentindex keeps only the first
+                    ListDayInfo[i].accessorys.SetAccessory(accessory.Type, accessory.Count, accessory.Card, accessory.Propid, accessory.IsMaterial);
+                    // lastUnclaimed tracks the latest unclaimed day, but firstUnclaimed keeps only the first
                     // one seen, e.g. days 0 and 1 claimed and 2 and 3 open gives 2.
-                    nmark = i;
+                    lastUnclaimed = i;
                 }
-                if (nmark == i && currentindex == -1)
+                if (lastUnclaimed == i && firstUnclaimed == -1)
                 {
-                    currentindex = nmark;
+                    firstUnclaimed = lastUnclaimed;
                 }
                 ListDayInfo[i].check_sprite.SetActive(false);
                 ListDayInfo[i].bg_check.gameObject.SetActive(false);
             }
-            // The first unclaimed day gets the highlight; currentindex stays -1, and nothing is
+            // The first unclaimed day gets the highlight; firstUnclaimed stays -1, and nothing is
             // highlighted, when every day is claimed.
-            if (currentindex != -1)
+            if (firstUnclaimed != -1)
             {
-                ListDayInfo[currentindex].bg.gameObject.SetActive(false);
-                ListDayInfo[currentindex].bg_check.gameObject.SetActive(true);
-                ListDayInfo[currentindex].check_sprite.SetActive(true);
+                ListDayInfo[firstUnclaimed].bg.gameObject.SetActive(false);
+                ListDayInfo[firstUnclaimed].bg_check.gameObject.SetActive(true);
+                ListDayInfo[firstUnclaimed].check_sprite.SetActive(true);
             }
         }
     }
