@@ -18,13 +18,13 @@ public class UISkillDescribe : NViewBase
             if (NManagerResource.Instance.SkillPropList[j].Infotype == 1)
             {
                 // Rows are added on every opening, without removing earlier ones.
-                UnityEngine.GameObject obj = UnityEngine.Object.Instantiate(itemObj) as UnityEngine.GameObject;
-                obj.transform.parent = grid.transform;
-                obj.transform.localScale = new UnityEngine.Vector3(1, 1, 1);
-                obj.transform.localPosition = new UnityEngine.Vector3(0, pos_y, 0);
+                UnityEngine.GameObject row = UnityEngine.Object.Instantiate(itemObj) as UnityEngine.GameObject;
+                row.transform.parent = grid.transform;
+                row.transform.localScale = new UnityEngine.Vector3(1, 1, 1);
+                row.transform.localPosition = new UnityEngine.Vector3(0, pos_y, 0);
                 // Each row sits 100 units below the previous: 0, -100, -200.
                 pos_y -= (100);
-                NSkillItem item = obj.GetComponent<NSkillItem>();
+                NSkillItem item = row.GetComponent<NSkillItem>();
                 item.icon.spriteName = "skill_" + NManagerResource.Instance.SkillPropList[j].Actionid;
                 item.icon.MakePixelPerfect();
                 item.name.text = NManagerGame.PlayerAnimalSkillName(NManagerResource.Instance.SkillPropList[j].Id.ToString());
