@@ -24,10 +24,10 @@ public class UIWeekRanking:NViewBase
         {
             for (int i = 0; i < list.Count; i++)
             {
-                UnityEngine.GameObject o = UnityEngine.Object.Instantiate(item) as UnityEngine.GameObject;
-                o.transform.parent = root.transform;
+                UnityEngine.GameObject row = UnityEngine.Object.Instantiate(item) as UnityEngine.GameObject;
+                row.transform.parent = root.transform;
 
-                NWeekRankingItem weekItem = o.GetComponent<NWeekRankingItem>();
+                NWeekRankingItem weekItem = row.GetComponent<NWeekRankingItem>();
                 // Rank is one-based from list order, so the list must already be sorted.
                 weekItem.SetRank(i + 1);
 
@@ -36,11 +36,11 @@ public class UIWeekRanking:NViewBase
                 weekItem.SetFacebookID(list[i].SocialId);
                 weekItem.SetPlayerScore(list[i].Score);
 
-                o.transform.localScale = new UnityEngine.Vector3(1, 1, 1);
-                UnityEngine.Vector3 trans_pos = o.transform.localPosition;
+                row.transform.localScale = new UnityEngine.Vector3(1, 1, 1);
+                UnityEngine.Vector3 trans_pos = row.transform.localPosition;
                 // Z is reset so rows stay on the grid's plane.
                 trans_pos.z=0;
-                o.transform.localPosition = trans_pos;
+                row.transform.localPosition = trans_pos;
             }
             // Positions are laid out once, after all rows are added.
             root.GetComponent<UIGrid>().Reposition();
