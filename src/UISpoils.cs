@@ -21,15 +21,15 @@ public class UISpoils : NViewBase
     public void AddNewCard(int id, string actorname)
     {
 
-        GameObject _item = Object.Instantiate(itemObj) as GameObject;
-        _item.transform.parent = parent.transform;
-        _item.transform.localPosition = new Vector3(0, 2000, 0);
-        _item.transform.localScale = new Vector3(1, 1, 1);
-        NSpoilsItem item = _item.GetComponent<NSpoilsItem>();
+        GameObject clone = Object.Instantiate(itemObj) as GameObject;
+        clone.transform.parent = parent.transform;
+        clone.transform.localPosition = new Vector3(0, 2000, 0);
+        clone.transform.localScale = new Vector3(1, 1, 1);
+        NSpoilsItem item = clone.GetComponent<NSpoilsItem>();
         // Spoils are passed by actor name with id 0, and drops by id with an empty name.
         item.SetData(actorname, id);
         listItem.Add(item);
-        _item.SetActive(false);
+        clone.SetActive(false);
     }
 
     public override void OpenPanel()
