@@ -18,8 +18,7 @@ public class UIRefreshScore : NViewBase
         NManagerAudio.EasyPlay("lb_x");
 
         // This throws if RefreshScore is missing or is not a boxed int.
-        int refresh_score = (int)NViewContainerBase.Instance.CurrentViewData("RefreshScore");
-        score.TargetNumber = refresh_score;
+        score.TargetNumber = (int)NViewContainerBase.Instance.CurrentViewData("RefreshScore");
 
     }
 
