@@ -61,8 +61,7 @@ public class UIActorInfo : NViewBase
 	{
 		object obj = NViewContainerBase.Instance.CurrentViewData ("MonsterInfoMonsterPosition");
 		// Convert.ToInt32 returns 0 for null, so missing data falls back to position 0.
-		int monsterPosition = Convert.ToInt32 (obj);
-		return monsterPosition;
+		return Convert.ToInt32 (obj);
 	}
 	
 	private void InitReward ()
