@@ -94,8 +94,7 @@ public class UIRankUp :NViewBase
 		// The animation starts at the last surpassed player and works back toward the first.
 		index = rankPlayerList.Count - 1;
 		// surpassList must not be empty. Its first entry names the player used in the share text.
-		long userid = surpassList[0];
-		socialNickName = NManagerRole.Instance.SocialNameByUserId(userid);
+		socialNickName = NManagerRole.Instance.SocialNameByUserId(surpassList[0]);
 		rankUpNum = rankPlayerList.Count;
 		aniPlayNum = rankPlayerList.Count;
 		NRequest.RankUp (surpassList);
