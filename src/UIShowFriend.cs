@@ -39,8 +39,8 @@ public class UIShowFriend : NViewBase
 					dropObjects[i].card.GetComponent<UISprite>().spriteName = datas[i].playerCard.ResouceName;
 					// Sprite names are built from data, e.g. ClassCard 3 gives "jingyinghead_3".
 					dropObjects[i].jingying.spriteName = "jingyinghead_" + datas[i].playerCard.ClassCard.ToString();
-					int at = (int)datas[i].playerCard.BossEffect;
-					dropObjects[i].attackicon.spriteName= "attack" + at.ToString();
+					int attackType = (int)datas[i].playerCard.BossEffect;
+					dropObjects[i].attackicon.spriteName= "attack" + attackType.ToString();
 
 
 				}
