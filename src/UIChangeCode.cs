@@ -14,11 +14,11 @@ public class UIChangeCode : NViewBase
     /// <summary>
     /// Holds the last text submitted from the input; empty means nothing has been entered yet.
     /// </summary>
-    string tempcontent;
+    string enteredCode;
 
     public override void OpenPanel()
     {
-        tempcontent = string.Empty;
+        enteredCode = string.Empty;
     }
 
     void ButtonClosePanel()
@@ -32,13 +32,13 @@ public class UIChangeCode : NViewBase
     /// </summary>
     void OnEnterCode()
     {
-        if (tempcontent != string.Empty)
+        if (enteredCode != string.Empty)
         {
-            if (tempcontent.Length.Equals(8))
+            if (enteredCode.Length.Equals(8))
             {
                 //匹配中文
                 System.Text.RegularExpressions.Regex reg = new System.Text.RegularExpressions.Regex(@"[\u4e00-\u9fa5]");
-                if (reg.IsMatch(tempcontent))
+                if (reg.IsMatch(enteredCode))
                 {
                     UIInfo.CreateInfo(1137, UIInfo.ESpriteMode.ESM_None, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_Ok);
                 }
@@ -46,9 +46,9 @@ public class UIChangeCode : NViewBase
                 {
                     // Echo the accepted code into the input before sending, so the player sees
                     // what was submitted.
-                    playerSignature.text = tempcontent;
+                    playerSignature.text = enteredCode;
                     MtActiveCodeRequest.Builder request = MtActiveCodeRequest.CreateBuilder();
-                    request.SetActiveCode(this.tempcontent);
+                    request.SetActiveCode(this.enteredCode);
                     NManagerNet.Instance.SendMessage("MtActiveCode",
                         new NetCallbackMessage(NetEnterCode), request.Build());
                     // The wait view stays up until NetEnterCode closes it.
@@ -71,7 +71,7 @@ public class UIChangeCode : NViewBase
     /// </summary>
     void OnSubmit(string content)
     {
-        tempcontent = content;
+        enteredCode = content;
     }
 
     void NetEnterCode(NRpcParams results)
@@ -79,7 +79,7 @@ public class UIChangeCode : NViewBase
         // Close the wait view and clear the entry first, so every status below leaves the input
         // empty for a new attempt.
         NContainerLobby.Instance.CloseViewWait();
-        tempcontent = string.Empty;
+        enteredCode = string.Empty;
         playerSignature.label.text = string.Empty;
         MtActiveCodeResponse response = MtActiveCodeResponse.ParseFrom(results[0]);
 
