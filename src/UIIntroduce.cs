@@ -151,11 +151,9 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduceWeak(int textkey, Rect rect, PosMode posMode, bool isup, IntroduceDelegate inDelegate)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         // needok must stay false for the rect hint branches in OpenPanel to be reached.
         dict.Add("InfoIntroduceNeedOk", false);
@@ -169,7 +167,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceWeakData", true);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -180,11 +178,9 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, Rect rect, PosMode posMode, bool isup, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         dict.Add("InfoIntroduceNeedOk", false);
 
@@ -194,7 +190,7 @@ public class UIIntroduce : NViewBase
 
         dict.Add("InfoIntroduceAniamtion", isup);
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -204,8 +200,7 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, Rect rect, Vector3 pos, bool isup, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
         dict.Add("InfoIntroducePos", pos);
 
@@ -217,7 +212,7 @@ public class UIIntroduce : NViewBase
 
         dict.Add("InfoIntroduceAniamtion", isup);
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -232,11 +227,9 @@ public class UIIntroduce : NViewBase
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
 
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         dict.Add("InfoIntroduceNeedOk", true);
 
@@ -247,7 +240,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -258,8 +251,7 @@ public class UIIntroduce : NViewBase
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
 
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
         dict.Add("InfoIntroducePos", pos);
 
@@ -272,7 +264,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -282,11 +274,9 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, PosMode posMode, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         dict.Add("InfoIntroduceNeedOk", true);
 
@@ -297,7 +287,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -307,8 +297,7 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, Vector3 pos, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
         dict.Add("InfoIntroducePos", pos);
 
@@ -321,7 +310,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
