@@ -243,8 +243,7 @@ void FixedUpdate ()
 	// the chosen angle.
 	if(Status == EPlateStatus.EPS_PreStop)
 	{
-		Quaternion quaternion = _spriteObject.transform.rotation;
-		Vector3 angles = quaternion.eulerAngles;
+		Vector3 angles = _spriteObject.transform.rotation.eulerAngles;
 		angles.z = TargetDegree;
 		_spriteObject.transform.rotation =  Quaternion.Euler (angles);
 		Status = EPlateStatus.EPS_Stop;
