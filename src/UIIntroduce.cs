@@ -35,7 +35,7 @@ public class UIIntroduce : NViewBase
         infoGroup.transform.localPosition = pos;
         bool needok = (bool)_panelData["InfoIntroduceNeedOk"];
         bool visibleok = (bool)_panelData["InfoIntroduceVisibleOk"];
-        bool isupup = (bool)_panelData["InfoIntroduceAniamtion"];
+        bool isUp = (bool)_panelData["InfoIntroduceAniamtion"];
 
         // For hints without a highlight the Rect is all zero, and it is only used in the two
         // branches that show the background.
@@ -57,7 +57,7 @@ public class UIIntroduce : NViewBase
             // This collider is smaller than the 3000 by 3000 one in the next branch, and the OK
             // button stays on.
             collider.size = new Vector3(1500, 3000, 1);
-            if (isupup)
+            if (isUp)
             {
                 jiantou.Play("GuideJiantou1");
             }
@@ -74,7 +74,7 @@ public class UIIntroduce : NViewBase
             float posy = rect.y / root.localScale.y;
             bgGroup.transform.localPosition = new Vector3(posx, posy, bgGroup.transform.position.z);
             collider.size = new Vector3(3000, 3000, 1);
-            if (isupup)
+            if (isUp)
             {
                 jiantou.Play("GuideJiantou1");
             }
@@ -131,8 +131,8 @@ public class UIIntroduce : NViewBase
             // The view is popped before the callback runs, so the callback can open a new view
             // without it being popped in turn.
             NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_Back, string.Empty, null);
-            var destest_del = _panelData["IntroduceDelegate"] as IntroduceDelegate;
-            destest_del();
+            var onClick = _panelData["IntroduceDelegate"] as IntroduceDelegate;
+            onClick();
         }
     }
 
@@ -151,11 +151,9 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduceWeak(int textkey, Rect rect, PosMode posMode, bool isup, IntroduceDelegate inDelegate)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         // needok must stay false for the rect hint branches in OpenPanel to be reached.
         dict.Add("InfoIntroduceNeedOk", false);
@@ -169,7 +167,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceWeakData", true);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -180,11 +178,9 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, Rect rect, PosMode posMode, bool isup, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         dict.Add("InfoIntroduceNeedOk", false);
 
@@ -194,7 +190,7 @@ public class UIIntroduce : NViewBase
 
         dict.Add("InfoIntroduceAniamtion", isup);
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -204,8 +200,7 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, Rect rect, Vector3 pos, bool isup, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
         dict.Add("InfoIntroducePos", pos);
 
@@ -217,7 +212,7 @@ public class UIIntroduce : NViewBase
 
         dict.Add("InfoIntroduceAniamtion", isup);
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -232,11 +227,9 @@ public class UIIntroduce : NViewBase
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
 
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         dict.Add("InfoIntroduceNeedOk", true);
 
@@ -247,7 +240,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -258,11 +251,9 @@ public class UIIntroduce : NViewBase
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
 
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = pos;
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", pos);
 
         dict.Add("InfoIntroduceNeedOk", true);
 
@@ -273,7 +264,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -283,11 +274,9 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, PosMode posMode, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
-        Vector3 _pos = GetPosByMode(posMode);
-        dict.Add("InfoIntroducePos", _pos);
+        dict.Add("InfoIntroducePos", GetPosByMode(posMode));
 
         dict.Add("InfoIntroduceNeedOk", true);
 
@@ -298,7 +287,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
@@ -308,8 +297,7 @@ public class UIIntroduce : NViewBase
     public static void CreateIntroduce(int textkey, Vector3 pos, IntroduceDelegate inDelegate = null)
     {
         Dictionary<string, object> dict = new Dictionary<string, object>();
-        string infocontent = NLanguageManager.TextByKeyAndValue(textkey);
-        dict.Add("InfoContent", infocontent);
+        dict.Add("InfoContent", NLanguageManager.TextByKeyAndValue(textkey));
 
         dict.Add("InfoIntroducePos", pos);
 
@@ -322,7 +310,7 @@ public class UIIntroduce : NViewBase
         dict.Add("InfoIntroduceAniamtion", false);
 
         if (inDelegate != null)
-            dict.Add("IntroduceDelegate", new IntroduceDelegate(inDelegate));
+            dict.Add("IntroduceDelegate", inDelegate);
 
         NManagerAudio.EasyPlay("lb_a1");
 
