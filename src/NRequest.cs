@@ -153,23 +153,23 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				if (error == 0)
 				{
 					MtRankingsResponse mtRankingsResponse = MtRankingsResponse.ParseFrom(results[0]);
-					List<MtRankingsDetail> list = new List<MtRankingsDetail>();
+					List<MtRankingsDetail> rankList = new List<MtRankingsDetail>();
 					for (int i = 0; i < mtRankingsResponse.ItemCount; i++)
 					{
-						list.Add(mtRankingsResponse.GetItem(i));
+						rankList.Add(mtRankingsResponse.GetItem(i));
 					}
 					// Friend level data is cleared before being re-added, so repeated ranking
 					// calls do not accumulate entries.
 					NManagerRole.Instance.ClearPveFriendLevelData();
-					for (int i = 0; i < list.Count; i++)
+					for (int i = 0; i < rankList.Count; i++)
 					{
-						NManagerRole.Instance.AddPveFriendLevelData(list[i].PveFriendLevelData);
+						NManagerRole.Instance.AddPveFriendLevelData(rankList[i].PveFriendLevelData);
 					}
 					NManagerRole.Instance.NewMailNum = mtRankingsResponse.MailNum;
 					NManagerRole.Instance.NewRewardNum = mtRankingsResponse.CanGetRewards;
 					NManagerRole.Instance.FirstReward = mtRankingsResponse.IsUseFirstReward;
 					NManagerRole.Instance.NewBeInvite = mtRankingsResponse.CanBeInvite;
-					NManagerRole.Instance.RankList = list;
+					NManagerRole.Instance.RankList = rankList;
 					NManagerRole.Instance.UserInfo = mtRankingsResponse.UserInfo;
 					NManagerRole.Instance.FriendPoint = mtRankingsResponse.UserInfo.FriendPoint;
 					NManagerRole.Instance.IsZhaomu = mtRankingsResponse.IsRecruit;
@@ -179,21 +179,21 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					// items. An empty section leaves the previous lists in place.
 					if (mtRankingsResponse.RegisterAwardCount != 0)
 					{
-						List<RegisterAward> list2 = new List<RegisterAward>();
+						List<RegisterAward> checkList = new List<RegisterAward>();
 						for (int i = 0; i < mtRankingsResponse.RegisterAwardCount; i++)
 						{
-							list2.Add(mtRankingsResponse.GetRegisterAward(i));
+							checkList.Add(mtRankingsResponse.GetRegisterAward(i));
 						}
-						NManagerRole.Instance.CheckList = list2;
+						NManagerRole.Instance.CheckList = checkList;
 					}
 					if (mtRankingsResponse.WeekItemCount != 0)
 					{
-						List<MtWeekRankingsDetail> list3 = new List<MtWeekRankingsDetail>();
+						List<MtWeekRankingsDetail> weekRankList = new List<MtWeekRankingsDetail>();
 						for (int i = 0; i < mtRankingsResponse.WeekItemCount; i++)
 						{
-							list3.Add(mtRankingsResponse.GetWeekItem(i));
+							weekRankList.Add(mtRankingsResponse.GetWeekItem(i));
 						}
-						NManagerRole.Instance.WeekRankList = list3;
+						NManagerRole.Instance.WeekRankList = weekRankList;
 					}
 					callback(true);
 					return;
@@ -243,13 +243,13 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					NManagerRole.Instance.Heart = response.Heart.ToBuilder();
 					// The header built here, holding the user token, device and version, is handed
 					// to the net manager so that later requests carry the session token.
-					MtMessageHeaderInfo.Builder builder2 = MtMessageHeaderInfo.CreateBuilder();
-					builder2.UserToken = response.UserToken;
-					builder2.UserDevice = NManagerGame.DeviceType;
-					builder2.Version = NManagerGame.GameVersion();
+					MtMessageHeaderInfo.Builder headerBuilder = MtMessageHeaderInfo.CreateBuilder();
+					headerBuilder.UserToken = response.UserToken;
+					headerBuilder.UserDevice = NManagerGame.DeviceType;
+					headerBuilder.Version = NManagerGame.GameVersion();
 					NTalkingData.SetAccount(response.UserInfo.PkUserId.ToString());
 					NTalkingData.SetLevel(response.UserInfo.Level);
-					NManagerNet.Instance.UpdateCommonData(builder2.Build());
+					NManagerNet.Instance.UpdateCommonData(headerBuilder.Build());
 					// The guest token is stored both in GameConfig and in the config user info.
 					// Both must change together.
 					NManagerGame.Instance.GameConfig.GuestToken = response.UserToken;
@@ -310,13 +310,13 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			}
 			NManagerRole.Instance.UserInfo = response.UserInfo;
 			NManagerRole.Instance.Heart = response.Heart.ToBuilder();
-			MtMessageHeaderInfo.Builder builder2 = MtMessageHeaderInfo.CreateBuilder();
-			builder2.UserToken = response.UserToken;
-			builder2.UserDevice = NManagerGame.DeviceType;
-			builder2.Version = NManagerGame.GameVersion();
+			MtMessageHeaderInfo.Builder headerBuilder = MtMessageHeaderInfo.CreateBuilder();
+			headerBuilder.UserToken = response.UserToken;
+			headerBuilder.UserDevice = NManagerGame.DeviceType;
+			headerBuilder.Version = NManagerGame.GameVersion();
 			NTalkingData.SetAccount(response.UserInfo.PkUserId.ToString());
 			NTalkingData.SetLevel(response.UserInfo.Level);
-			NManagerNet.Instance.UpdateCommonData(builder2.Build());
+			NManagerNet.Instance.UpdateCommonData(headerBuilder.Build());
 			NGlobal.dayofYear = response.DayOfYear;
 			NManagerGame.ModifyConfigUserInfo(delegate(PConfig.UserInfo.Builder builder)
 			{
@@ -349,20 +349,20 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			NTeachManager.ClearTeachIndex();
 			
 			// The RPC name depends on the platform. The request body is the same for both names.
-			string @operator = "MtLoginDaBao";
+			string rpcName = "MtLoginDaBao";
 			if (NManagerGame.IsSinaPlatform())
 			{
-				@operator = "*MtLogin";
+				rpcName = "*MtLogin";
 			}
-			NManagerNet.Instance.SendMessage(@operator, delegate(int error, NRpcParams results)
+			NManagerNet.Instance.SendMessage(rpcName, delegate(int error, NRpcParams results)
 			{
 				if (error == 0)
 				{
-					MtLoginResponse obj = MtLoginResponse.ParseFrom(results[0]);
-					HandleUserLogin(obj);
+					MtLoginResponse response = MtLoginResponse.ParseFrom(results[0]);
+					HandleUserLogin(response);
 					
 					// remove "guestToken"
-					if (!obj.IsSelectUserData && NManagerGame.Instance.GameConfig.GuestToken.Length != 0)
+					if (!response.IsSelectUserData && NManagerGame.Instance.GameConfig.GuestToken.Length != 0)
 					{
 						NManagerGame.Instance.GameConfig.GuestToken = string.Empty;
 						NManagerGame.Instance.WriteClientConfig();
@@ -373,7 +373,7 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 						NManagerPlatform.Instance.RoleData();
 					}
 					
-					callback(true, obj);
+					callback(true, response);
 					return;
 				}
 				Log.Error("user login error ...");
@@ -404,20 +404,20 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			});
             NManagerNet.Instance.SendMessage("MtConfigCheck", delegate(NRpcParams result)
 			{
-				bool flag = false;
+				bool configChanged = false;
 				MtConfigCheckResponse mtConfigCheckResponse = MtConfigCheckResponse.ParseFrom(result[0]);
 				// The cached response is copied into a builder. Only the sections the response
 				// actually carries (the Has flags) replace their cached counterparts, so absent
 				// sections keep their earlier values.
-				MtConfigCheckResponse.Builder builder2 = NManagerResource.Instance.ConfigCheckResponse.ToBuilder();
+				MtConfigCheckResponse.Builder configBuilder = NManagerResource.Instance.ConfigCheckResponse.ToBuilder();
 				if (mtConfigCheckResponse.HasMonster)
 				{
                     Log.Info("card : {0}", new object[]
 					{
                         mtConfigCheckResponse.Monster
 					});
-					flag = true;
-                    builder2.Monster = mtConfigCheckResponse.Monster;
+					configChanged = true;
+                    configBuilder.Monster = mtConfigCheckResponse.Monster;
 				}
 				if (mtConfigCheckResponse.HasItemCardRankDetail)
 				{
@@ -425,8 +425,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
                         mtConfigCheckResponse.ItemCardRankDetail
 					});
-					flag = true;
-                    builder2.ItemCardRankDetail = mtConfigCheckResponse.ItemCardRankDetail;
+					configChanged = true;
+                    configBuilder.ItemCardRankDetail = mtConfigCheckResponse.ItemCardRankDetail;
 				}
 				if (mtConfigCheckResponse.HasItemSysRankingsDetail)
 				{
@@ -434,8 +434,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
                         mtConfigCheckResponse.ItemSysRankingsDetail
 					});
-					flag = true;
-                    builder2.ItemSysRankingsDetail = mtConfigCheckResponse.ItemSysRankingsDetail;
+					configChanged = true;
+                    configBuilder.ItemSysRankingsDetail = mtConfigCheckResponse.ItemSysRankingsDetail;
 				}
 				if (mtConfigCheckResponse.HasPveInfo)
 				{
@@ -443,8 +443,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
                         mtConfigCheckResponse.PveInfo
 					});
-					flag = true;
-                    builder2.PveInfo = mtConfigCheckResponse.PveInfo;
+					configChanged = true;
+                    configBuilder.PveInfo = mtConfigCheckResponse.PveInfo;
 				}
 				if (mtConfigCheckResponse.HasConfig)
 				{
@@ -452,8 +452,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
                         mtConfigCheckResponse.Config
 					});
-					flag = true;
-                    builder2.Config = mtConfigCheckResponse.Config;
+					configChanged = true;
+                    configBuilder.Config = mtConfigCheckResponse.Config;
 				}
 				if (mtConfigCheckResponse.HasMaterial)
 				{
@@ -461,8 +461,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
                         mtConfigCheckResponse.Material
 					});
-					flag = true;
-                    builder2.Material = mtConfigCheckResponse.Material;
+					configChanged = true;
+                    configBuilder.Material = mtConfigCheckResponse.Material;
 				}
 				if (mtConfigCheckResponse.HasItemInfo)
 				{
@@ -470,8 +470,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
                         mtConfigCheckResponse.ItemInfo
 					});
-					flag = true;
-					builder2.ItemInfo = mtConfigCheckResponse.ItemInfo;
+					configChanged = true;
+					configBuilder.ItemInfo = mtConfigCheckResponse.ItemInfo;
 				}
 				if (mtConfigCheckResponse.HasShareInfos)
 				{
@@ -479,14 +479,14 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
                         mtConfigCheckResponse.ShareInfos
 					});
-					flag = true;
-					builder2.ShareInfos = mtConfigCheckResponse.ShareInfos;
+					configChanged = true;
+					configBuilder.ShareInfos = mtConfigCheckResponse.ShareInfos;
 				}
 				// The cache is rebuilt only if at least one section was replaced. Otherwise the
 				// same instance stays in place.
-				if (flag)
+				if (configChanged)
 				{
-					NManagerResource.Instance.ConfigCheckResponse = builder2.Build();
+					NManagerResource.Instance.ConfigCheckResponse = configBuilder.Build();
 					Log.Info("modify config check response");
 				}
 				MtConfigCheckResponse configCheckResponse = NManagerResource.Instance.ConfigCheckResponse;
@@ -515,33 +515,33 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				}
 				// The PVE, material and item maps are rebuilt from scratch on every check.
 				// Dictionary.Add throws if two entries share an id.
-				Dictionary<int, PveInfo> dictionary = new Dictionary<int, PveInfo>();
+				Dictionary<int, PveInfo> pveInfoMap = new Dictionary<int, PveInfo>();
 				for (int i = 0; i < configCheckResponse.PveInfo.PveInfoCount; i++)
 				{
-					dictionary.Add(configCheckResponse.PveInfo.PveInfoList[i].Id, configCheckResponse.PveInfo.PveInfoList[i]);
+					pveInfoMap.Add(configCheckResponse.PveInfo.PveInfoList[i].Id, configCheckResponse.PveInfo.PveInfoList[i]);
 				}
-                NManagerResource.Instance.PveInfoMap = dictionary;
+                NManagerResource.Instance.PveInfoMap = pveInfoMap;
                 NManagerGame.Instance.ClientConfig = configCheckResponse.Config.Config;
 				if (configCheckResponse.Config.Config.IsAdbbanner == 1)
 				{
 					NAdManager.ADInstance();
 				}
-				Dictionary<int, MtMaterialItem> dictionary2 = new Dictionary<int, MtMaterialItem>();
+				Dictionary<int, MtMaterialItem> materialMap = new Dictionary<int, MtMaterialItem>();
 				for (int i = 0; i < configCheckResponse.Material.MaterialCount; i++)
 				{
-					dictionary2.Add(configCheckResponse.Material.MaterialList[i].MaterialId, configCheckResponse.Material.MaterialList[i]);
+					materialMap.Add(configCheckResponse.Material.MaterialList[i].MaterialId, configCheckResponse.Material.MaterialList[i]);
 					Log.Info("Material {0}", new object[]
 					{
 						configCheckResponse.Material.MaterialList[i]
 					});
 				}
-				NManagerResource.Instance.MaterialMap = dictionary2;
-				Dictionary<int, MtItemInfo> dictionary3 = new Dictionary<int, MtItemInfo>();
+				NManagerResource.Instance.MaterialMap = materialMap;
+				Dictionary<int, MtItemInfo> itemMap = new Dictionary<int, MtItemInfo>();
 				for (int i = 0; i < configCheckResponse.ItemInfo.ItemInfoCount; i++)
 				{
-					dictionary3.Add(configCheckResponse.ItemInfo.ItemInfoList[i].Id, configCheckResponse.ItemInfo.ItemInfoList[i]);
+					itemMap.Add(configCheckResponse.ItemInfo.ItemInfoList[i].Id, configCheckResponse.ItemInfo.ItemInfoList[i]);
 				}
-				NManagerResource.Instance.ItemMap = dictionary3;
+				NManagerResource.Instance.ItemMap = itemMap;
 				// Share texts overwrite language entries keyed by the share id as a string, for
 				// example id 7 becomes key "7".
 				if (NManagerResource.Instance.ConfigCheckResponse.HasShareInfos)
@@ -990,31 +990,31 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				builder.Build()
 			});
 		}
-		public static void OperationFrientRequest(long friendId, FriendOperation frO)
+		public static void OperationFrientRequest(long friendId, FriendOperation operation)
 		{
 			NContainerLobby.Instance.RunViewWait();
 			FriendOperationRequest.Builder builder = FriendOperationRequest.CreateBuilder();
 			builder.AddFriendPkUserId(friendId);
-			builder.SetFriendOperation(frO);
+			builder.SetFriendOperation(operation);
 			NManagerNet.Instance.SendMessage("FriendOperation", new NetCallbackMessage(delegate(NRpcParams results)
 			{
 				NContainerLobby.Instance.CloseViewWait();
 				FriendOperationResponse friendOperationResponse = FriendOperationResponse.ParseFrom(results[0]);
 				NFriendManage nFriendManage = NContainerLobby.Instance.ViewByName("UIFriendManage") as NFriendManage;
-				FriendRecommendResponse.Builder builder2 = nFriendManage.showFriendlist.ToBuilder();
+				FriendRecommendResponse.Builder friendListBuilder = nFriendManage.showFriendlist.ToBuilder();
 				// Only DELETE_FRIEND changes the shown list.
-				if (frO == FriendOperation.DELETE_FRIEND)
+				if (operation == FriendOperation.DELETE_FRIEND)
 				{
-					for (int i = 0; i < builder2.FriendsCount; i++)
+					for (int i = 0; i < friendListBuilder.FriendsCount; i++)
 					{
-						if (builder2.GetFriends(i).PkPlayerId == friendId)
+						if (friendListBuilder.GetFriends(i).PkPlayerId == friendId)
 						{
 							// Removal stops at the first match, so the friend count drops by one
 							// per call.
-							builder2.FriendsList.RemoveAt(i);
+							friendListBuilder.FriendsList.RemoveAt(i);
 							nFriendManage.currentFriendNum--;
 							nFriendManage.isrefresh = true;
-							nFriendManage.showFriendlist = builder2.BuildPartial();
+							nFriendManage.showFriendlist = friendListBuilder.BuildPartial();
 							break;
 						}
 					}
@@ -1034,7 +1034,7 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			{
 				FriendAgreeResponse friendAgreeResponse = FriendAgreeResponse.ParseFrom(results[0]);
 				NFriendManage nFriendManage = NContainerLobby.Instance.ViewByName("UIFriendManage") as NFriendManage;
-				FriendRecommendResponse.Builder builder2 = nFriendManage.showFriendlist.ToBuilder();
+				FriendRecommendResponse.Builder friendListBuilder = nFriendManage.showFriendlist.ToBuilder();
 				if (isArgree)
 				{
 					// Results 1 and 2 both close the wait view, show message 1128 and leave the list
@@ -1053,31 +1053,31 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 						}
 						else
 						{
-							int num = 0;
-							for (int i = 0; i < builder2.RecommendBoysCount; i++)
+							int index = 0;
+							for (int i = 0; i < friendListBuilder.RecommendBoysCount; i++)
 							{
-								if (builder2.GetRecommendBoys(i).PkPlayerId == friendId)
+								if (friendListBuilder.GetRecommendBoys(i).PkPlayerId == friendId)
 								{
-									num = i;
+									index = i;
 									// The recommend entry is converted field by field into a
 									// Friend, which is inserted at the front of the friends list.
-									RecommendBoy.Builder builder3 = nFriendManage.showFriendlist.GetRecommendBoys(num).ToBuilder();
-									Friend.Builder builder4 = Friend.CreateBuilder();
-									builder4.PkPlayerId = builder3.PkPlayerId;
-									builder4.PlayerName = builder3.PlayerName;
-									builder4.IsOnline = builder3.IsOnline;
-									builder4.SinaId = builder3.SinaId;
-									builder4.FirstAnimalId = builder3.FirstAnimalId;
-									builder4.Power = builder3.Power;
-									builder4.MtRankingsDetail = builder3.MtRankingsDetail;
-									builder2.FriendsList.Insert(0, builder4.BuildPartial());
-									builder2.RecommendBoysList.Remove(builder2.RecommendBoysList[num]);
+									RecommendBoy.Builder recommendBuilder = nFriendManage.showFriendlist.GetRecommendBoys(index).ToBuilder();
+									Friend.Builder friendBuilder = Friend.CreateBuilder();
+									friendBuilder.PkPlayerId = recommendBuilder.PkPlayerId;
+									friendBuilder.PlayerName = recommendBuilder.PlayerName;
+									friendBuilder.IsOnline = recommendBuilder.IsOnline;
+									friendBuilder.SinaId = recommendBuilder.SinaId;
+									friendBuilder.FirstAnimalId = recommendBuilder.FirstAnimalId;
+									friendBuilder.Power = recommendBuilder.Power;
+									friendBuilder.MtRankingsDetail = recommendBuilder.MtRankingsDetail;
+									friendListBuilder.FriendsList.Insert(0, friendBuilder.BuildPartial());
+									friendListBuilder.RecommendBoysList.Remove(friendListBuilder.RecommendBoysList[index]);
 									// The pending-invite count and the shown friend count move in
 									// opposite directions for one accepted request.
 									NManagerRole.Instance.NewBeInvite--;
 									nFriendManage.currentFriendNum++;
 									nFriendManage.isrefresh = true;
-									nFriendManage.showFriendlist = builder2.BuildPartial();
+									nFriendManage.showFriendlist = friendListBuilder.BuildPartial();
 									NContainerLobby.Instance.CloseViewWait();
 									break;
 								}
@@ -1088,13 +1088,13 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				else
 				{
 					// Declining only removes the recommend entry. Friend counts stay as they were.
-					for (int j = 0; j < builder2.RecommendBoysCount; j++)
+					for (int j = 0; j < friendListBuilder.RecommendBoysCount; j++)
 					{
-						if (builder2.GetRecommendBoys(j).PkPlayerId == friendId)
+						if (friendListBuilder.GetRecommendBoys(j).PkPlayerId == friendId)
 						{
-							builder2.RecommendBoysList.RemoveAt(j);
+							friendListBuilder.RecommendBoysList.RemoveAt(j);
 							nFriendManage.isrefresh = true;
-							nFriendManage.showFriendlist = builder2.BuildPartial();
+							nFriendManage.showFriendlist = friendListBuilder.BuildPartial();
 							NContainerLobby.Instance.CloseViewWait();
 							break;
 						}
@@ -1114,15 +1114,15 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			{
 				FriendInviteResponse friendInviteResponse = FriendInviteResponse.ParseFrom(results[0]);
 				NFriendManage nFriendManage = NContainerLobby.Instance.ViewByName("UIFriendManage") as NFriendManage;
-				FriendRecommendResponse.Builder builder2 = nFriendManage.showFriendlist.ToBuilder();
+				FriendRecommendResponse.Builder friendListBuilder = nFriendManage.showFriendlist.ToBuilder();
 				// The invited entry is assumed to be the first recommend entry, the slot that
 				// search results are inserted into.
-				builder2.RecommendBoysList.RemoveAt(0);
+				friendListBuilder.RecommendBoysList.RemoveAt(0);
 				// Resetting to -1 marks that no search result occupies slot 0 any more.
 				nFriendManage.isHaveSearchItem = -1;
 				NManagerRole.Instance.NewBeInvite--;
 				nFriendManage.isrefresh = true;
-				nFriendManage.showFriendlist = builder2.BuildPartial();
+				nFriendManage.showFriendlist = friendListBuilder.BuildPartial();
 				NContainerLobby.Instance.CloseViewWait();
 			}), new PMessageLite[]
 			{
@@ -1138,7 +1138,7 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			{
 				FriendSearchResponse friendSearchResponse = FriendSearchResponse.ParseFrom(results[0]);
 				NFriendManage nFriendManage = NContainerLobby.Instance.ViewByName("UIFriendManage") as NFriendManage;
-				FriendRecommendResponse.Builder builder2 = nFriendManage.showFriendlist.ToBuilder();
+				FriendRecommendResponse.Builder friendListBuilder = nFriendManage.showFriendlist.ToBuilder();
 				if (friendSearchResponse.SearchFriendCount > 0)
 				{
 					// isHaveSearchItem moves from -1 (none) to 0 (first result) to 1 (a result
@@ -1155,29 +1155,29 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 							nFriendManage.isHaveSearchItem = 1;
 						}
 					}
-					RecommendBoy.Builder builder3 = RecommendBoy.CreateBuilder();
+					RecommendBoy.Builder recommendBuilder = RecommendBoy.CreateBuilder();
 					// Only the first search hit is used, even if more are returned.
-					builder3.PkPlayerId = friendSearchResponse.GetSearchFriend(0).PkPlayerId;
-					builder3.PlayerName = friendSearchResponse.GetSearchFriend(0).PlayerName;
-					builder3.IsOnline = friendSearchResponse.GetSearchFriend(0).IsOnline;
-					builder3.IsSearch = friendSearchResponse.GetSearchFriend(0).IsSearch;
-					builder3.SinaId = friendSearchResponse.GetSearchFriend(0).SinaId;
-					builder3.IsMyFriend = friendSearchResponse.GetSearchFriend(0).IsMyFriend;
-					builder3.FirstAnimalId = friendSearchResponse.GetSearchFriend(0).FirstAnimalId;
-					builder3.LastInviteGameTime = friendSearchResponse.GetSearchFriend(0).LastInviteGameTime;
-					builder3.Power = friendSearchResponse.GetSearchFriend(0).Power;
-					builder3.MtRankingsDetail = friendSearchResponse.GetSearchFriend(0).MtRankingsDetail;
+					recommendBuilder.PkPlayerId = friendSearchResponse.GetSearchFriend(0).PkPlayerId;
+					recommendBuilder.PlayerName = friendSearchResponse.GetSearchFriend(0).PlayerName;
+					recommendBuilder.IsOnline = friendSearchResponse.GetSearchFriend(0).IsOnline;
+					recommendBuilder.IsSearch = friendSearchResponse.GetSearchFriend(0).IsSearch;
+					recommendBuilder.SinaId = friendSearchResponse.GetSearchFriend(0).SinaId;
+					recommendBuilder.IsMyFriend = friendSearchResponse.GetSearchFriend(0).IsMyFriend;
+					recommendBuilder.FirstAnimalId = friendSearchResponse.GetSearchFriend(0).FirstAnimalId;
+					recommendBuilder.LastInviteGameTime = friendSearchResponse.GetSearchFriend(0).LastInviteGameTime;
+					recommendBuilder.Power = friendSearchResponse.GetSearchFriend(0).Power;
+					recommendBuilder.MtRankingsDetail = friendSearchResponse.GetSearchFriend(0).MtRankingsDetail;
 					if (nFriendManage.isHaveSearchItem.Equals(1))
 					{
-						builder2.RecommendBoysList.RemoveAt(0);
-						builder2.RecommendBoysList.Insert(0, builder3.BuildPartial());
+						friendListBuilder.RecommendBoysList.RemoveAt(0);
+						friendListBuilder.RecommendBoysList.Insert(0, recommendBuilder.BuildPartial());
 					}
 					else
 					{
-						builder2.RecommendBoysList.Insert(0, builder3.BuildPartial());
+						friendListBuilder.RecommendBoysList.Insert(0, recommendBuilder.BuildPartial());
 					}
 					nFriendManage.isrefresh = true;
-					nFriendManage.showFriendlist = builder2.BuildPartial();
+					nFriendManage.showFriendlist = friendListBuilder.BuildPartial();
 					NContainerLobby.Instance.CloseViewWait();
 					return;
 				}
@@ -1215,23 +1215,23 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 						NManagerRole.Instance.UserInfo = response.UserInfo;
 						NManagerRole.Instance.Heart = response.Heart.ToBuilder();
 						UIMail uIMail = NContainerLobby.Instance.ViewByName("UIMail") as UIMail;
-						MtShowMailResponse.Builder builder4 = uIMail.showmail.ToBuilder();
+						MtShowMailResponse.Builder mailListBuilder = uIMail.showmail.ToBuilder();
 						for (int k = 0; k < mailIds.Count; k++)
 						{
-							for (int l = 0; l < builder4.MailListCount; l++)
+							for (int l = 0; l < mailListBuilder.MailListCount; l++)
 							{
 								// Each accepted id removes at most one mail and lowers NewMailNum
 								// by one.
-								if (builder4.MailListList[l].MailId == mailIds[k])
+								if (mailListBuilder.MailListList[l].MailId == mailIds[k])
 								{
-									builder4.MailListList.RemoveAt(l);
+									mailListBuilder.MailListList.RemoveAt(l);
 									uIMail.isrefresh = true;
 									NManagerRole.Instance.NewMailNum--;
 									break;
 								}
 							}
 						}
-						uIMail.showmail = builder4.BuildPartial();
+						uIMail.showmail = mailListBuilder.BuildPartial();
 						if (response.Status == 11)
 						{
 							UIInfo.CreateInfo(1070, UIInfo.ESpriteMode.ESM_FriendPoint, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_OkNoClose, delegate
@@ -1257,29 +1257,29 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				// mails that were still new.
 				if (response.Status == 2)
 				{
-					UIMail uIMail2 = NContainerLobby.Instance.ViewByName("UIMail") as UIMail;
-					MtShowMailResponse.Builder builder3 = uIMail2.showmail.ToBuilder();
+					UIMail uIMail = NContainerLobby.Instance.ViewByName("UIMail") as UIMail;
+					MtShowMailResponse.Builder mailListBuilder = uIMail.showmail.ToBuilder();
 					for (int i = 0; i < mailIds.Count; i++)
 					{
-						for (int j = 0; j < builder3.MailListCount; j++)
+						for (int j = 0; j < mailListBuilder.MailListCount; j++)
 						{
-							if (builder3.MailListList[j].MailId == mailIds[i] && builder3.MailListList[j].AccessoryListCount <= 0)
+							if (mailListBuilder.MailListList[j].MailId == mailIds[i] && mailListBuilder.MailListList[j].AccessoryListCount <= 0)
 							{
-								if (builder3.MailListList[j].IsNew)
+								if (mailListBuilder.MailListList[j].IsNew)
 								{
-									MtMailItem.Builder builder2 = builder3.MailListList[j].ToBuilder();
-									builder2.IsNew = false;
+									MtMailItem.Builder mailBuilder = mailListBuilder.MailListList[j].ToBuilder();
+									mailBuilder.IsNew = false;
 									NManagerRole.Instance.NewMailNum--;
-									builder3.MailListList[j] = builder2.BuildPartial();
+									mailListBuilder.MailListList[j] = mailBuilder.BuildPartial();
 								}
-								uIMail2.isrefresh = true;
+								uIMail.isrefresh = true;
 								break;
 							}
 						}
 					}
 					NManagerRole.Instance.UserInfo = response.UserInfo;
 					NManagerRole.Instance.Heart = response.Heart.ToBuilder();
-					uIMail2.showmail = builder3.BuildPartial();
+					uIMail.showmail = mailListBuilder.BuildPartial();
 					NContainerLobby.Instance.RunView(EViewRunMode.EPRM_Back, string.Empty, null);
 					return;
 				}
@@ -1440,20 +1440,20 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					for (int j = 0; j < mtGameReadyResponse.LogItemidCount; j++)
 					{
 						int itemId = mtGameReadyResponse.LogItemidList[j];
-						int num = mtGameReadyResponse.LogItemRmbList[j];
+						int itemRmb = mtGameReadyResponse.LogItemRmbList[j];
 						string itemName = string.Format("{0}_{1}", "BuyItem", itemId);
-						NTalkingData.OnPurchase(itemName, 1, num);
+						NTalkingData.OnPurchase(itemName, 1, itemRmb);
 					}
-					Dictionary<string, object> dictionary = new Dictionary<string, object>();
-					dictionary.Add("sceneName", "SceneLoading");
-					Dictionary<string, object> dictionary2 = new Dictionary<string, object>();
-					dictionary2.Add("sceneName", "SceneGame");
-					dictionary2.Add("sceneLoadMode", "LoadLevelAsync");
+					Dictionary<string, object> sceneData = new Dictionary<string, object>();
+					sceneData.Add("sceneName", "SceneLoading");
+					Dictionary<string, object> nextSceneData = new Dictionary<string, object>();
+					nextSceneData.Add("sceneName", "SceneGame");
+					nextSceneData.Add("sceneLoadMode", "LoadLevelAsync");
 					// The loading scene receives the game response nested inside nextSceneData,
 					// for the game scene it loads next.
-					dictionary2.Add("StartGameResponse", mtGameReadyResponse);
-					dictionary.Add("nextSceneData", dictionary2);
-					NManagerScene.Instance.RunScene(dictionary);
+					nextSceneData.Add("StartGameResponse", mtGameReadyResponse);
+					sceneData.Add("nextSceneData", nextSceneData);
+					NManagerScene.Instance.RunScene(sceneData);
 					return;
 				}
 				// On error the wait view stays open and no scene change happens.
@@ -1501,18 +1501,18 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					UIInfo.CreateInfo(1127, UIInfo.ESpriteMode.ESM_None, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_OkNoClose, delegate
 					{
 						UIRewards uIRewards = NContainerLobby.Instance.ViewByName("UIRewardsManage") as UIRewards;
-						MtShowRewardsResponse.Builder builder2 = uIRewards.showRewards.ToBuilder();
-						for (int i = 0; i < builder2.RewardListCount; i++)
+						MtShowRewardsResponse.Builder rewardListBuilder = uIRewards.showRewards.ToBuilder();
+						for (int i = 0; i < rewardListBuilder.RewardListCount; i++)
 						{
-							if (builder2.GetRewardList(i).PlayerActivyId == activtyId)
+							if (rewardListBuilder.GetRewardList(i).PlayerActivyId == activtyId)
 							{
 								NManagerRole.Instance.UserInfo = response.UserInfo;
 								NManagerRole.Instance.FriendPoint = response.UserInfo.FriendPoint;
 								NManagerRole.Instance.Heart = response.Heart.ToBuilder();
-								builder2.RewardListList.RemoveAt(i);
+								rewardListBuilder.RewardListList.RemoveAt(i);
 								NManagerRole.Instance.NewRewardNum--;
 								uIRewards.isrefresh = true;
-								uIRewards.showRewards = builder2.BuildPartial();
+								uIRewards.showRewards = rewardListBuilder.BuildPartial();
 								NContainerLobby.Instance.CloseViewWait();
 								break;
 							}
@@ -1583,33 +1583,33 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 						NManagerResource.Instance.PushSysRank(mtConfigDataResponse.ItemSysRankingsDetailList[i]);
 					}
 				}
-				Dictionary<int, PveInfo> dictionary = new Dictionary<int, PveInfo>();
+				Dictionary<int, PveInfo> pveInfoMap = new Dictionary<int, PveInfo>();
 				for (int i = 0; i < mtConfigDataResponse.PveInfoCount; i++)
 				{
-					dictionary.Add(mtConfigDataResponse.PveInfoList[i].Id, mtConfigDataResponse.PveInfoList[i]);
+					pveInfoMap.Add(mtConfigDataResponse.PveInfoList[i].Id, mtConfigDataResponse.PveInfoList[i]);
 				}
-				NManagerResource.Instance.PveInfoMap = dictionary;
+				NManagerResource.Instance.PveInfoMap = pveInfoMap;
 				NManagerGame.Instance.ClientConfig = mtConfigDataResponse.Config;
 				if (mtConfigDataResponse.Config.IsAdbbanner == 1)
 				{
 					NAdManager.ADInstance();
 				}
-				Dictionary<int, MtMaterialItem> dictionary2 = new Dictionary<int, MtMaterialItem>();
+				Dictionary<int, MtMaterialItem> materialMap = new Dictionary<int, MtMaterialItem>();
 				for (int i = 0; i < mtConfigDataResponse.MaterialCount; i++)
 				{
-					dictionary2.Add(mtConfigDataResponse.MaterialList[i].MaterialId, mtConfigDataResponse.MaterialList[i]);
+					materialMap.Add(mtConfigDataResponse.MaterialList[i].MaterialId, mtConfigDataResponse.MaterialList[i]);
 					Log.Info("Material {0}", new object[]
 					{
 						mtConfigDataResponse.MaterialList[i]
 					});
 				}
-				NManagerResource.Instance.MaterialMap = dictionary2;
-				Dictionary<int, MtItemInfo> dictionary3 = new Dictionary<int, MtItemInfo>();
+				NManagerResource.Instance.MaterialMap = materialMap;
+				Dictionary<int, MtItemInfo> itemMap = new Dictionary<int, MtItemInfo>();
 				for (int i = 0; i < mtConfigDataResponse.ItemInfoCount; i++)
 				{
-					dictionary3.Add(mtConfigDataResponse.ItemInfoList[i].Id, mtConfigDataResponse.ItemInfoList[i]);
+					itemMap.Add(mtConfigDataResponse.ItemInfoList[i].Id, mtConfigDataResponse.ItemInfoList[i]);
 				}
-				NManagerResource.Instance.ItemMap = dictionary3;
+				NManagerResource.Instance.ItemMap = itemMap;
 				callback();
 			}), new PMessageLite[]
 			{
@@ -1682,8 +1682,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			NManagerNet.Instance.SendMessage("MtPveFriend", new NetCallbackMessage(delegate(NRpcParams results)
 			{
 				NViewContainerBase.Instance.CloseViewWait();
-				MtPveFriendResponse obj = MtPveFriendResponse.ParseFrom(results[0]);
-				callback(obj);
+				MtPveFriendResponse response = MtPveFriendResponse.ParseFrom(results[0]);
+				callback(response);
 			}), new PMessageLite[]
 			{
 				builder.Build()
