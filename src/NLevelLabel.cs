@@ -48,10 +48,10 @@ public class NLevelLabel : MonoBehaviour
             // The level and bonus labels alternate: the positive half of the sine shows the level,
             // the negative half the bonus, about every 3.14 seconds.
             float sin = (float)(System.Math.Sin(Time.time * 2));
-            float level_sin = (float)(System.Math.Max(0, sin));
+            float level_sin = System.Math.Max(0, sin);
             level.color = new Color(level.color.r,level.color.g,level.color.b,level_sin);
 
-            float classcard_sin = (float)(-System.Math.Min(0, sin));
+            float classcard_sin = -System.Math.Min(0, sin);
             classcard.color = new Color(classcard.color.r, classcard.color.g, classcard.color.b, classcard_sin);
         }
     }

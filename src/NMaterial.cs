@@ -38,11 +38,11 @@ public class NMaterial : MonoBehaviour
         _dropItem = item;
         if (_dropItem.Type == PayType.ANIMAL)
         {
-            _accessory.SetAccessory(5, 0, _dropItem.Card, 0, false);
+            _accessory.SetAccessory((int)AccessoryType.AT_CARD, 0, _dropItem.Card, 0, false);
         }
         else
         {
-            _accessory.SetAccessory(6, 0, null, _dropItem.MaterialId, true);
+            _accessory.SetAccessory((int)AccessoryType.AT_PROP, 0, null, _dropItem.MaterialId, true);
         }
     }
 
