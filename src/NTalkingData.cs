@@ -58,7 +58,7 @@ public class NTalkingData
             // The order of this table matters: the entry at index i maps to AccountType 11 + i.
             // For example, 200800700 at index 1 gives type 12. Reordering or inserting entries
             // changes the type reported for every later channel.
-            int[] array = new int[]
+            int[] channelIds = new int[]
             {
             200800400,
             200800700,
@@ -73,9 +73,9 @@ public class NTalkingData
             100802400,
             100802500
             };
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < channelIds.Length; i++)
             {
-                if (array[i] == channelId)
+                if (channelIds[i] == channelId)
                 {
                     accountType = (AccountType)(11 + i);
                     break;
@@ -233,7 +233,7 @@ public class NTalkingData
         OnHandle(()=>
         {
             Dictionary<string, object> data = new Dictionary<string, object>();
-            data.Add("loginStep", type as object);
+            data.Add("loginStep", type);
             TalkingDataGA.OnEvent("Login", data);
         });
     }
@@ -243,7 +243,7 @@ public class NTalkingData
         OnHandle(()=>
         {
             Dictionary<string, object> data = new Dictionary<string, object>();
-            data.Add("shareStep", step as object);
+            data.Add("shareStep", step);
             // The event id is the share point plus "Share", so each share point is its own event.
             TalkingDataGA.OnEvent(sharePoint+"Share", data);
         });
@@ -254,7 +254,7 @@ public class NTalkingData
         OnHandle(()=>
         {
             Dictionary<string, object> data = new Dictionary<string, object>();
-            data.Add("buttonType", type as object);
+            data.Add("buttonType", type);
             TalkingDataGA.OnEvent("Button", data);
         });
     }
@@ -264,7 +264,7 @@ public class NTalkingData
         OnHandle(() => 
         {
             Dictionary<string, object> data = new Dictionary<string, object>();
-            data.Add("panelType", type as object);
+            data.Add("panelType", type);
             TalkingDataGA.OnEvent("Panel", data);
         });
     }
