@@ -27,19 +27,19 @@ public class NAndroidPlatform : NPlatform
 	/// </summary>
 	public NDeviceData DeviceMessage(string jsonData)
 	{
-		string text = NUtils.CallAndroidActivityFunc<string>("DeviceMessage", new object[]
+		string deviceMsg = NUtils.CallAndroidActivityFunc<string>("DeviceMessage", new object[]
 		{
 			jsonData
 		});
-		Log.Info("deviceMsg: {0}", new object[]{text});
+		Log.Info("deviceMsg: {0}", new object[]{deviceMsg});
 		NDeviceData result = null;
 		try
 		{
-			result = NDeviceData.ToDeviceData(text);
+			result = NDeviceData.ToDeviceData(deviceMsg);
 		}
 		catch (Exception ex)
 		{
-			Log.Error("ToObject<NDeviceData> Error : {0}, deviceMsg : {1}", new object[]{ex.Message, text});
+			Log.Error("ToObject<NDeviceData> Error : {0}, deviceMsg : {1}", new object[]{ex.Message, deviceMsg});
 		}
 		return result;
 	}

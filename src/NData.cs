@@ -105,11 +105,11 @@ public class NData<T> where T : NDataElement, new(){
         }
         // Byte 0 is dropped before decoding, so the packed file must carry one leading byte ahead
         // of the UTF-8 text.
-        byte[] utf8Bytes = Encoding.Convert(
+        byte[] unicodeBytes = Encoding.Convert(
             Encoding.UTF8, 
             Encoding.Unicode, 
             pBytes.Skip(1).Take(pBytes.Length - 1).ToArray());
-        string xml = Encoding.Unicode.GetString(utf8Bytes);
+        string xml = Encoding.Unicode.GetString(unicodeBytes);
 
         XmlDocument document = new XmlDocument();
         // Text before the first '<', such as a decoded byte-order mark, is cut so LoadXml starts

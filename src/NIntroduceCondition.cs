@@ -53,8 +53,8 @@ public class NIntroduceCondition : MonoBehaviour
     bool Pve12UnlockJudge(NIntroduceData introduceData)
     {
         // CurrentViewData("panelName") must be non-null, or Equals throws.
-        object obj = NViewContainerBase.Instance.CurrentViewData("panelName");
-        if (obj.Equals("UILevelInfo"))
+        object panelName = NViewContainerBase.Instance.CurrentViewData("panelName");
+        if (panelName.Equals("UILevelInfo"))
         {
             com.norbelio.ilovemt.proto.client.PveItem item = NViewContainerBase.Instance.CurrentViewData("LevelInfoData") as com.norbelio.ilovemt.proto.client.PveItem;
             if (item.Id == levelId)
@@ -111,8 +111,8 @@ public class NIntroduceCondition : MonoBehaviour
     {
         com.norbelio.ilovemt.proto.client.MtPveFriendResponse data = NViewContainerBase.Instance.CurrentViewData("LevelStartData") as com.norbelio.ilovemt.proto.client.MtPveFriendResponse;
         // Compares only the level start id; the response data is read but not used.
-        int levelid = int.Parse(NViewContainerBase.Instance.CurrentViewData("LevelStartId").ToString());
-        if (levelId == levelid)
+        int startLevelId = int.Parse(NViewContainerBase.Instance.CurrentViewData("LevelStartId").ToString());
+        if (levelId == startLevelId)
         {
             return true;
         }

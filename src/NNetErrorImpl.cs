@@ -23,9 +23,9 @@ public class NNetErrorImpl : IHandleNetError
     {
         // Runs before the switch for every code; it acts only when code is 0.
         HandlePassPack(code, results);
-        // flag is the return value, and true means the code was handled here. The default branch
+        // handled is the return value, and true means the code was handled here. The default branch
         // clears it so the caller handles the code.
-        bool flag = true;
+        bool handled = true;
         bool isClearData = false;
         //code异常处理
         switch (code)
@@ -171,7 +171,7 @@ public class NNetErrorImpl : IHandleNetError
                 }
                 break;
             default:
-                flag = false;
+                handled = false;
                 // Code 0 reaches this branch as success and is not logged.
                 if (code != 0)
                 {
@@ -189,13 +189,13 @@ public class NNetErrorImpl : IHandleNetError
 
         // Clearing runs on this call, not inside the dialog callbacks, and only for handled codes
         // that asked for it.
-        if (flag && isClearData)
+        if (handled && isClearData)
         {
             Log.Info("net has error! so clear data");
             NManagerNet.Instance.ClearCommonData();
             NManager.Instance.Close();
         }
 
-        return flag;
+        return handled;
     }
 }

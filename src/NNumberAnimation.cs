@@ -26,8 +26,8 @@ public class NNumberAnimation : MonoBehaviour {
 		
 		curTime += Time.deltaTime;
 		// Truncation toward zero means the shown value lags the target until the final frame.
-		int num = (int)(Mathf.Lerp(_old_num, _target_num, curTime / lerpTime));
+		int shown = (int)(Mathf.Lerp(_old_num, _target_num, curTime / lerpTime));
 		
-		number.text = num.ToString();
+		number.text = shown.ToString();
 	}
 }

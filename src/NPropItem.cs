@@ -72,19 +72,19 @@ public class NPropItem : NItem
 
 	public static string PaySpriteName(MtShopDetail item)
 	{
-		string str = string.Empty;
+		string spriteName = string.Empty;
 		switch(item.PayType) {
 			case PayType.NONE:
-				str = "itemshop_choujiang";
+				spriteName = "itemshop_choujiang";
 				break;
 			case PayType.GOLD:
-				str = "itemshop_gold";
+				spriteName = "itemshop_gold";
 				break;
 			case PayType.FRIEND_POINT:
-				str = "itemshop_yongqi";
+				spriteName = "itemshop_yongqi";
 				break;
 		}
-		return  str;
+		return  spriteName;
 	}
 
 	public void SetItem(MtShopDetail item)
@@ -178,33 +178,33 @@ public class NPropItem : NItem
 
 	private bool CheckPayItem()
 	{
-		bool flag = false;
+		bool canPay = false;
 		switch(ShopItem.PayType) {
 			case PayType.RMB:
 				break;
 			case PayType.GOLD:
 				if(NManagerRole.Instance.UserInfo.Gold >= ItemPrice()) {
-					flag = true;
+					canPay = true;
 				}
 				else {
 					UIInfo.CreateInfo(NLanguageManager.Text("29"), UIInfo.ESpriteMode.ESM_Gold, UIInfo.ETitleMode.ETM_Shop, UIInfo.EButtonMode.EBM_Ok, delegate {
 						NRequest.NetGoldShop();
 					}
 					, null);
-					flag = false;
+					canPay = false;
 				}
 				break;
 			case PayType.FRIEND_POINT:
 				if(NManagerRole.Instance.UserInfo.FriendPoint >= ItemPrice()) {
-					flag = true;
+					canPay = true;
 				}
 				else {
 					UIInfo.CreateInfo(NLanguageManager.Text("31"), UIInfo.ESpriteMode.ESM_FriendPoint, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_Ok, null, null);
-					flag = false;
+					canPay = false;
 				}
 				break;
 		}
-		return  flag;
+		return  canPay;
 	}
 
 	private void SelectItem(bool isChecked)

@@ -208,11 +208,11 @@ void OpenViewByName(string panelName)
 	if(TryCurrentViewDataKey("PanelInvokeTime"))
 	{
 		var invokeTime = CurrentViewData("PanelInvokeTime");
-		var invokeSection = (float)System.Convert.ToDouble(invokeTime);
-		Log.Info("RunView InvokeOpaneView " + panelName + ", invokeTime:" + invokeSection.ToString());
+		var invokeSeconds = (float)System.Convert.ToDouble(invokeTime);
+		Log.Info("RunView InvokeOpaneView " + panelName + ", invokeTime:" + invokeSeconds.ToString());
 		RemoveCurrentViewDataKey("PanelInvokeTime");
 		_state = EContainerState.ECS_InvokingPanel;
-		Invoke("InvokeOpenView", invokeSection);
+		Invoke("InvokeOpenView", invokeSeconds);
 		return;
 	}
 	if(_state == EContainerState.ECS_InvokingPanel) 
