@@ -9,16 +9,16 @@ public class NAndroidPlatform : NPlatform
 
 	public void ShowWebView(string url, int x, int y, int width, int height)
 	{
-		Log.Info("ShowWebView : {0}", new object[]{url});
+		Log.Info("ShowWebView : {0}", url);
 		// The screen size is passed with the rectangle so the Java side gets both the requested
 		// area and the current screen dimensions.
-		NUtils.CallAndroidStaticFunc("com.norbelio.util.NPlatform", "ShowWebView", new object[]{url, x, y, width, height, Screen.width, Screen.height});
+		NUtils.CallAndroidStaticFunc("com.norbelio.util.NPlatform", "ShowWebView", url, x, y, width, height, Screen.width, Screen.height);
 	}
 
 	public void CloseWebView()
 	{
-		Log.Info("CloseWebView", new object[0]);
-		NUtils.CallAndroidStaticFunc("com.norbelio.util.NPlatform", "CloseWebView", new object[0]);
+		Log.Info("CloseWebView");
+		NUtils.CallAndroidStaticFunc("com.norbelio.util.NPlatform", "CloseWebView");
 	}
 	
 	/// <summary>
@@ -27,11 +27,8 @@ public class NAndroidPlatform : NPlatform
 	/// </summary>
 	public NDeviceData DeviceMessage(string jsonData)
 	{
-		string deviceMsg = NUtils.CallAndroidActivityFunc<string>("DeviceMessage", new object[]
-		{
-			jsonData
-		});
-		Log.Info("deviceMsg: {0}", new object[]{deviceMsg});
+		string deviceMsg = NUtils.CallAndroidActivityFunc<string>("DeviceMessage", jsonData);
+		Log.Info("deviceMsg: {0}", deviceMsg);
 		NDeviceData result = null;
 		try
 		{
@@ -39,7 +36,7 @@ public class NAndroidPlatform : NPlatform
 		}
 		catch (Exception ex)
 		{
-			Log.Error("ToObject<NDeviceData> Error : {0}, deviceMsg : {1}", new object[]{ex.Message, deviceMsg});
+			Log.Error("ToObject<NDeviceData> Error : {0}, deviceMsg : {1}", ex.Message, deviceMsg);
 		}
 		return result;
 	}
@@ -47,11 +44,11 @@ public class NAndroidPlatform : NPlatform
 	public void KeyBack()
 	{
 		// The Android side shows its own exit dialog, and the game never quits by itself here.
-		NUtils.CallAndroidActivityFunc("ShowExitDialog", new object[0]);
+		NUtils.CallAndroidActivityFunc("ShowExitDialog");
 	}
 
 	public void RoleData(string data)
 	{
-		NUtils.CallAndroidActivityFunc ("RoleData", new object[]{ data });
+		NUtils.CallAndroidActivityFunc ("RoleData", data);
 	}
 }

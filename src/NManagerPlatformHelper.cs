@@ -27,7 +27,7 @@ public sealed class NManagerPlatformHelper : MonoBehaviour
 
 	private void LoginResult(string msg)
 	{
-        Log.Info("LoginResult received", new object[0]);
+        Log.Info("LoginResult received");
 		try
 		{
 			NLoginData nLoginData = NLoginData.ToLoginData(msg);
@@ -35,7 +35,7 @@ public sealed class NManagerPlatformHelper : MonoBehaviour
 			// login failure.
 			if (nLoginData == null)
 			{
-				Log.Error("logMsg == null", new object[0]);
+				Log.Error("logMsg == null");
 			}
 			// A result of 0 means failure. Any other value is stored as the login data before
 			// success is reported.
@@ -51,7 +51,7 @@ public sealed class NManagerPlatformHelper : MonoBehaviour
 		}
 		catch (Exception ex)
         {
-            Log.Error("parse LoginResult Error! {0}, {1}", new object[]{ ex.Message, ex.StackTrace });
+            Log.Error("parse LoginResult Error! {0}, {1}", ex.Message, ex.StackTrace);
 			// Any parse error is reported as a failed login, so the caller is always notified.
 			NManagerPlatform.Instance.LoginDelegate(false);
 		}
@@ -65,14 +65,14 @@ public sealed class NManagerPlatformHelper : MonoBehaviour
 	private void EnterBackground(string msg)
 	{
 		// Ends TalkingData while in the background, and EnterForeground starts it again.
-		Log.Info("EnterBackground ---->>>", new object[0]);
+		Log.Info("EnterBackground ---->>>");
         
         NTalkingData.OnEnd();
 	}
 
 	private void EnterForeground(string msg)
 	{
-		Log.Info("EenterForeground ---<<<", new object[0]);
+		Log.Info("EenterForeground ---<<<");
 
         NTalkingData.OnStart();
 	}

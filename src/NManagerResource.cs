@@ -225,7 +225,7 @@ public class NManagerResource : NManagerBase
         int nIndex = spriteName.IndexOf("_");
         if (nIndex == -1)
         {
-            Log.Error("{0} has no '_'!", new object[]{spriteName});
+            Log.Error("{0} has no '_'!", spriteName);
             return spriteName;
         }
         if (NLanguageManager.LanguageInMap (spriteName.Substring (0, nIndex)))
