@@ -63,9 +63,9 @@ public class NMaterialInfoItem : MonoBehaviour {
 		// The current view is backed out first, then the level info is opened as an overlay.
 		NViewContainerBase.Instance.RunView (EViewRunMode.EPRM_Back, string.Empty, null);
 		com.norbelio.ilovemt.proto.client.PveItem pveItem = NManagerRole.Instance .PveItemById (_levelId );
-		Dictionary <string ,object > _info =new Dictionary<string, object> ();
-		_info .Add ("LevelInfoData",pveItem );
-		NViewContainerBase.Instance.RunView (EViewRunMode.EPRM_OverLayer, "UILevelInfo",_info );
+		Dictionary <string ,object > viewData =new Dictionary<string, object> ();
+		viewData .Add ("LevelInfoData",pveItem );
+		NViewContainerBase.Instance.RunView (EViewRunMode.EPRM_OverLayer, "UILevelInfo",viewData );
 		
 	}
 }

@@ -88,8 +88,8 @@ public class NRushLevelCardItem : MonoBehaviour {
 
 		particle2.SetActive(false);
 
-		BoxCollider bx = base.gameObject.GetComponent <BoxCollider >();
-		bx.enabled =true;
+		BoxCollider boxCollider = base.gameObject.GetComponent <BoxCollider >();
+		boxCollider.enabled =true;
 
 		// Types 3 and 4 use the pre-game level and PveFinishID2 progress, not PveFinishID.
 		if (type == 3 || type == 4)
@@ -163,7 +163,7 @@ public class NRushLevelCardItem : MonoBehaviour {
 			}
 			else
 			{
-				bx.enabled =false ;
+				boxCollider.enabled =false ;
 				SetIconName(1);
 			}
 		}
@@ -184,9 +184,9 @@ public class NRushLevelCardItem : MonoBehaviour {
 
 	private void StartGameLevel()
 	{
-		Dictionary<string, object> _info = new Dictionary<string, object>();
-		_info.Add("LevelInfoData", pveitem);
-		NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UILevelInfo", _info);
+		Dictionary<string, object> viewData = new Dictionary<string, object>();
+		viewData.Add("LevelInfoData", pveitem);
+		NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UILevelInfo", viewData);
 
 		// dataindex selects this card's entries in the map's parallel per-item lists.
 		NGlobal.rainbow = mapinfo.itemRainbowNumList[dataindex];
@@ -245,11 +245,11 @@ public class NRushLevelCardItem : MonoBehaviour {
 
 				if (NManagerRole .Instance .PveFinishID3 == pkid )
 				{
-					List<NPveFriendData> _friendData = NManagerRole.Instance.PveFriendDataByLevelId(pkid);
-					friendData = _friendData;
+					List<NPveFriendData> levelFriends = NManagerRole.Instance.PveFriendDataByLevelId(pkid);
+					friendData = levelFriends;
 					// On the player's own current level, an empty friend list also hides the
 					// markers.
-					if (_friendData == null  || _friendData .Count ==0)
+					if (levelFriends == null  || levelFriends .Count ==0)
 					{
 						playericon.gameObject .SetActive (false );
 						defaultIcon.SetActive (false );
@@ -260,7 +260,7 @@ public class NRushLevelCardItem : MonoBehaviour {
 					}
 					else
 					{
-						if (_friendData .Count ==1)
+						if (levelFriends .Count ==1)
 						{
 							bgs [0].gameObject .SetActive (true );
 							bgs [1].gameObject .SetActive (false  );
@@ -278,11 +278,11 @@ public class NRushLevelCardItem : MonoBehaviour {
 						string socialid =NManagerRole.Instance .SocialIdByUserId (NManagerRole.Instance.UserInfo.PkUserId );
 						 
 						NPveFriendData friend = null;
-						for (int i=0;i<_friendData .Count ;i++)
+						for (int i=0;i<levelFriends .Count ;i++)
 						{
-							if (NManagerRole.Instance.UserInfo.PkUserId ==_friendData [i].pkUserId )
+							if (NManagerRole.Instance.UserInfo.PkUserId ==levelFriends [i].pkUserId )
 							{
-								friend = _friendData [i];
+								friend = levelFriends [i];
 								break;
 							}
 						}
@@ -298,10 +298,10 @@ public class NRushLevelCardItem : MonoBehaviour {
 				}
 				else 
 				{
-					List<NPveFriendData> _friendData = NManagerRole.Instance.PveFriendDataByLevelId(pkid);
-					friendData = _friendData ;
+					List<NPveFriendData> levelFriends = NManagerRole.Instance.PveFriendDataByLevelId(pkid);
+					friendData = levelFriends ;
 					// An empty friend list also hides the markers.
-					if (_friendData == null  || _friendData .Count ==0)
+					if (levelFriends == null  || levelFriends .Count ==0)
 					{
 						playericon.gameObject .SetActive (false );
 						defaultIcon.SetActive (false );
@@ -312,15 +312,15 @@ public class NRushLevelCardItem : MonoBehaviour {
 					}
 					else
 					{
-						NPveFriendData friend = _friendData[0];
+						NPveFriendData friend = levelFriends[0];
 							
-						if (_friendData .Count >1)
+						if (levelFriends .Count >1)
 						{
 							bgs [0].gameObject .SetActive (true );
 							bgs [1].gameObject .SetActive (true );
 							bgs [2].gameObject .SetActive (true );
 						}
-						else if (_friendData.Count == 1)
+						else if (levelFriends.Count == 1)
 						{
 							bgs [0].gameObject .SetActive (true  );
 							bgs [1].gameObject .SetActive (false  );
@@ -346,9 +346,9 @@ public class NRushLevelCardItem : MonoBehaviour {
 		string socialid =NManagerRole.Instance .SocialIdByUserId (NManagerRole.Instance.UserInfo.PkUserId );
 		// The friend list opens only when the player has a social id.
 		if( socialid != string.Empty ) {
-			Dictionary<string, object> _info = new Dictionary<string, object>();
-			_info.Add("PveLevelFriend", friendData);
-			NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIShowFriend",_info);
+			Dictionary<string, object> viewData = new Dictionary<string, object>();
+			viewData.Add("PveLevelFriend", friendData);
+			NContainerLobby.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIShowFriend",viewData);
 		}
 	}
 }

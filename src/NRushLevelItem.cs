@@ -16,10 +16,10 @@ public class NRushLevelItem : MonoBehaviour {
 	/// Reuses existing cards by index, creates the rest, then hides leftovers.
 	/// </summary>
 	public void SetItemData(NLevelMapInfo data, int sectionid) {
-		int number = -1;
+		int lastIndex = -1;
 		for (int i=0;i<data.itemIDList.Count ;i++)
 		{
-			number = i;
+			lastIndex = i;
 			PveItem pveItem = NManagerRole.Instance .PveItemById (data.itemIDList [i]);
 			PveInfo pveInfo = NManagerResource.Instance .PveInfoById (data.itemIDList [i]);
 			if (i < listcardItems.Count )
@@ -45,9 +45,9 @@ public class NRushLevelItem : MonoBehaviour {
 				listcardItems.Add (comcard );
 			}
 		}
-		// number is the last filled index; with an empty itemIDList it stays -1, so every card is
+		// lastIndex is the last filled index; with an empty itemIDList it stays -1, so every card is
 		// hidden.
-		for (int i=number+1;i<listcardItems.Count ; i++ )
+		for (int i=lastIndex+1;i<listcardItems.Count ; i++ )
 		{
 			listcardItems[i].gameObject .SetActive (false );
 		}

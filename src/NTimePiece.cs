@@ -20,8 +20,8 @@ public class NTimePiece : MonoBehaviour {
 	{
 		// Counts seconds from 1 January of year 1, so a countdown runs on across the end of a
 		// month.
-		TimeSpan day = new TimeSpan(System.DateTime.Now.Ticks);
-		double diftime = nextTime - day.TotalSeconds;
+		TimeSpan now = new TimeSpan(System.DateTime.Now.Ticks);
+		double diftime = nextTime - now.TotalSeconds;
 
 		// Under an hour shows mm:ss, for example 125 s gives "02:05"; otherwise hh:mm:ss.
 		if(diftime >= 0)
