@@ -134,9 +134,9 @@ public class NNetErrorImpl : IHandleNetError
             case 3:
                 UIInfo.CreateNetErrorInfo(6100000, null);
                 break;
-            case -4:
-            case -2:
-            case -1:
+            case (int)RpcErrorCode.TIMEOUT:
+            case (int)RpcErrorCode.INVALID_PROTOCOL:
+            case (int)RpcErrorCode.UNKNOWN:
                 // For MtSyncPower, the code counts as handled, with no dialog and no data
                 // clearing.
                 if (name == "MtSyncPower")
