@@ -66,8 +66,7 @@ public class NMonsterListItem : MonoBehaviour
             
             NViewContainerBase.Instance.RunView(EViewRunMode.EPRM_OverLayer, "UIActorInfo", datas);
         } else {
-            int id = System.Convert.ToInt32(_index);
-            NMonsterdata data = NManagerResource.Instance.MonsterDataByPlace(id);
+            NMonsterdata data = NManagerResource.Instance.MonsterDataByPlace(_index);
 
             PlayerCard.Builder builder = PlayerCard.CreateBuilder();
             // Takes only the first skill, so the monster's skill list must not be empty.
