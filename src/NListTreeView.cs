@@ -21,13 +21,13 @@ public class NListTreeView : MonoBehaviour {
 	/// </summary>
 	public int ListTreeItemsCount {
 		get {
-			int back = 0;
+			int activeCount = 0;
 			for( int i=0; i<listItems.Count;i++){
 				if( listItems[i].gameObject.activeSelf ){
-					back++;
+					activeCount++;
 				}
 			}
-			return back;
+			return activeCount;
 		}
 	}
 	
@@ -67,15 +67,15 @@ public class NListTreeView : MonoBehaviour {
 			go.transform.localScale = new Vector3(1f, 1f, 1f);
 			go.transform.localPosition = Vector3.zero;
 			
-			NListTreeItemBase com_obj = go.GetComponent<NListTreeItemBase>();
-			com_obj.Refresh(param,listItems.Count,del,args);
-			com_obj.gameObject.SetActive(true);
+			NListTreeItemBase item = go.GetComponent<NListTreeItemBase>();
+			item.Refresh(param,listItems.Count,del,args);
+			item.gameObject.SetActive(true);
 			
-			listItems.Add(com_obj);
+			listItems.Add(item);
 		}else{
-			NListTreeItemBase com_obj = listItems[dataindex];
-			com_obj.Refresh(param,dataindex,del,args);
-			com_obj.gameObject.SetActive(true);
+			NListTreeItemBase item = listItems[dataindex];
+			item.Refresh(param,dataindex,del,args);
+			item.gameObject.SetActive(true);
 		}
 		
 		// Grid must be repositioned after each add, otherwise new or reactivated items overlap at
