@@ -78,48 +78,47 @@ public class NBillboardObject : NListTreeItemBase {
         // param must be an MtRankingsDetail; agrs[0] must hold the rank as a boxed int, otherwise
         // the cast below throws.
         rank_item = param as com.norbelio.ilovemt.proto.client.MtRankingsDetail;
-        com.norbelio.ilovemt.proto.client.MtRankingsDetail socreInfo = rank_item;
         int rankIndex = (int)agrs[0];
         // Setting isSelf toggles the own-row widgets (signature editing on, heart sending off), so
         // it must run before SetSendStrength, which reads it.
-        isSelf = socreInfo.PkUserId == NManagerRole.Instance.UserInfo.PkUserId;
+        isSelf = rank_item.PkUserId == NManagerRole.Instance.UserInfo.PkUserId;
 		
-		sinaVip.SetShowSinaVip(socreInfo.SocialId);
+		sinaVip.SetShowSinaVip(rank_item.SocialId);
 
         playerSignature.defaultText = "...";
-        playerSignature.text = socreInfo.Signature;
+        playerSignature.text = rank_item.Signature;
         
         // Only the player's own row lets the signature input receive touches.
         inputBox.enabled = isSelf;
 
         if (isSelf)
         {
-            playerLv.text = "LV:" + socreInfo.PlayerLevel.ToString();
+            playerLv.text = "LV:" + rank_item.PlayerLevel.ToString();
         }
         else
         {
             playerLv.text = string.Empty;
         }
 
-        playerName.text = socreInfo.NickName;
+        playerName.text = rank_item.NickName;
         // Score display priority: a non-zero week score, else a non-zero high score with its
         // caption, else the "no score" marker.
-        if (socreInfo.WeekScore != 0)
+        if (rank_item.WeekScore != 0)
         {
             playerScore.gameObject.SetActive(true);
-            playerScore.text = socreInfo.WeekScore.ToString();
+            playerScore.text = rank_item.WeekScore.ToString();
 			noScore.SetActive(false);
 			lastScore.gameObject.SetActive(false);
 			label_lastScore.SetActive(false);
         }
-        else if (socreInfo.HighScore != 0)
+        else if (rank_item.HighScore != 0)
         {
             lastScore.gameObject.SetActive(true);
 			label_lastScore.SetActive(true);
             playerScore.gameObject.SetActive(false);
             playerScore.text = string.Empty;
             noScore.SetActive(false);
-            lastScore.text = socreInfo.HighScore.ToString();
+            lastScore.text = rank_item.HighScore.ToString();
         }
         else
         {
@@ -130,17 +129,17 @@ public class NBillboardObject : NListTreeItemBase {
         }
 
         // An empty BestAnimal leaves whatever head the recycled row showed before.
-        if (socreInfo.BestAnimal != string.Empty)
+        if (rank_item.BestAnimal != string.Empty)
         {
-            playerHero.SetActorHeadByName(socreInfo.BestAnimal);
+            playerHero.SetActorHeadByName(rank_item.BestAnimal);
         }
 
         playerIconTexture.SetIconByID(rank_item.SocialId);
-        SetSendStrength(socreInfo.NextSendHeartTime);
+        SetSendStrength(rank_item.NextSendHeartTime);
 
         // Rank art follows the week score: with no week score no rank is shown at all, even if a
         // high score exists.
-        if (socreInfo.WeekScore != 0)
+        if (rank_item.WeekScore != 0)
         {
             // Ranks 1 to 3 use sprites "rank_no1" to "rank_no3" plus the effect; higher ranks show
             // the plain number.
