@@ -14,11 +14,11 @@ public class NAnnouncementItem : UnityEngine.MonoBehaviour
 		UnityEngine.Vector2 bodySize = body.relativeSize;
 		//single border weight 
 		int border = 20;
-		int interTtitleBody = 10;
+		int titleBodyGap = 10;
 		int downBorder = 20;
 		// Height is top border + title scale + gap + body height + bottom border, e.g.
 		// 20+30+10+100+20 = 180.
-		int height = border + (int)title.transform.localScale.y + interTtitleBody + (int)(bodySize.y*body.transform.localScale.y)+downBorder;
+		int height = border + (int)title.transform.localScale.y + titleBodyGap + (int)(bodySize.y*body.transform.localScale.y)+downBorder;
 		background.transform.localScale = new UnityEngine.Vector3(background.transform.localScale.x,height,background.transform.localScale.z);
 		// Moves the box centre down by half the height less 50, relative to its current centre, so
 		// repeated calls keep shifting it.

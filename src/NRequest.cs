@@ -141,10 +141,10 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					builder.SocialIdList.Add(current);
 				}
 			}
-			List<string> fV = NManagerRole.Instance.FriendV;
-			for (int i = 0; i < fV.Count; i++)
+			List<string> friendV = NManagerRole.Instance.FriendV;
+			for (int i = 0; i < friendV.Count; i++)
 			{
-				builder.DaVIdList.Add(fV[i]);
+				builder.DaVIdList.Add(friendV[i]);
 			}
 			// The error-aware delegate lets the caller hear about failure: a non-zero error
 			// reports false and leaves the role state untouched.

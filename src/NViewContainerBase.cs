@@ -356,23 +356,23 @@ protected void RemoveCurrentViewData()
 }
 
 /// <summary>
-/// Keys already present in viewlData win over runMode and newPanelName.
+/// Keys already present in viewData win over runMode and newPanelName.
 /// </summary>
-protected void AddCurrentViewData(EViewRunMode runMode, string newPanelName, Dictionary<string, object> viewlData)
+protected void AddCurrentViewData(EViewRunMode runMode, string newPanelName, Dictionary<string, object> viewData)
 {
-	if(viewlData == null)
+	if(viewData == null)
 	{
-		viewlData = new Dictionary<string, object>();
+		viewData = new Dictionary<string, object>();
 	}
-	if(!viewlData.ContainsKey("panelName"))
+	if(!viewData.ContainsKey("panelName"))
 	{
-		viewlData.Add("panelName", newPanelName);
+		viewData.Add("panelName", newPanelName);
 	}
-	if(!viewlData.ContainsKey("panelMode"))
+	if(!viewData.ContainsKey("panelMode"))
 	{	
-		viewlData.Add("panelMode", runMode);
+		viewData.Add("panelMode", runMode);
 	}
-	_runViewDataList.Add(viewlData);
+	_runViewDataList.Add(viewData);
 }
 
 public void RunView(Dictionary<string, object> panelData)
