@@ -52,7 +52,7 @@ public class NPropItem : NItem
 		}
 	}
 
-	public bool lsSale {
+	public bool isSale {
 		get {
 			return  !(_shopItem.IsSale == 0);
 		}
@@ -95,7 +95,7 @@ public class NPropItem : NItem
 		_itemSprite.spriteName = NManagerResource.Instance.ItemInfoById(item.Id).ResourceName;
 		_goldSprite.spriteName = NPropItem.PaySpriteName(item);
 		_itemId = item.Id;
-		if(lsSale) {
+		if(isSale) {
 			_saleObject.SetActive(true);
 			_goldLabel.text = ItemPrice().ToString();
 		}
@@ -131,7 +131,7 @@ public class NPropItem : NItem
 		if(ShopItem.PayType == PayType.NONE) {
 			return  1;
 		}
-		if(lsSale) {
+		if(isSale) {
 			return  ShopItem.ActivityPrice;
 		}
 		return  ShopItem.PayNum;
