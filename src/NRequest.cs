@@ -58,8 +58,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					NTeachManager.TeachAddIndex(ETeachType.ETT_EquipSlot);
 					// The tutorial branch assumes UIActorBag is open. The cast result is used
 					// without a null check.
-					UIActorBag uIActorBag = NContainerLobby.Instance.ViewByName("UIActorBag") as UIActorBag;
-					NTeachManager.JudgeIntroduce(uIActorBag.gameObject);
+					UIActorBag actorBag = NContainerLobby.Instance.ViewByName("UIActorBag") as UIActorBag;
+					NTeachManager.JudgeIntroduce(actorBag.gameObject);
 				}
 			}, new PMessageLite[]
 			{
@@ -70,10 +70,10 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 		{
 			MtEquipCardRequest.Builder builder = MtEquipCardRequest.CreateBuilder();
 			builder.PlayerAnimalId = id;
-			UIActorEquip uIActorEquip = NContainerLobby.Instance.ViewByName("UIActorEquip") as UIActorEquip;
+			UIActorEquip actorEquip = NContainerLobby.Instance.ViewByName("UIActorEquip") as UIActorEquip;
 			// The equip view keeps a zero-based slot index, but the request carries a one-based
 			// sequence: view index 0 is sent as slot 1, and index 2 as slot 3.
-			builder.PlayerSlotSeq = uIActorEquip.equip_index + 1;
+			builder.PlayerSlotSeq = actorEquip.equip_index + 1;
 			NContainerLobby.Instance.RunViewWait();
 			NManagerNet.Instance.SendMessage("MtEquipCard", delegate(NRpcParams results)
 			{
@@ -137,8 +137,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			{
 				while (enumerator.MoveNext())
 				{
-					string current = enumerator.Current;
-					builder.SocialIdList.Add(current);
+					string socialId = enumerator.Current;
+					builder.SocialIdList.Add(socialId);
 				}
 			}
 			List<string> friendV = NManagerRole.Instance.FriendV;
@@ -758,9 +758,9 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 			{
 				while (enumerator.MoveNext())
 				{
-					long current = enumerator.Current;
+					long friendId = enumerator.Current;
 					// The builder takes int, so each long friend id is narrowed before sending.
-					builder.AddPkFriendId((int)current);
+					builder.AddPkFriendId((int)friendId);
 				}
 			}
 			NManagerNet.Instance.SendMessage("MtUpgrade", new NetCallbackMessage(delegate(NRpcParams results)
@@ -1214,8 +1214,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 					{
 						NManagerRole.Instance.UserInfo = response.UserInfo;
 						NManagerRole.Instance.Heart = response.Heart.ToBuilder();
-						UIMail uIMail = NContainerLobby.Instance.ViewByName("UIMail") as UIMail;
-						MtShowMailResponse.Builder mailListBuilder = uIMail.showmail.ToBuilder();
+						UIMail mailView = NContainerLobby.Instance.ViewByName("UIMail") as UIMail;
+						MtShowMailResponse.Builder mailListBuilder = mailView.showmail.ToBuilder();
 						for (int k = 0; k < mailIds.Count; k++)
 						{
 							for (int l = 0; l < mailListBuilder.MailListCount; l++)
@@ -1225,13 +1225,13 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 								if (mailListBuilder.MailListList[l].MailId == mailIds[k])
 								{
 									mailListBuilder.MailListList.RemoveAt(l);
-									uIMail.isrefresh = true;
+									mailView.isrefresh = true;
 									NManagerRole.Instance.NewMailNum--;
 									break;
 								}
 							}
 						}
-						uIMail.showmail = mailListBuilder.BuildPartial();
+						mailView.showmail = mailListBuilder.BuildPartial();
 						if (response.Status == 11)
 						{
 							UIInfo.CreateInfo(1070, UIInfo.ESpriteMode.ESM_FriendPoint, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_OkNoClose, delegate
@@ -1257,8 +1257,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				// mails that were still new.
 				if (response.Status == 2)
 				{
-					UIMail uIMail = NContainerLobby.Instance.ViewByName("UIMail") as UIMail;
-					MtShowMailResponse.Builder mailListBuilder = uIMail.showmail.ToBuilder();
+					UIMail mailView = NContainerLobby.Instance.ViewByName("UIMail") as UIMail;
+					MtShowMailResponse.Builder mailListBuilder = mailView.showmail.ToBuilder();
 					for (int i = 0; i < mailIds.Count; i++)
 					{
 						for (int j = 0; j < mailListBuilder.MailListCount; j++)
@@ -1272,14 +1272,14 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 									NManagerRole.Instance.NewMailNum--;
 									mailListBuilder.MailListList[j] = mailBuilder.BuildPartial();
 								}
-								uIMail.isrefresh = true;
+								mailView.isrefresh = true;
 								break;
 							}
 						}
 					}
 					NManagerRole.Instance.UserInfo = response.UserInfo;
 					NManagerRole.Instance.Heart = response.Heart.ToBuilder();
-					uIMail.showmail = mailListBuilder.BuildPartial();
+					mailView.showmail = mailListBuilder.BuildPartial();
 					NContainerLobby.Instance.RunView(EViewRunMode.EPRM_Back, string.Empty, null);
 					return;
 				}
@@ -1381,9 +1381,9 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 		public static void RequestInviteList(List<string> friendList, Callback callback)
 		{
 			MtInviteListRequest.Builder builder = MtInviteListRequest.CreateBuilder();
-			foreach (string current in friendList)
+			foreach (string friendId in friendList)
 			{
-				builder.FriendsIDsList.Add(current);
+				builder.FriendsIDsList.Add(friendId);
 			}
 			NManagerNet.Instance.SendMessage("MtInviteList", new NetCallbackMessage(delegate(NRpcParams results)
 			{
@@ -1500,8 +1500,8 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 				{
 					UIInfo.CreateInfo(1127, UIInfo.ESpriteMode.ESM_None, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_OkNoClose, delegate
 					{
-						UIRewards uIRewards = NContainerLobby.Instance.ViewByName("UIRewardsManage") as UIRewards;
-						MtShowRewardsResponse.Builder rewardListBuilder = uIRewards.showRewards.ToBuilder();
+						UIRewards rewardsView = NContainerLobby.Instance.ViewByName("UIRewardsManage") as UIRewards;
+						MtShowRewardsResponse.Builder rewardListBuilder = rewardsView.showRewards.ToBuilder();
 						for (int i = 0; i < rewardListBuilder.RewardListCount; i++)
 						{
 							if (rewardListBuilder.GetRewardList(i).PlayerActivyId == activtyId)
@@ -1511,15 +1511,15 @@ using NRpcParams = System.Collections.Generic.List<System.Byte[]>;
 								NManagerRole.Instance.Heart = response.Heart.ToBuilder();
 								rewardListBuilder.RewardListList.RemoveAt(i);
 								NManagerRole.Instance.NewRewardNum--;
-								uIRewards.isrefresh = true;
-								uIRewards.showRewards = rewardListBuilder.BuildPartial();
+								rewardsView.isrefresh = true;
+								rewardsView.showRewards = rewardListBuilder.BuildPartial();
 								NContainerLobby.Instance.CloseViewWait();
 								break;
 							}
 						}
 						// The tutorial introduction is judged even when no matching reward was
 						// found.
-						NTeachManager.JudgeIntroduce(uIRewards.gameObject);
+						NTeachManager.JudgeIntroduce(rewardsView.gameObject);
 					});
 					return;
 				}
