@@ -178,33 +178,33 @@ public class NPropItem : NItem
 
 	private bool CheckPayItem()
 	{
-		bool canPay = false;
+		bool flag = false;
 		switch(ShopItem.PayType) {
 			case PayType.RMB:
 				break;
 			case PayType.GOLD:
 				if(NManagerRole.Instance.UserInfo.Gold >= ItemPrice()) {
-					canPay = true;
+					flag = true;
 				}
 				else {
 					UIInfo.CreateInfo(NLanguageManager.Text("29"), UIInfo.ESpriteMode.ESM_Gold, UIInfo.ETitleMode.ETM_Shop, UIInfo.EButtonMode.EBM_Ok, delegate {
 						NRequest.NetGoldShop();
 					}
 					, null);
-					canPay = false;
+					flag = false;
 				}
 				break;
 			case PayType.FRIEND_POINT:
 				if(NManagerRole.Instance.UserInfo.FriendPoint >= ItemPrice()) {
-					canPay = true;
+					flag = true;
 				}
 				else {
 					UIInfo.CreateInfo(NLanguageManager.Text("31"), UIInfo.ESpriteMode.ESM_FriendPoint, UIInfo.ETitleMode.ETM_Info, UIInfo.EButtonMode.EBM_Ok, null, null);
-					canPay = false;
+					flag = false;
 				}
 				break;
 		}
-		return  canPay;
+		return  flag;
 	}
 
 	private void SelectItem(bool isChecked)
